@@ -1,0 +1,43 @@
+using System.Text.RegularExpressions;
+using System.Web;
+
+
+/// <summary>
+/// Serves single download pages: "/ds9.aspx" runs the download detail with bh=9; digits must follow
+/// "ds" directly, so "dssm" or "dsbg" addresses never match.
+/// </summary>
+public class almetra_downloads_urlrewrite : IHttpHandler
+{
+    public almetra_downloads_urlrewrite()
+	{
+	}
+	public void ProcessRequest(HttpContext Context)
+	{
+		try
+		{
+			string RawFilePath = Context.Request.RawUrl;
+			Regex r = new Regex(@"/ds(\d+)\..+",RegexOptions.IgnoreCase);
+			// Only the last path segment is searched, so folder names earlier in the address
+			// cannot supply the number.
+			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
+			if (m.Success)
+			{
+                string TargetPath = "~/downloads/downloads.aspx?bh=" + m.Groups[1];
+				Context.Server.Execute(TargetPath);			
+			}
+			else
+				Context.Response.Redirect(Context.Request.Url.ToString());
+		}
+		catch
+		{
+			Context.Response.Redirect(Context.Request.Url.ToString());
+		}
+	}
+	public bool IsReusable
+	{
+		get
+		{
+			return false;
+		}
+	}
+}

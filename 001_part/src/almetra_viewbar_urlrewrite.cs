@@ -1,0 +1,43 @@
+using System.Text.RegularExpressions;
+using System.Web;
+
+
+/// <summary>
+/// Serves forum board pages: "/vb7p2.aspx" runs the board view with bh=7 and page=2, both digit
+/// runs taken from the last path segment.
+/// </summary>
+public class almetra_viewbar_urlrewrite : IHttpHandler
+{
+    public almetra_viewbar_urlrewrite()
+	{
+	}
+	public void ProcessRequest(HttpContext Context)
+	{
+		try
+		{
+			string RawFilePath = Context.Request.RawUrl;
+			Regex r = new Regex(@"/vb(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
+			// Only the final segment is searched; any failure, including the search itself, falls
+			// through to the redirect back to the same address.
+			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
+			if (m.Success)
+			{
+                string TargetPath = "~/post/viewbar.aspx?bh=" + m.Groups[1] + "&page=" + m.Groups[2];
+				Context.Server.Execute(TargetPath);			
+			}
+			else
+			    Context.Response.Redirect(Context.Request.Url.ToString());
+		}
+		catch
+		{
+			Context.Response.Redirect(Context.Request.Url.ToString());
+		}
+	}
+	public bool IsReusable
+	{
+		get
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System.Text.RegularExpressions;
+using System.Web;
+
+
+/// <summary>
+/// Serves friendly blog addresses by running the blog page for the user name taken from the last
+/// path segment, for example "/default-jane.aspx" runs it with username=jane.
+/// </summary>
+public class urlrewrite : IHttpHandler
+{
+    public urlrewrite()
+	{
+	}
+	public void ProcessRequest(HttpContext Context)
+	{
+		try
+		{
+			string RawFilePath = Context.Request.RawUrl;
+			Regex r = new Regex(@"/default-(\w+)\..+",RegexOptions.IgnoreCase);
+			// Matching starts at the last slash, so only the final segment counts; the leading
+			// slash in the pattern anchors the prefix to the segment's start.
+			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
+			if (m.Success)
+			{
+                string TargetPath = "~/blog/default.aspx?username=" + m.Groups[1];
+				Context.Server.Execute(TargetPath);			
+			}
+			else
+				Context.Response.Redirect(Context.Request.Url.ToString());
+		}
+		catch
+		{
+			Context.Response.Redirect(Context.Request.Url.ToString());
+		}
+	}
+	public bool IsReusable
+	{
+		get
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,51 @@
+public class admin_news_del : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+{
+    protected System.Web.UI.HtmlControls.HtmlForm form1;
+    protected System.Web.Profile.DefaultProfile Profile
+    {
+        get
+        {
+            return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
+        }
+    }
+    protected ASP.global_asax ApplicationInstance
+    {
+        get
+        {
+            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+        }
+    }
+    protected void Page_Load(object sender, System.EventArgs e)
+    {
+        if ((((Request.Cookies["almetra_blog_admin"] == null)
+                    || (Request.Cookies["almetra_blog_pw"] == null))
+                    || (Request.Cookies["almetra_blog_bh"] == null)))
+        {
+            Response.Redirect("default.aspx");
+        }
+        if ((((string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()))
+                    || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))))
+        {
+            Response.Redirect("default.aspx");
+        }
+        string bh = Request.QueryString["bh"];
+        Privirix.SystemCmsBLL.System_user br = new Privirix.SystemCmsBLL.System_user();
+        Privirix.SystemCmsModel.almetra_cms_usertete cs = new Privirix.SystemCmsModel.almetra_cms_usertete();
+        Privirix.SystemBlogModel.almetra_blog_news bn = new Privirix.SystemBlogModel.almetra_blog_news();
+        bn.bh = System.Convert.ToInt32(bh);
+        Privirix.SystemBlogBll.blog_system_api api = new Privirix.SystemBlogBll.blog_system_api();
+        api.get_blog(bn);
+        cs.name = Request.Cookies["almetra_blog_admin"].Value.ToString();
+        cs.money = -10;
+        br.resign_money_update(cs);
+        if ((bn.author != Request.Cookies["almetra_blog_admin"].Value.ToString()))
+        {
+            Response.Redirect("news_manage.aspx?if=无法删除他人文章");
+        }
+        else
+        {
+            api.del_blog(bn);
+        }
+        Response.Redirect("news_manage.aspx?if=删除文章成功");
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Privirix.SystemCmsModel;
+using Privirix.SystemCmsBLL;
+using Privirix.SystemBlogModel;
+using Privirix.SystemBlogBll;
+
+public partial class admin_guestbook_del : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
+       
+
+        String bh = Request.QueryString["bh"];
+        almetra_blog_gbook gbook = new almetra_blog_gbook();
+        gbook.bh = Convert.ToInt32(bh);
+        blog_system_api dosome = new blog_system_api();
+        dosome.blog_guestbook_del(gbook);
+
+
+
+        almetra_cms_diary con = new almetra_cms_diary();
+        con.name = Session["almetra_admin"].ToString();
+        con.actiontime = System.DateTime.Now;
+        con.action = Session["almetra_admin"].ToString() + "成功删除了博客评论";
+        con.ip = this.Page.Request.UserHostAddress.ToString();
+
+        diary_system_api bll = new diary_system_api();
+        bll.diary_insert(con);
+
+
+
+
+        Response.Redirect("blog_guestbook_manage.aspx");
+    }
+}

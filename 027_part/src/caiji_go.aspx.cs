@@ -1,0 +1,95 @@
+using System;
+using System.Configuration;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Privirix.SystemCms;
+using System.IO;
+
+public class admin_caiji_go : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+{
+    protected Label Label1;
+    protected HtmlForm form1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            if (Session["almetra_admin"] == null)
+            {
+                Response.Redirect("get_your_passport.aspx");
+                }
+            Privirix.SystemCms.caiji_system_api cjapi = new Privirix.SystemCms.caiji_system_api();
+            cjapi.caiji_get(Request.QueryString["bh"]);
+            try
+            {
+                string urlcode;
+                int caijicount=0;
+                int i;
+                urlcode = cjapi.cj_url;
+                cjapi.get_page(urlcode, cjapi.cj_code);
+                cjapi.get_title(cjapi.cj_class_page_start, cjapi.cj_class_page_end, cjapi.pagestr);
+                string thestr = cjapi.pagestr;
+                string u = "";
+                for (i = 0; i < Convert.ToInt32(cjapi.cj_num); i++)
+                {
+                    cjapi.get_title(cjapi.cj_class_url_start , cjapi.cj_class_url_end, thestr);
+                    if (cjapi.cj_url_title == "")
+                    {
+                        u = cjapi.title;
+                    }
+                    else
+                    {
+                        u = cjapi.cj_url_title + cjapi.title;
+                    }
+                    thestr = thestr.Replace(cjapi.cj_class_url_start + cjapi.title + cjapi.cj_class_url_end, "");
+                    cjapi.get_page(u, cjapi.cj_code);
+                    cjapi.get_title(cjapi.cj_title_start, cjapi.cj_title_end, cjapi.pagestr);
+                    
+                    string 标题 = cjapi.title;
+                    cjapi.get_title(cjapi.cj_author_start, cjapi.cj_author_end, cjapi.pagestr);
+                    string 作者 = cjapi.title;
+                    cjapi.get_title(cjapi.cj_time_start, cjapi.cj_time_end, cjapi.pagestr);
+                    string 发布时间 = cjapi.title;
+                    cjapi.get_title(cjapi.cj_body_start, cjapi.cj_body_end, cjapi.pagestr);
+                    string 内容 = cjapi.title;
+                    
+                    if (标题 != "false" && 内容 != "false")
+                    {
+                        Privirix.SystemCms.news_system_api myapi = new Privirix.SystemCms.news_system_api();
+                        myapi.insert_news(标题,发布时间, cjapi.cj_bigclassname ,"",内容, 0, cjapi.cj_come, "", "", "", "","",cjapi.cj_smallclassname,"",0,0,"type","users");
+                        string caijii =myapi.newid;
+                        myapi.get_news_template(标题, 发布时间, cjapi.cj_bigclassname, "", 内容, 0, 作者, "", "", "", "", "", cjapi.cj_smallclassname, "", 0, 0, caijii);
+                        string caijiitemplat = myapi.template;
+
+                        /*这一步创建HTML文件*/
+                        if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() == "1")
+                        {
+                            if (cjapi.cj_smallclassname == "" || cjapi.cj_type == "0")
+                            {
+                                System.IO.StreamWriter oHTML = System.IO.File.CreateText(Server.MapPath("../articls/" + cjapi.cj_bigclassname + "/" + caijii + ".aspx"));
+                                oHTML.Write(caijiitemplat);
+                                oHTML.Close();
+                            }
+                            else
+                            {
+                                System.IO.StreamWriter oHTML = System.IO.File.CreateText(Server.MapPath("../articls/" + cjapi.cj_bigclassname + "/" + cjapi.cj_smallclassname + "/" + caijii + ".aspx"));
+                                oHTML.Write(caijiitemplat);
+                                oHTML.Close();
+                            }
+                        }
+                        caijicount = caijicount + 1;
+                    }
+                }
+                Label1.Text="采集成功,已采集"+caijicount+"条信息";
+            }
+            catch (Exception err)
+            {
+                Label1.Text = "采集出错" + err.ToString();
+            }
+        }
+    }
+}

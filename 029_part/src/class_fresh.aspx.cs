@@ -1,0 +1,104 @@
+using System;
+using System.Data;
+using System.Configuration;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Data.SqlClient;
+using Privirix.SystemBase;
+
+public partial class admin_class_fresh : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        // Response.Redirect ends the request, so the rebuild below never runs without the session
+        // key.
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
+
+        if (ConfigurationManager.AppSettings["active"].ToString() == "1")
+        {
+            string sk;
+            string Neirong;
+            string Sql = "select * from almetra_cms_example";
+            DataSet Ds = SQLHelper.DataAdapter(Sql, SQLHelper.SDACmd.Open, "bb");
+            string Strsql = "select * from almetra_cms_news where bigclassname=@bigclassname";
+            DataSet kmc = SQLHelper.DataAdapter(Strsql, SQLHelper.SDACmd.Open, "cc", new SqlParameter("@bigclassname", Request.QueryString["bigclassname"] ?? ""));
+            for (int i = 0; i < kmc.Tables["cc"].Rows.Count; i++)//生成文章静态页面
+            {
+                Neirong = kmc.Tables["cc"].Rows[i]["content"].ToString();
+                Neirong = Regex.Replace(Neirong, "shangduguojing", "'");
+                // The template is read again for every article. Every E_ tag is replaced with that
+                // row's values, and the first row of almetra_cms_example is the only template used.
+                sk = Ds.Tables["bb"].Rows[0]["example"].ToString();
+                sk = Regex.Replace(sk, "E_title", kmc.Tables["cc"].Rows[i]["title"].ToString());
+                sk = Regex.Replace(sk, "E_now", kmc.Tables["cc"].Rows[i]["time"].ToString());
+                sk = Regex.Replace(sk, "E_fenlei", kmc.Tables["cc"].Rows[i]["bigclassname"].ToString());
+                // E_sfenlei is replaced before E_content. Text in the article body that looks like
+                // a tag is then left as it is, apart from E_num, E_author and E_zhaiyao, which are
+                // replaced later.
+                sk = Regex.Replace(sk, "E_sfenlei", kmc.Tables["cc"].Rows[i]["smallclass"].ToString());
+                sk = Regex.Replace(sk, "E_content", Neirong);
+                sk = Regex.Replace(sk, "E_num", kmc.Tables["cc"].Rows[i]["bh"].ToString());
+                sk = Regex.Replace(sk, "E_author", kmc.Tables["cc"].Rows[i]["author"].ToString());
+                sk = Regex.Replace(sk, "E_zhaiyao", kmc.Tables["cc"].Rows[i]["zhaiyao"].ToString());
+                // A smallclass that is empty or "0" means there is no subfolder, so the page goes
+                // straight under the bigclassname folder.
+                if (!string.IsNullOrEmpty(kmc.Tables["cc"].Rows[i]["smallclass"].ToString()) && kmc.Tables["cc"].Rows[i]["smallclass"].ToString() != "0")
+                {
+                    string filePath = ArticlePath(kmc.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + kmc.Tables["cc"].Rows[i]["smallclass"].ToString() + "/" + kmc.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
+                    if (filePath != null)
+                    {
+                        StreamWriter k = File.CreateText(filePath);
+                        k.Write(sk);
+                        k.Close();
+                    }
+                }
+                else
+                {
+                    string filePath = ArticlePath(kmc.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + kmc.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
+                    if (filePath != null)
+                    {
+                        StreamWriter k = File.CreateText(filePath);
+                        k.Write(sk);
+                        k.Close();
+                    }
+                }
+            }
+            Response.Redirect("template_manage.aspx?action=操作已成功");
+        }
+        else
+        {
+            Response.Redirect("template_manage.aspx?action=操作已成功,但无法生成纯静态,请在Web.config里调整");
+        }
+    }
+
+    private string ArticlePath(string relative)
+    {
+        // ArticlePath is the containment check: the result must resolve under the articls folder,
+        // so a bigclassname, smallclass or bh holding "../" cannot place a page outside it.
+        string baseDir = Path.GetFullPath(Server.MapPath("../articls/"));
+        // Adding the trailing separator stops a sibling such as "articls2" from passing the prefix
+        // test below.
+        if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+        {
+            baseDir += Path.DirectorySeparatorChar;
+        }
+        string full = Path.GetFullPath(Server.MapPath("../articls/" + relative));
+        // The comparison ignores case because Windows paths match without regard to case. A path
+        // that escapes the base gives null, and the caller then skips that article without any
+        // error.
+        if (!full.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+        {
+            return null;
+        }
+        return full;
+    }
+}

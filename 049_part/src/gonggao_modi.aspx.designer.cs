@@ -1,0 +1,12 @@
+public partial class admin_gonggao_modi
+{
+    protected System.Web.UI.HtmlControls.HtmlLink Link1;
+    protected System.Web.UI.WebControls.TextBox TextBox1;
+    protected System.Web.UI.WebControls.TextBox TextBox2;
+    protected System.Web.UI.WebControls.TextBox TextBox4;
+    protected System.Web.UI.WebControls.TextBox TextBox5;
+    protected System.Web.UI.WebControls.TextBox TextBox6;
+    protected System.Web.UI.WebControls.TextBox TextBox3;
+    protected System.Web.UI.WebControls.Button Button1;
+    protected System.Web.UI.HtmlControls.HtmlForm form1;
+}

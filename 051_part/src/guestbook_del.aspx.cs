@@ -1,0 +1,33 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Privirix.SystemBlogModel;
+using Privirix.SystemBlogBll;
+
+public partial class admin_guestbook_del : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        //判断是否登陆
+        if (Request.Cookies["almetra_blog_admin"] == null || Request.Cookies["almetra_blog_pw"] == null || Request.Cookies["almetra_blog_bh"] == null)
+        {
+            Response.Redirect("default.aspx");
+        }
+        if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+        {
+            Response.Redirect("default.aspx");
+        }
+        string new_bh = Request.QueryString["bh"];; //删除的编号
+        almetra_blog_news modelnews = new almetra_blog_news();
+        modelnews.bh = Convert.ToInt32(new_bh);
+        blog_system_api ap = new blog_system_api();
+
+        ap.blog_guestbook_del(new_bh);
+        Response.Redirect("guestbook_manage.aspx");
+
+    }
+}

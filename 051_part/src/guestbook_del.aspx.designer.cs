@@ -1,0 +1,4 @@
+public partial class admin_guestbook_del
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Privirix.SystemCms;
+using Privirix.SystemBase;
+using System.Data.SqlClient;
+using System.IO;
+public partial class admin_self_add : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
+    }
+ 
+ 
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string sql = "insert into almetra_cms_zhuanti (example,name,place) values (@example,@name,@place)";
+        SqlParameter[] parameters = new SqlParameter[]
+        {
+            new SqlParameter("@example", (object)TextArea1.Value ?? DBNull.Value),
+            new SqlParameter("@name", (object)TextBox1.Text ?? DBNull.Value),
+            new SqlParameter("@place", (object)TextBox2.Text ?? DBNull.Value)
+        };
+        SQLHelper.ExecNonQuery(sql, parameters);
+        functions fun = new functions();
+        string kpl=fun.gettag(TextArea1.Value);
+        for (int i = 0; i < System.Convert.ToInt16( DropDownList1.Text); i++)
+        {
+            kpl= fun.gettag(kpl);
+        }
+        StreamWriter sw = File.CreateText(Server.MapPath("../" + TextBox2.Text));
+        sw.Write(kpl);
+        sw.Close();
+        Response.Redirect("self_manage.aspx");
+    }
+}

@@ -1,0 +1,31 @@
+public class admin_admin_del : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
+    protected System.Web.UI.HtmlControls.HtmlForm form1;
+    protected System.Web.Profile.DefaultProfile Profile {
+        get {
+            return (System.Web.Profile.DefaultProfile)(object)this.Context.Profile;
+        }
+    }
+    protected ASP.global_asax ApplicationInstance {
+        get {
+            return (ASP.global_asax)(object)this.Context.ApplicationInstance;
+        }
+    }
+    protected void Page_Load(object sender, System.EventArgs e) {
+        if (Session["almetra_admin"] == null) {
+            Response.Redirect("get_your_passport.aspx");
+        }
+        string bh = Request.QueryString["bh"];
+        if (bh == "1") {
+            Response.Redirect("information.aspx?in=wrong&returnurl=admin_manage.aspx");
+            return;
+        }
+        Privirix.SystemCmsModel.almetra_cms_admin admin = new Privirix.SystemCmsModel.almetra_cms_admin();
+        admin.bh = System.Convert.ToInt32(bh);
+        admin.name = Request.QueryString["name"];
+        Privirix.SystemCmsBLL.admin_system_api adminApi = new Privirix.SystemCmsBLL.admin_system_api();
+        adminApi.del_admin(admin);
+        Response.Redirect("admin_manage.aspx");
+    }
+    public admin_admin_del() {
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Web.SessionState;
+using System.Web.Profile;
+using Privirix.SystemCms;
+
+
+public partial class articls_news : System.Web.UI.Page
+{
+
+    //根据外部传入的参数调用相应方法执行
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        try
+        {
+
+            news_system_api news1 = new news_system_api();
+
+            news1.get_news(Request.QueryString["bh"]);
+            news1.get_news_template(news1.title, news1.time, news1.bigclassname, news1.smallclassname, news1.content, news1.hits, news1.author, news1.url, news1.xiangguan, news1.tag, news1.infor, news1.color, news1.smallclass, news1.zhaiyao, news1.ding, news1.digger,Request.QueryString["bh"]);
+
+            Response.Write(news1.template);
+        }
+        catch (Exception)
+        {
+            Response.Write("<div align=\"center\"><div style=\"margin:5px;width:500px;padding:5px 5px 5px 5px;font-size:12px;background:#f0f0f0;border:1px solid #ccc;\">此新闻被移除或页面不存在,返回<a href=\"/default.aspx\">主页</a></div></div>");
+        }
+    }
+}
