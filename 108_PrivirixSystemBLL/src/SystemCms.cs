@@ -41,7 +41,7 @@ namespace Privirix.SystemBLL
         }
         public void update_admin(almetra_cms_admin admin)
         {
-            SystemCmsDal.CreateCms_Admin().update_admin(admin);
+            SystemCmsDal.CreateCms_Admin().update_admin(admin, new almetra_cms_system());
         }
         /// <summary>
         /// The record to remove is chosen by bh alone.

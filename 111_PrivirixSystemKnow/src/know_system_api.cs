@@ -5,7 +5,7 @@ using Privirix.SystemBase;
 
 namespace Privirix.SystemKnow
 {
-	public class know_system_api
+	public class know_system_api : Privirix.ISystemBase.ISystemKnow_SystemKnow
 	{
         public know_system_api()
 		{  

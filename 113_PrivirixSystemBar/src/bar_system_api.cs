@@ -95,10 +95,8 @@ namespace Privirix.SystemBar
             {
                 // The parameter is not used; the count covers every board in the table.
                 string sql = "select count(*) as row from almetra_bar_information";
-                // The count is read from the "aa" table, which relies on this overload naming its
-                // result table "aa" like the overloads that take explicit arguments.
                 DataSet ds = SQLHelper.DataAdapter(sql);
-                return Convert.ToInt32( ds.Tables["aa"].Rows[0]["row"].ToString());
+                return Convert.ToInt32( ds.Tables["sqlTable"].Rows[0]["row"].ToString());
             }
 
             //发表话题

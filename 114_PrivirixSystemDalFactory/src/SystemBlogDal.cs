@@ -24,9 +24,7 @@ namespace Privirix.SystemDalFactory
         }
         public static ISystemBlog_PageUI CreatBlog_SystemBlogUI()
         {
-            // This builds the same class as CreatBlog_SystemBlog, so System_blog must implement
-            // both interfaces.
-            string classurl = path + ".System_blog";
+            string classurl = path + ".System_blog_PageUI";
             return (ISystemBlog_PageUI)Assembly.Load(path).CreateInstance(classurl);
         }
     }

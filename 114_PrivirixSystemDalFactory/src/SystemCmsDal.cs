@@ -122,7 +122,7 @@ namespace Privirix.SystemDalFactory
         //sql信息
         public static ISystemCms_SQL CreatCms_SQL()
         {
-            string classurl = path + ".sql_system_api";
+            string classurl = path + ".sql_server_api";
             return (ISystemCms_SQL)Assembly.Load(path).CreateInstance(classurl);
         }
 

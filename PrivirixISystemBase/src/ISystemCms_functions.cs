@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Privirix.SystemCmsModel;
+using Privirix.SystemBlogModel;
+using Privirix.SystemBarModel;
+
+namespace Privirix.ISystemBase
+{
+    public interface ISystemCms_functions
+    {
+        string gettag(string PageStr);
+        string Left(string str, int L);
+        string news_list(string[] p);
+    }
+}
