@@ -1,6 +1,6 @@
 using System;
 
-public partial class admin_admin : System.Web.UI.Page
+public partial class cydavel_admin_admin : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

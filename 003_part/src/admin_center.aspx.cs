@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-public partial class admin_admin_center : System.Web.UI.Page
+public partial class cydavel_admin_admin_center : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,20 +1,6 @@
-public class admin_news_del : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public class cydavel_admin_articles_del : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlForm form1;
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get
-        {
-            return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
-        }
-    }
-    protected ASP.global_asax ApplicationInstance
-    {
-        get
-        {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
-        }
-    }
     protected void Page_Load(object sender, System.EventArgs e)
     {
         if ((((Request.Cookies["almetra_blog_admin"] == null)

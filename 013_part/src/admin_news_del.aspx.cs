@@ -12,7 +12,7 @@ using Privirix.SystemBlogModel;
 using Privirix.SystemCmsBLL;
 using Privirix.SystemCmsModel;
 
-public partial class admin_news_del : System.Web.UI.Page
+public partial class admin_admin_news_del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -10,7 +10,7 @@ using FredCK.FCKeditorV2;
 using Privirix.SystemBlogBll;
 using Privirix.SystemBlogModel;
 
-public class cydavel_admin_articles_add : System.Web.UI.Page
+public class cydavel_admin_articles_modi : System.Web.UI.Page
 {
     protected TextBox TextBox1;
     protected TextBox TextBox2;
@@ -29,7 +29,7 @@ public class cydavel_admin_articles_add : System.Web.UI.Page
     protected SqlDataSource SqlDataSource1;
     protected HtmlForm form1;
     
-    public cydavel_admin_articles_add()
+    public cydavel_admin_articles_modi()
     {
        
     }

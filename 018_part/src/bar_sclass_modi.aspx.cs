@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Privirix.SystemBarModel;
 using Privirix.SystemBarBll;
-public partial class Admin_bar_bclass_modi : System.Web.UI.Page
+public partial class Admin_bar_sclass_modi : System.Web.UI.Page
 {
     /// <summary>
     /// Only a non-null "almetra_admin" session value lets the page run; a fresh visit loads the

@@ -10,7 +10,7 @@ using Privirix.SystemCmsBLL;
 using Privirix.SystemBlogModel;
 using Privirix.SystemBlogBll;
 
-public partial class admin_guestbook_del : System.Web.UI.Page
+public partial class admin_blog_guestbook_del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -175,24 +175,6 @@ namespace ASP {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         #endregion
         
-        /// <summary>
-        /// Profile 属性。
-        /// </summary>
-        protected global::System.Web.Profile.DefaultProfile Profile {
-            get {
-                return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
-            }
-        }
-        
-        /// <summary>
-        /// ApplicationInstance 属性。
-        /// </summary>
-        protected new global::ASP.global_asax ApplicationInstance {
-            get {
-                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
-            }
-        }
-        
         public cydavel_admin_blog_manage() {
         }
         

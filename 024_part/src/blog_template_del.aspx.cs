@@ -10,7 +10,7 @@ using Privirix.SystemBlogBll;
 using Privirix.SystemCmsModel;
 using Privirix.SystemCmsBLL;
 
-public class admin_news_del : System.Web.UI.Page
+public class admin_blog_template_del : System.Web.UI.Page
 {
     protected HtmlForm form1;
 

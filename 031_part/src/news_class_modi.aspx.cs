@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Privirix.SystemBlog;
 
-public partial class admin_news_class_modi : System.Web.UI.Page
+public partial class cydavel_admin_news_class_modi : System.Web.UI.Page
 {
    
     protected void Page_Load(object sender, EventArgs e)

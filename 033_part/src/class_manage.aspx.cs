@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.IO;
 
-public class admin_class_manage : System.Web.UI.Page
+public class admin_dclass_manage : System.Web.UI.Page
 {
     protected HtmlLink Link1;
     protected Label Label1;

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using Privirix.SystemCmsBLL;
 using System.IO;
 using Privirix.SystemCmsModel;
-public class admin_get_your_passport : System.Web.UI.Page
+public class cydavel_admin_get_your_passport : System.Web.UI.Page
 {
     protected HtmlLink Link1;
     protected Label Label1;

@@ -14,7 +14,7 @@ using System.Data.SqlClient;
 using Privirix.SystemBase;
 using System.Text.RegularExpressions;
 
-public partial class admin_class_fresh : System.Web.UI.Page
+public partial class admin_download_small_class_fresh : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -9,7 +9,7 @@ using System.IO;
 using Privirix.SystemCmsBLL;
 using Privirix.SystemCmsModel;
 
-public partial class admin_news_class_del : System.Web.UI.Page
+public partial class admin_download_small_class_del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

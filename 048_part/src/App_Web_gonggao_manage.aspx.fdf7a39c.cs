@@ -121,30 +121,6 @@ public class admin_gonggao_manage : global::System.Web.UI.Page, global::System.W
     /// </remarks>
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     
-    /// <summary>
-    /// Profile 属性。
-    /// </summary>
-    /// <remarks>
-    /// 自动生成的属性。
-    /// </remarks>
-    protected new global::System.Web.Profile.DefaultProfile Profile {
-        get {
-            return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
-        }
-    }
-    
-    /// <summary>
-    /// ApplicationInstance 属性。
-    /// </summary>
-    /// <remarks>
-    /// 自动生成的属性。
-    /// </remarks>
-    protected new ASP.global_asax ApplicationInstance {
-        get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
-        }
-    }
-
     protected void Page_Load(object sender, global::System.EventArgs e)
     {
         // Response.Redirect ends the request by default, so the code below never runs for a

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using Privirix.SystemBlogModel;
 using Privirix.SystemBlogBll;
 
-public partial class admin_guestbook_del : System.Web.UI.Page
+public partial class cydavel_admin_guestbook_del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,4 +1,4 @@
-public partial class admin_guestbook_del
+public partial class cydavel_admin_guestbook_del
 {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 }

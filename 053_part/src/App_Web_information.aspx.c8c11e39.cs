@@ -1,17 +1,5 @@
 public class cydavel_information : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
     
-    protected System.Web.Profile.DefaultProfile Profile {
-        get {
-            return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
-        }
-    }
-    
-    protected ASP.global_asax ApplicationInstance {
-        get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
-        }
-    }
-    
     protected void Page_Load(object sender, System.EventArgs e) {
         try {
             string un = Request.QueryString["username"];

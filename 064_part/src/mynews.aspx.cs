@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 using Privirix.SystemCmsModel;
 using Privirix.SystemCmsBLL;
 
-public partial class admin_news_add : System.Web.UI.Page
+public partial class Users_mynews : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

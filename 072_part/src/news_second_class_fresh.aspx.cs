@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-public partial class admin_class_fresh : System.Web.UI.Page {
+public partial class admin_news_second_class_fresh : System.Web.UI.Page {
     protected void Page_Load(object sender, EventArgs e) {
         // Without an administrator session the request is redirected to the login page, and
         // Response.Redirect ends the response here.

@@ -15,24 +15,6 @@ public class zhidao_over : global::System.Web.UI.Page, global::System.Web.Sessio
     /// </summary>
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     
-    /// <summary>
-    /// Profile 属性。
-    /// </summary>
-    protected global::System.Web.Profile.DefaultProfile Profile {
-        get {
-            return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
-        }
-    }
-    
-    /// <summary>
-    /// ApplicationInstance 属性。
-    /// </summary>
-    protected global::ASP.global_asax ApplicationInstance {
-        get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
-        }
-    }
-    
     protected void Page_Load(object sender, EventArgs e) {
         if (Request.Cookies["username"] != null) {
             try {

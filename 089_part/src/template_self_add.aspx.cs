@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using Privirix.SystemCmsBLL;
 using Privirix.SystemCmsModel;
 
-public partial class Admin_template_self_add : System.Web.UI.Page
+public partial class Admin_template_self_modi : System.Web.UI.Page
 {
 protected void Page_Load(object sender, EventArgs e)
 {

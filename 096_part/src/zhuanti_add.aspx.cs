@@ -9,7 +9,7 @@ using Privirix.SystemCms;
 using Privirix.SystemBase;
 using System.Data.SqlClient;
 using System.IO;
-public partial class admin_self_add : System.Web.UI.Page
+public partial class admin_zhuanti_add : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

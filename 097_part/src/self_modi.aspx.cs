@@ -12,7 +12,7 @@ using Privirix.SystemBase;
 using Privirix.SystemCms;
 using System.IO;
 
-public partial class admin_self_modi : System.Web.UI.Page
+public partial class admin_zhuanti_modi : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

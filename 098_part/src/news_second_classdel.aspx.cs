@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Privirix.SystemCms;
 
-public partial class admin_news_class_del : System.Web.UI.Page
+public partial class admin_news_second_classdel : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

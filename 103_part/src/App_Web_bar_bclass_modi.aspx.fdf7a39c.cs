@@ -7,22 +7,6 @@ public class Admin_bar_bclass_modi : System.Web.UI.Page, System.Web.SessionState
     protected System.Web.UI.WebControls.Button Button1;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get
-        {
-            return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
-        }
-    }
-
-    protected ASP.global_asax ApplicationInstance
-    {
-        get
-        {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
-        }
-    }
-
     protected void Page_Load(object sender, System.EventArgs e)
     {
         if ((this.IsPostBack != true))

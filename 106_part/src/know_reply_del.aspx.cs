@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Privirix.SystemBase;
 
-public partial class admin_news_del : System.Web.UI.Page
+public partial class admin_know_reply_del : System.Web.UI.Page
 {
     /// <summary>
     /// Runs on every request to this page: signed-in admins delete the reply given by "bh", then

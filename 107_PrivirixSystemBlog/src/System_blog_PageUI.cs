@@ -22,6 +22,11 @@ namespace Privirix.SystemBlog
         public System.Text.StringBuilder default_template;
         public System.Text.StringBuilder articls_template;
 
+        public void Blog_Default_Build(string bh, string blogpage, string bigclassname, string action, string tag, string search_text, string server_name)
+        {
+            Blog_Default_Build(bh, blogpage, bigclassname, action, tag, search_text);
+        }
+
         public void Blog_Default_Build(string bh,string blogpage,string bigclassname,string action,string tag,string search_text)
         {
 
@@ -393,6 +398,11 @@ namespace Privirix.SystemBlog
         }
 
 
+
+        public void Blog_Articls_Build(string bh, string cookies_username, string cookies_userurl, string session_content, string cookies_usernamehz, string server_name)
+        {
+            Blog_Articls_Build(bh, cookies_username, cookies_userurl, session_content, cookies_usernamehz);
+        }
 
         public void Blog_Articls_Build(string bh,string cookies_username,string cookies_userurl,string session_content,string cookies_usernamehz)
         {

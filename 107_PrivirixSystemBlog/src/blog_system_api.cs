@@ -1049,6 +1049,23 @@ namespace Privirix.SystemBlog
             }
             return list;
         }
+
+        /// <summary>
+        /// 发表迷你博客
+        /// </summary>
+        public void mini_insert(almetra_blog_mini blog_mini)
+        {
+            string strsql = "insert into almetra_blog_mini (content,time,username) values (@content,@time,@username)";
+            SQLHelper.ExecNonQuery(strsql, new SqlParameter("@content", sql_text(blog_mini.content)), new SqlParameter("@time", blog_mini.time), new SqlParameter("@username", sql_text(blog_mini.username)));
+        }
+
+        /// <summary>
+        /// 删除迷你博客
+        /// </summary>
+        public void mini_delete(almetra_blog_mini blog_mini)
+        {
+            SQLHelper.ExecNonQuery("delete from almetra_blog_mini where bh=@bh", new SqlParameter("@bh", blog_mini.bh));
+        }
     }
 
 }

@@ -13,18 +13,6 @@ public class Admin_template_self_del : System.Web.UI.Page, System.Web.SessionSta
 {
     protected HtmlForm form1;
 
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
-    }
-    protected ASP.global_asax ApplicationInstance
-    {
-        get
-        {
-            return (ASP.global_asax)(this.Context.ApplicationInstance);
-        }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["almetra_admin"] == null)//未经登录

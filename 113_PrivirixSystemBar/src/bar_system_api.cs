@@ -282,5 +282,70 @@ namespace Privirix.SystemBar
 
 
         
+
+            //增加吧大分类
+            public void insert_bar_bigclass(almetra_bar_bigclass bigclass)
+            {
+                string sql = "insert into almetra_bar_bigclass (barclassname) values (@barclassname)";
+                SQLHelper.ExecNonQuery(sql, make_param("@barclassname", bigclass.barclassname));
+            }
+
+            //读取吧大分类
+            public void bar_bigclass_get(almetra_bar_bigclass bigclass)
+            {
+                string sql = "select * from almetra_bar_bigclass where bh=@bh";
+                DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "aa", make_param("@bh", bigclass.bh));
+                if (ds.Tables["aa"].Rows.Count > 0)
+                {
+                    bigclass.barclassname = ds.Tables["aa"].Rows[0]["barclassname"].ToString();
+                }
+            }
+
+            //修改吧大分类
+            public void update_bar_bigclass(almetra_bar_bigclass bigclass)
+            {
+                string sql = "update almetra_bar_bigclass set barclassname=@barclassname where bh=@bh";
+                SQLHelper.ExecNonQuery(sql, make_param("@barclassname", bigclass.barclassname), make_param("@bh", bigclass.bh));
+            }
+
+            //删除吧大分类
+            public void del_bar_bigclass(almetra_bar_bigclass bigclass)
+            {
+                string sql = "delete from almetra_bar_bigclass where bh=@bh";
+                SQLHelper.ExecNonQuery(sql, make_param("@bh", bigclass.bh));
+            }
+
+            //增加吧小分类
+            public void insert_bar_smallclass(almetra_bar_smallclass smallclass)
+            {
+                string sql = "insert into almetra_bar_smallclass (barname,barbiclassid) values (@barname,@barbiclassid)";
+                SQLHelper.ExecNonQuery(sql, make_param("@barname", smallclass.barname), make_param("@barbiclassid", smallclass.barbiclassid));
+            }
+
+            //读取吧小分类
+            public void bar_smallclass_get(almetra_bar_smallclass smallclass)
+            {
+                string sql = "select * from almetra_bar_smallclass where bh=@bh";
+                DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "aa", make_param("@bh", smallclass.bh));
+                if (ds.Tables["aa"].Rows.Count > 0)
+                {
+                    smallclass.barname = ds.Tables["aa"].Rows[0]["barname"].ToString();
+                    smallclass.barbiclassid = Convert.ToInt32(ds.Tables["aa"].Rows[0]["barbiclassid"]);
+                }
+            }
+
+            //修改吧小分类,withbigclass为真时也改所属大分类
+            public void update_bar_smallclass(almetra_bar_smallclass smallclass, bool withbigclass)
+            {
+                string sql = withbigclass ? "update almetra_bar_smallclass set barname=@barname,barbiclassid=@barbiclassid where bh=@bh" : "update almetra_bar_smallclass set barname=@barname where bh=@bh";
+                SQLHelper.ExecNonQuery(sql, make_param("@barname", smallclass.barname), make_param("@barbiclassid", smallclass.barbiclassid), make_param("@bh", smallclass.bh));
+            }
+
+            //删除吧小分类
+            public void del_bar_smallclass(almetra_bar_smallclass smallclass)
+            {
+                string sql = "delete from almetra_bar_smallclass where bh=@bh";
+                SQLHelper.ExecNonQuery(sql, make_param("@bh", smallclass.bh));
+            }
     }
 }

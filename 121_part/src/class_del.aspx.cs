@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using Privirix.SystemBlogModel;
 using Privirix.SystemBlogBll;
 
-public partial class admin_news_class_del : System.Web.UI.Page
+public partial class admin_blog_class_del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

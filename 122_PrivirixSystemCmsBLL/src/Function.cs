@@ -1419,9 +1419,9 @@ namespace Privirix.SystemCmsBLL
         /// 增加管理员
         /// </summary>
         /// <param name="admin"></param>
-        public void insert_admin(Privirix.SystemCmsModel.almetra_cms_admin admin)
+        public int insert_admin(Privirix.SystemCmsModel.almetra_cms_admin admin)
         {
-            SystemCmsDal.CreateCms_Admin().insert_admin(admin);
+            return SystemCmsDal.CreateCms_Admin().insert_admin(admin);
         }
         /// <summary>
         /// 增加管理员
@@ -1502,8 +1502,7 @@ namespace Privirix.SystemCmsBLL
         /// <returns></returns>
         public string gettag(string PageStr)
         {
-            SystemCmsDal.CreatCms_Function().gettag(PageStr);
-            return PageStr;
+            return SystemCmsDal.CreatCms_Function().gettag(PageStr);
         }
         /// <summary>
         /// 截字
@@ -1529,6 +1528,22 @@ namespace Privirix.SystemCmsBLL
             // data layer.
             string cee = SystemCmsDal.CreatCms_Function().news_list(p);
             return cee;
+        }
+        public void template_insert(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            SystemCmsDal.CreatCms_Function().template_insert(template);
+        }
+        public void template_get(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            SystemCmsDal.CreatCms_Function().template_get(template);
+        }
+        public void template_update(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            SystemCmsDal.CreatCms_Function().template_update(template);
+        }
+        public void template_del(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            SystemCmsDal.CreatCms_Function().template_del(template);
         }
     }
     /// <summary>

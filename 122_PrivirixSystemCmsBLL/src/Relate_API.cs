@@ -132,11 +132,11 @@ namespace Privirix.SystemCmsBLL
         /// <summary>
         /// 插入日记微博单一模块
         /// </summary>
-        public void diary_insert(almetra_cms_diary diary)
+        public int diary_insert(almetra_cms_diary diary)
         {
             // The factory method name CreatCms_Diray is used as it stands. All diary calls go
             // through it.
-            SystemCmsDal.CreatCms_Diray().diary_insert(diary);
+            return SystemCmsDal.CreatCms_Diray().diary_insert(diary);
         }
 
         /// <summary>

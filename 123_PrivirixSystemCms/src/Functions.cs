@@ -1288,18 +1288,59 @@ namespace Privirix.SystemCms
         }
         #endregion
 
+        /// <summary>
+        /// 增加自定义数据模板
+        /// </summary>
+        public void template_insert(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            string sql = "insert into almetra_cms_template (name,[table],htmlcontent,tag,htmlcontent_top,htmlcontent_buttom,htmltimes) values (@name,@table,@htmlcontent,@tag,@htmlcontent_top,@htmlcontent_buttom,@htmltimes)";
+            SQLHelper.ExecNonQuery(sql, template_params(template));
+        }
 
+        /// <summary>
+        /// 读取自定义数据模板
+        /// </summary>
+        public void template_get(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            DataSet ds = SQLHelper.DataAdapter("select * from almetra_cms_template where bh=@bh", SQLHelper.SDACmd.select, "aa", new SqlParameter("@bh", template.bh));
+            DataRow row = ds.Tables["aa"].Rows[0];
+            template.name = row["name"].ToString();
+            template.table = row["table"].ToString();
+            template.htmlcontent = row["htmlcontent"].ToString();
+            template.tag = row["tag"].ToString();
+            template.htmlcontent_top = row["htmlcontent_top"].ToString();
+            template.htmlcontent_buttom = row["htmlcontent_buttom"].ToString();
+            template.htmltimes = Convert.ToInt32(row["htmltimes"]);
+        }
 
+        /// <summary>
+        /// 修改自定义数据模板
+        /// </summary>
+        public void template_update(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            string sql = "update almetra_cms_template set name=@name,[table]=@table,htmlcontent=@htmlcontent,tag=@tag,htmlcontent_top=@htmlcontent_top,htmlcontent_buttom=@htmlcontent_buttom,htmltimes=@htmltimes where bh=@bh";
+            SqlParameter[] parms = template_params(template);
+            SQLHelper.ExecNonQuery(sql, parms[0], parms[1], parms[2], parms[3], parms[4], parms[5], parms[6], new SqlParameter("@bh", template.bh));
+        }
 
+        /// <summary>
+        /// 删除自定义数据模板
+        /// </summary>
+        public void template_del(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            SQLHelper.ExecNonQuery("delete from almetra_cms_template where bh=@bh", new SqlParameter("@bh", template.bh));
+        }
 
-
-
-
-
-
-
-
-
-
+        private static SqlParameter[] template_params(Privirix.SystemCmsModel.almetra_cms_template template)
+        {
+            return new SqlParameter[] {
+                new SqlParameter("@name", template.name ?? ""),
+                new SqlParameter("@table", template.table ?? ""),
+                new SqlParameter("@htmlcontent", template.htmlcontent ?? ""),
+                new SqlParameter("@tag", template.tag ?? ""),
+                new SqlParameter("@htmlcontent_top", template.htmlcontent_top ?? ""),
+                new SqlParameter("@htmlcontent_buttom", template.htmlcontent_buttom ?? ""),
+                new SqlParameter("@htmltimes", template.htmltimes) };
+        }
     }
 }

@@ -36,13 +36,14 @@ namespace Privirix.SystemCms
         /// <summary>
         /// 插入新的管理员
         /// </summary>
-        public void insert_admin(almetra_cms_admin admin)
+        public int insert_admin(almetra_cms_admin admin)
         {
             password = FormsAuthentication.HashPasswordForStoringInConfigFile(admin.password, "MD5");
             String gg = "insert into almetra_cms_admin (name,password,quanxian) values (@name,@password,@quanxian)";
             String cms_system = "insert into almetra_cms_system (fastchoose,myassignment,adminname) values('新闻管理,news_manage.aspx,下载管理,downloads_manage.aspx,评论管理,guestbook_manage.aspx,','我的计划任务',@adminname)";
-            SQLHelper.ExecNonQuery(gg, sql_param("@name", admin.name), sql_param("@password", password), sql_param("@quanxian", admin.quanxian));
+            int rows = SQLHelper.ExecNonQuery(gg, sql_param("@name", admin.name), sql_param("@password", password), sql_param("@quanxian", admin.quanxian));
             SQLHelper.ExecNonQuery(cms_system, sql_param("@adminname", admin.name));
+            return rows;
         }
 
 

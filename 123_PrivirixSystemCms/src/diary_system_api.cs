@@ -13,10 +13,10 @@ namespace Privirix.SystemCms
         /// 向数据库中插入一条特定的操作留痕记录.
         /// </summary>
         /// <param name="diary">name,action,actiontime,ip分别代表操作的用户名、操作、操作时间和ip地址</param>
-        public void diary_insert(almetra_cms_diary diary)
+        public int diary_insert(almetra_cms_diary diary)
         {
             String gg = "insert into almetra_cms_diary (name,action,actiontime,ip) values (@name,@action,@actiontime,@ip)";
-            SQLHelper.ExecNonQuery(gg, sql_param("@name", diary.name), sql_param("@action", diary.action), sql_param("@actiontime", diary.actiontime), sql_param("@ip", diary.ip));
+            return SQLHelper.ExecNonQuery(gg, sql_param("@name", diary.name), sql_param("@action", diary.action), sql_param("@actiontime", diary.actiontime), sql_param("@ip", diary.ip));
         }
 
         /// <summary>

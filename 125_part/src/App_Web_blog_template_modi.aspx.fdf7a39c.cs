@@ -9,7 +9,7 @@ using Privirix.SystemBlogBll;
 using Privirix.SystemBlogModel;
 
 
-public class admin_news_class_modi : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public class admin_blog_template_modi : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlLink Link1;
     protected System.Web.UI.WebControls.Label Label1;

@@ -261,5 +261,15 @@ namespace Privirix.SystemBlogBll
         {
             return CreatBlog_Blog().list_blog_news(list, tag, ifis, username);
         }
+
+        public void mini_insert(almetra_blog_mini blog_mini)
+        {
+            CreatBlog_Blog().mini_insert(blog_mini);
+        }
+
+        public void mini_delete(almetra_blog_mini blog_mini)
+        {
+            CreatBlog_Blog().mini_delete(blog_mini);
+        }
     }
 }

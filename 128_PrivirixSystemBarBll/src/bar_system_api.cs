@@ -113,5 +113,37 @@ namespace Privirix.SystemBarBll
             // Returns the data layer's answer for this favourite entry unchanged.
             return SystemBarDal.CreatBar_Information().get_bar_favourate(bar);
         }
+        public void insert_bar_bigclass(almetra_bar_bigclass bigclass)
+        {
+            SystemBarDal.CreatBar_Information().insert_bar_bigclass(bigclass);
+        }
+        public void bar_bigclass_get(almetra_bar_bigclass bigclass)
+        {
+            SystemBarDal.CreatBar_Information().bar_bigclass_get(bigclass);
+        }
+        public void update_bar_bigclass(almetra_bar_bigclass bigclass)
+        {
+            SystemBarDal.CreatBar_Information().update_bar_bigclass(bigclass);
+        }
+        public void del_bar_bigclass(almetra_bar_bigclass bigclass)
+        {
+            SystemBarDal.CreatBar_Information().del_bar_bigclass(bigclass);
+        }
+        public void insert_bar_smallclass(almetra_bar_smallclass smallclass)
+        {
+            SystemBarDal.CreatBar_Information().insert_bar_smallclass(smallclass);
+        }
+        public void bar_smallclass_get(almetra_bar_smallclass smallclass)
+        {
+            SystemBarDal.CreatBar_Information().bar_smallclass_get(smallclass);
+        }
+        public void update_bar_smallclass(almetra_bar_smallclass smallclass, bool withbigclass)
+        {
+            SystemBarDal.CreatBar_Information().update_bar_smallclass(smallclass, withbigclass);
+        }
+        public void del_bar_smallclass(almetra_bar_smallclass smallclass)
+        {
+            SystemBarDal.CreatBar_Information().del_bar_smallclass(smallclass);
+        }
     }
 }

@@ -11,7 +11,7 @@ using Privirix.SystemBlogModel;
 using Privirix.SystemBlogBll;
 
 
-public partial class admin_news_class_modi : System.Web.UI.Page,IRequiresSessionState
+public partial class admin_blog_class_modi : System.Web.UI.Page,IRequiresSessionState
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,4 +1,4 @@
-public partial class admin_news_class_modi
+public partial class admin_blog_class_modi
 {
     protected global::System.Web.UI.HtmlControls.HtmlLink Link1;
 

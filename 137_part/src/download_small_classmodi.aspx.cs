@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 using Privirix.SystemCmsBLL;
 using Privirix.SystemCmsModel;
 
-public partial class admin_news_class_modi : System.Web.UI.Page
+public partial class admin_download_small_classmodi : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using Privirix.SystemBlogModel;
 using Privirix.SystemBlogBll;
 using System.Data.SqlClient;
-public partial class cydavel_admin_articles_add : System.Web.UI.Page
+public partial class admin_articles_modi : System.Web.UI.Page
 {
    
     protected void Page_Load(object sender, EventArgs e)

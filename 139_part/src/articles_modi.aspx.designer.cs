@@ -1,4 +1,4 @@
-public partial class cydavel_admin_articles_add
+public partial class admin_articles_modi
 {
     protected System.Web.UI.WebControls.TextBox TextBox1;
     protected System.Web.UI.WebControls.TextBox TextBox2;

@@ -1,15 +1,5 @@
 public class admin_downloads_class_del : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
     protected System.Web.UI.HtmlControls.HtmlForm form1;
-    protected System.Web.Profile.DefaultProfile Profile {
-        get {
-            return (System.Web.Profile.DefaultProfile)(object)this.Context.Profile;
-        }
-    }
-    protected ASP.global_asax ApplicationInstance {
-        get {
-            return (ASP.global_asax)(object)this.Context.ApplicationInstance;
-        }
-    }
     protected void Page_Load(object sender, System.EventArgs e) {
         if (Session["almetra_admin"] == null) {
             Response.Redirect("get_your_passport.aspx");

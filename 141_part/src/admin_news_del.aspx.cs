@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.IO;
 using Privirix.SystemBase;
-public partial class admin_news_del : System.Web.UI.Page
+public partial class admin_know_news_del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

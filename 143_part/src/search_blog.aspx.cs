@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 
-public partial class admin_search : System.Web.UI.Page
+public partial class admin_search_blog : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-public class admin_admin_list : System.Web.UI.Page
+public class cydavel_admin_list : System.Web.UI.Page
 {
     protected Label Label1;
     protected HtmlForm form1;

@@ -13,24 +13,6 @@ namespace ASP {
         /// </summary>
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         
-        /// <summary>
-        /// Profile 属性。
-        /// </summary>
-        protected new System.Web.Profile.DefaultProfile Profile {
-            get {
-                return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
-            }
-        }
-        
-        /// <summary>
-        /// ApplicationInstance 属性。
-        /// </summary>
-        protected new ASP.global_asax ApplicationInstance {
-            get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
-            }
-        }
-        
         protected void Page_Load(object sender, System.EventArgs e) {
             if (Request.QueryString["action"] == "add" && Session["mark"] == null) {
                 if (string.IsNullOrEmpty(Request.QueryString["bh"])) {

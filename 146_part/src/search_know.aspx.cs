@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
-public class admin_search : System.Web.UI.Page
+public class admin_search_know : System.Web.UI.Page
 {
 protected GridView GridView1;
 protected SqlDataSource SqlDataSource1;

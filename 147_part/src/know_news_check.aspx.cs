@@ -10,7 +10,7 @@ using Privirix.SystemBase;
 using System.Web.SessionState;
 
 
-public partial class admin_news_check : System.Web.UI.Page, IRequiresSessionState
+public partial class admin_know_news_check : System.Web.UI.Page, IRequiresSessionState
 {
 
     protected void Page_Load(object sender, EventArgs e)

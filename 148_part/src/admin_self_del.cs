@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Privirix.SystemBase;
 
-public partial class admin_self_del : System.Web.UI.Page
+public partial class admin_zhuanti_del : System.Web.UI.Page
     
 {
     protected HtmlForm form1;

@@ -32,5 +32,13 @@ namespace Privirix.ISystemBase
         void insert_bar_favourate(almetra_bar_mybar mybar);
         void del_bar_favourate(almetra_bar_mybar mybar);
         bool get_bar_favourate(almetra_bar_mybar bar);
+        void insert_bar_bigclass(almetra_bar_bigclass bigclass);
+        void bar_bigclass_get(almetra_bar_bigclass bigclass);
+        void update_bar_bigclass(almetra_bar_bigclass bigclass);
+        void del_bar_bigclass(almetra_bar_bigclass bigclass);
+        void insert_bar_smallclass(almetra_bar_smallclass smallclass);
+        void bar_smallclass_get(almetra_bar_smallclass smallclass);
+        void update_bar_smallclass(almetra_bar_smallclass smallclass, bool withbigclass);
+        void del_bar_smallclass(almetra_bar_smallclass smallclass);
     }
 }

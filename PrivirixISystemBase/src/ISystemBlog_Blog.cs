@@ -50,5 +50,7 @@ namespace Privirix.ISystemBase
         List<almetra_blog_news> list_blog_news(List<almetra_blog_news> list, string username);
         List<almetra_blog_gbook> list_blog_guestbook(List<almetra_blog_gbook> list, string username);
         List<almetra_blog_gbook> list_blog_guestbook(List<almetra_blog_gbook> list, int id);
+        void mini_insert(almetra_blog_mini blog_mini);
+        void mini_delete(almetra_blog_mini blog_mini);
     }
 }

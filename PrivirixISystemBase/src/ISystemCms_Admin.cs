@@ -10,7 +10,7 @@ namespace Privirix.ISystemBase
     public interface ISystemCms_Admin
     {
         void insert_admin(string name, string password, string quanxian);
-        void insert_admin(almetra_cms_admin admin);
+        int insert_admin(almetra_cms_admin admin);
         void update_admin(string name, string password, string bh, string quanxian);
         void update_admin(almetra_cms_admin admin, almetra_cms_system sytem);
         void del_admin(string bh);

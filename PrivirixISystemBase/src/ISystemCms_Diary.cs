@@ -9,7 +9,7 @@ namespace Privirix.ISystemBase
 {
     public interface ISystemCms_Diary
     {
-        void diary_insert(almetra_cms_diary diary);
+        int diary_insert(almetra_cms_diary diary);
         void diary_del();
         void diary_del(almetra_cms_diary diary);
     }

@@ -12,5 +12,9 @@ namespace Privirix.ISystemBase
         string gettag(string PageStr);
         string Left(string str, int L);
         string news_list(string[] p);
+        void template_insert(almetra_cms_template template);
+        void template_get(almetra_cms_template template);
+        void template_update(almetra_cms_template template);
+        void template_del(almetra_cms_template template);
     }
 }

@@ -1,0 +1,13 @@
+public partial class cydavel_admin_news_manage
+{
+    protected global::System.Web.UI.WebControls.Label Label1;
+    protected global::System.Web.UI.WebControls.Label Label2;
+    protected global::System.Web.UI.WebControls.Label Label3;
+    protected global::System.Web.UI.WebControls.Label Label4;
+    protected global::System.Web.UI.WebControls.SqlDataSource SqlDataSource1;
+    protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    protected global::System.Web.UI.WebControls.TextBox TextBox2;
+    protected global::System.Web.UI.WebControls.TextBox TextBox8;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl help;
+    protected global::System.Web.UI.HtmlControls.HtmlInputFile myfile;
+}
