@@ -174,7 +174,7 @@ public partial class cydavel_artgbook : System.Web.UI.Page
             if (user_guan.name != name && blog_information.mail != 0)
             {
                 SmtpClient mailClient = new SmtpClient();
-                mailClient.Host = "smtp.126.com";
+                mailClient.Host = ConfigurationManager.AppSettings["smtp"];
                 mailClient.UseDefaultCredentials = false;
                 mailClient.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["mail"].ToString(), ConfigurationManager.AppSettings["mpwd"].ToString());
                 mailClient.DeliveryMethod = SmtpDeliveryMethod.Network;

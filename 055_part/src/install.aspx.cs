@@ -383,7 +383,7 @@ public class install_install : System.Web.UI.Page
         try
         {
             SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Host = "smtp.126.com";//获取或设置用于 SMTP 事务的主机的名称或 IP 地址.
+            smtpClient.Host = ConfigurationManager.AppSettings["smtp"];//获取或设置用于 SMTP 事务的主机的名称或 IP 地址.
             smtpClient.UseDefaultCredentials = false;	// 获取或设置一个值，该值控制 System.Net.CredentialCache.DefaultCredentials 是否随请求一起发送.
             smtpClient.Credentials = new NetworkCredential("sender@mail.example", "YOUR_SMTP_PASSWORD");//获取或设置用于向 SMTP 服务器验证发件人身份的凭据.
             smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;	//指定如何发送此消息，获取或设置 System.Net.Mail.SmtpDeliveryMethod
