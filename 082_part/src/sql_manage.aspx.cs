@@ -44,7 +44,7 @@ public partial class admin_sql_manage : System.Web.UI.Page {
 
             Privirix.SystemBase.SQLHelper.ExecNonQuery(sql_sql, new SqlParameter[] {
                 new SqlParameter("@database", TextBox1.Text),
-                new SqlParameter("@disk", Server.MapPath(TextBox3.Text) + "/sqlsave.dat ")
+                new SqlParameter("@disk", Server.MapPath(TextBox3.Text) + "/sqlsave.dat")
             });
 
             Label1.Text = "备份成功";
