@@ -92,7 +92,7 @@ public sealed class SiteFixture : IDisposable
             {
                 if (b.Get("Install/install.aspx").Status == 200) return;
             }
-            catch (HttpRequestException) { }
+            catch (AggregateException) { }
             if (DateTime.Now > until || server.HasExited) throw new Exception("the site did not start");
             Thread.Sleep(500);
         }
