@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="admin_know_template_fresh" %>
