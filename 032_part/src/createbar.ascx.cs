@@ -29,7 +29,7 @@ public class Control_createbar : System.Web.UI.UserControl
         {
             if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null || Request.Cookies["money"] == null || Request.Cookies["username"].Value.ToString() == "匿名")
             {
-                Response.Redirect("login.aspx?returl=/post/creatbar.aspx");
+                Response.Redirect("/login.aspx?returl=/post/creatbar.aspx");
                 return;
             }
 
@@ -83,6 +83,11 @@ public class Control_createbar : System.Web.UI.UserControl
             almetra_bar_information model = new almetra_bar_information();
             bar_system_api bll = new bar_system_api();
             model.barname = TextBox1.Text;
+            if (bll.get_bar_informationbyname(model))
+            {
+                Label3.Text = "已存在此名称的小组,请换一个名称";
+                return;
+            }
             model.baruser = TextBox2.Text;
             model.barpic = TextBox8.Text;
             model.barinfor = TextBox3.Text;
