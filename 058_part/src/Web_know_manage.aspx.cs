@@ -33,7 +33,7 @@ public class admin_know_manage : System.Web.UI.Page
         // narrowed list directly.
         if (Request.QueryString["type"] == "late")
         {
-            SqlDataSource1.SelectCommand = "SELECT * FROM [almetra_ask_news] WHERE type=0 and year(time)-year(getdate()) + month(time)-month(getdate())>1 ORDER BY [bh] DESC";
+            SqlDataSource1.SelectCommand = "SELECT * FROM [almetra_ask_news] WHERE type=0 and year(getdate())-year(time) + month(getdate())-month(time)>1 ORDER BY [bh] DESC";
         }
 
 
@@ -80,7 +80,7 @@ public class admin_know_manage : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         // The new command takes effect when the grid binds later in this postback.
-        SqlDataSource1.SelectCommand = "SELECT * FROM [almetra_ask_news] WHERE type=0 and year(time)-year(getdate()) + month(time)-month(getdate())>1 ORDER BY [bh] DESC";
+        SqlDataSource1.SelectCommand = "SELECT * FROM [almetra_ask_news] WHERE type=0 and year(getdate())-year(time) + month(getdate())-month(time)>1 ORDER BY [bh] DESC";
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
