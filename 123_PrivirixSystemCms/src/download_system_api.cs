@@ -235,8 +235,13 @@ namespace Privirix.SystemCms
 		}
 		public void download_class_insert(almetra_cms_download_class cms_download_class)
 		{
-			string strsql="insert into almetra_cms_download_class (classname,chinesename) values (@classname,@chinesename) ";
-		    SQLHelper.ExecNonQuery(strsql,new SqlParameter[]{sql_param("@classname",cms_download_class.classname),sql_param("@chinesename",cms_download_class.chinesename)});
+			SqlConnection conn=db.CreateConnection();
+			conn.Open();
+			string strsql="insert into almetra_cms_download_class (classname,chinesename) values (@classname,@chinesename) SELECT  @@IDENTITY  as  'bh'";
+			SqlCommand sqlcommand=new SqlCommand(strsql,conn);
+			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@classname",cms_download_class.classname),sql_param("@chinesename",cms_download_class.chinesename)});
+			cms_download_class.bh=Convert.ToInt32(sqlcommand.ExecuteScalar().ToString());
+			conn.Close();
 		}
 		public void download_class_get(string bh)
 		{
@@ -345,6 +350,7 @@ namespace Privirix.SystemCms
 			
 			 cms_sdownload_class.smallchinesename=ds.Tables["sqlTable"].Rows[0]["smallchinesename"].ToString();
 			 cms_sdownload_class.bh=Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
+			 cms_sdownload_class.bigclassname=Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bigclassname"]);
 			
 		}
 		public void download_second_class_update(string strsql)
