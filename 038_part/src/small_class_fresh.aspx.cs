@@ -46,7 +46,7 @@ public partial class admin_download_small_class_fresh : System.Web.UI.Page
             int toi = apt4.Fill(ds4, "cc");
             for (int j = 0; j < toi; j++)
             {
-                knows = ds4.Tables["cc"].Rows[j]["content"].ToString();
+                knows = ds4.Tables["cc"].Rows[j]["infor"].ToString();
                 knows = Regex.Replace(knows, @"alvetroweltario", "'");
                 // The page template is read from the second row of almetra_cms_example, so that
                 // table needs at least two rows.
