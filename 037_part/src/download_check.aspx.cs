@@ -24,7 +24,7 @@ using Privirix.SystemCms;
                 download.get_download(Request.QueryString["bh"]);
                 string  PlaceUrl = download.place;
                 string returnurl = "/downloads/";
-                if (download.smallclassname == "" || download.smallclassname == null)
+                if (download.smallclassname == "" || download.smallclassname == null || download.smallclassname == "0")
                 {
                     returnurl = "/downloads/" + download.bigclassname + "/" + download.bh + ".aspx";
                 }
