@@ -28,7 +28,17 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $SITE;
+    # the news, download and shop pages that the site writes from its templates are plain HTML:
+    # served as they are (Mono's page compiler fails on an .aspx without a Page directive)
+    location ~ "^/(articls|downloads|shops)/(.+/)?[0-9]+\.aspx$" {
+      default_type "text/html; charset=utf-8";
+      types {}
+      try_files \$uri @mono;
+    }
     location / {
+      try_files /nonexistent @mono;
+    }
+    location @mono {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
