@@ -23,7 +23,7 @@ public partial class admin_caiji_del :System.Web.UI.Page
         caiji_system_api xt = new caiji_system_api();
         xt.caiji_del(strBh);
 
-        Response.Redirect("../blog_manage.aspx");
+        Response.Redirect("../caiji_manage.aspx");
 
     }
 
