@@ -86,7 +86,7 @@ public partial class admin_template_manage : System.Web.UI.Page
         DA.Fill(ds, "cc");
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
-            string dir = MapPathWithin("../articls/", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
+            string dir = MapPathWithin("../articls/", ds.Tables["cc"].Rows[i]["bh"].ToString());
             if (dir != null && !System.IO.Directory.Exists(dir))
             {
                 System.IO.Directory.CreateDirectory(dir);
@@ -130,21 +130,21 @@ public partial class admin_template_manage : System.Web.UI.Page
             str = Regex.Replace(str, "E_author", ds.Tables["cc"].Rows[i]["author"].ToString());
 
            almetra_cms_smallclass smallclassmodel=new almetra_cms_smallclass ();
-           smallclassmodel.smallclassname = ds.Tables["cc"].Rows[i]["smallclass"].ToString();
+           smallclassmodel.bh = Convert.ToInt32(ds.Tables["cc"].Rows[i]["smallclass"]);
            System_pageUI smallclassmodelsystem_pageUI = new System_pageUI();
-           smallclassmodelsystem_pageUI.news_smallclass_css_by_classname(smallclassmodel);
+           smallclassmodelsystem_pageUI.news_smallclass_css_by_classnamebh(smallclassmodel);
             str = Regex.Replace(str, "E_scss", smallclassmodel.css);
 
 
            almetra_cms_bigclass bigclassmodel = new almetra_cms_bigclass();
-          bigclassmodel.bigclassname = ds.Tables["cc"].Rows[i]["bigclassname"].ToString();
+          bigclassmodel.bh = Convert.ToInt32(ds.Tables["cc"].Rows[i]["bigclassname"]);
           smallclassmodelsystem_pageUI.news_class_css_by_classnamebh(bigclassmodel);
             str = Regex.Replace(str, "E_css", bigclassmodel.css);
 
 
 
 
-            if (ds.Tables["cc"].Rows[i]["smallclass"].ToString() != "")
+            if (ds.Tables["cc"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["cc"].Rows[i]["smallclass"].ToString() != "0")
             {
                 string filePath = MapPathWithin("../articls/", ds.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["cc"].Rows[i]["smallclass"].ToString() + "/" + ds.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
                 if (filePath == null)
@@ -183,7 +183,7 @@ public partial class admin_template_manage : System.Web.UI.Page
         DA.Fill(ds, "cc");
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
-            string dir = MapPathWithin("../downloads/", ds.Tables["cc"].Rows[i]["classname"].ToString());
+            string dir = MapPathWithin("../downloads/", ds.Tables["cc"].Rows[i]["bh"].ToString());
             if (dir != null && !System.IO.Directory.Exists(dir))
             {
                 System.IO.Directory.CreateDirectory(dir);

@@ -27,7 +27,7 @@ namespace Privirix.SystemCms
         {
             string sql = "select css from almetra_cms_bigclass where bh=@bh";
             DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.EX_Execute, "sqlTable", new SqlParameter[] { new SqlParameter("@bh", (object)bigclass.bh ?? "") });
-            bigclass.css = ds.Tables["sqlTable"].Rows[0]["css"].ToString();
+            bigclass.css = ds.Tables["sqlTable"].Rows.Count > 0 ? ds.Tables["sqlTable"].Rows[0]["css"].ToString() : "";
         }
 
         public void news_class_css_by_classname(Privirix.SystemCmsModel.almetra_cms_bigclass bigclass)
@@ -41,7 +41,7 @@ namespace Privirix.SystemCms
         {
             string sql = "select css from almetra_cms_smallclass where bh=@bh";
             DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.EX_Execute, "sqlTable", new SqlParameter[] { new SqlParameter("@bh", (object)smallclass.bh ?? "") });
-            smallclass.css = ds.Tables["sqlTable"].Rows[0]["css"].ToString();
+            smallclass.css = ds.Tables["sqlTable"].Rows.Count > 0 ? ds.Tables["sqlTable"].Rows[0]["css"].ToString() : "";
         }
 
         public void news_smallclass_css_by_classname(Privirix.SystemCmsModel.almetra_cms_smallclass smallclass)
