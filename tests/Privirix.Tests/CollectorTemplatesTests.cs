@@ -71,8 +71,8 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         ("TextBox5", "<b>"), ("TextBox6", "</b>"), ("TextBox7", "<div id=\"c\">"), ("TextBox8", "</div>"),
     };
 
-    /// <summary>Makes a rule for the sample list, runs it and returns the numbers of the two news it wrote.</summary>
-    string[] Collect(Browser b, string name)
+    /// <summary>Makes a rule for the sample list, runs it and returns the rule and the numbers of the news it wrote.</summary>
+    (string bh, string[] news) Collect(Browser b, string name)
     {
         string bh = AddRule(b, name, sample.Root + "list.html");
         var page = b.Post(b.Get("admin/caiji_modi.aspx?bh=" + bh), "Button1",
@@ -81,7 +81,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         string dir = Path.Combine(site.SiteDir, "articls");
         var before = Directory.GetFiles(dir, "*.aspx");
         Assert.Equal("采集成功,已采集2条信息", b.Get("admin/caiji_go.aspx?bh=" + bh).Text("Label1"));
-        return Directory.GetFiles(dir, "*.aspx").Except(before).Select(Path.GetFileNameWithoutExtension).OrderBy(int.Parse).ToArray();
+        return (bh, Directory.GetFiles(dir, "*.aspx").Except(before).Select(Path.GetFileNameWithoutExtension).OrderBy(int.Parse).ToArray());
     }
 
     [Fact]
@@ -90,12 +90,11 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         var b = site.AdminBrowser();
         b.Post(b.Get("admin/template_manage.aspx"), "Button1", ("TextArea1", "<%@ Page Language=\"C#\" %><h1>E_title</h1><div>E_content</div>"));
         string name = Unique("rule");
-        string[] news = Collect(b, name);
+        var (bh, news) = Collect(b, name);
         Assert.Equal(2, news.Length);
         Assert.Contains("采集标题a1.html", b.Get("articls/" + news[0] + ".aspx").Html);
         Assert.Contains("正文a2.html", b.Get("articls/" + news[1] + ".aspx").Html);
 
-        string bh = Regex.Match(b.Get("admin/caiji_manage.aspx").Html, "<td>(\\d+)</td><td>" + name + "</td>").Groups[1].Value;
         var page = b.Get("admin/caiji_modi.aspx?bh=" + bh);
         Assert.Equal(name, page.Value("TextBox12"));
         Assert.Equal("2", page.Value("DropDownList5"));
@@ -133,7 +132,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
     public void Changed_news_template_is_shown_after_regenerating_all_pages()
     {
         var b = site.AdminBrowser();
-        string[] news = Collect(b, Unique("tpl"));
+        var news = Collect(b, Unique("tpl")).news;
         string mark = Unique("模板");
         string template = "<%@ Page Language=\"C#\" %><p>" + mark + "</p><h1>E_title</h1>";
         b.Post(b.Get("admin/template_manage.aspx"), "Button1", ("TextArea1", template));
