@@ -48,7 +48,7 @@ namespace Privirix.UserControl
             }
             m.name = TextBox1.Text;
             m.password = TextBox2.Text;
-            if (user.check_user(m) == true)
+            if (user.login(m) == true)
             {
                 HttpCookie htp = new HttpCookie("username");
                 htp.Value = Server.UrlEncode(TextBox1.Text);

@@ -27,7 +27,7 @@ public partial class Control_modis :System.Web.UI.UserControl
           user.resign_get("0", Server.UrlDecode(Request.Cookies["username"].Value));
           TextBox1.Text = user.name;
           DropDownList1.Text = user.sex;
-          DropDownList2.Text = user.pic;
+          DropDownList2.Text = user.pic.Replace("/userimages/", "");
           TextBox3.Text = user.qq;
           TextBox4.Text = user.email;
           TextBox5.Text = user.age;

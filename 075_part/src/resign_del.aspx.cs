@@ -22,6 +22,7 @@ public partial class admin_resign_del : System.Web.UI.Page
         string name = Request.QueryString["username"];
         almetra_cms_usertete m = new almetra_cms_usertete();
         m.bh = Convert.ToInt32(id);
+        m.name = name;
         System_user s = new System_user();
 
         s.resign_del(m);

@@ -24,7 +24,7 @@ public partial class Users_Default : System.Web.UI.Page
                 || (Request.Cookies["money"] == null))
             {
             
-                    Response.Redirect("default.aspx");
+                    Response.Redirect("../login.aspx");
             }
             else
             {
@@ -62,7 +62,7 @@ public partial class Users_Default : System.Web.UI.Page
         }
         catch
         {
-            Response.Redirect("default.aspx");
+            Response.Redirect("../login.aspx");
         }
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)

@@ -442,8 +442,9 @@ namespace Privirix.SystemCms
             {
                 picTo = ifpic;
             }
-            String gg = "update almetra_cms_usertete set sex=@sex,pic=@pic,qq=@qq,email=@email,age=@age,last_login_time=@last_login_time,username=@username where name=@name";
+            String gg = "update almetra_cms_usertete set password=@password,sex=@sex,pic=@pic,qq=@qq,email=@email,age=@age,last_login_time=@last_login_time,username=@username where name=@name";
             SqlCommand com = new SqlCommand(gg, sqlconn);
+            com.Parameters.Add(sql_param("@password", password));
             com.Parameters.Add(sql_param("@sex", sex));
             com.Parameters.Add(sql_param("@pic", picTo));
             com.Parameters.Add(sql_param("@qq", qq));
