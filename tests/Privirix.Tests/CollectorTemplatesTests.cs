@@ -88,7 +88,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
     public void Collector_rule_is_added_its_markers_checked_run_and_deleted()
     {
         var b = site.AdminBrowser();
-        b.Post(b.Get("admin/template_manage.aspx"), "Button1", ("TextArea1", "<%@ Page Language=\"C#\" %><h1>E_title</h1><div>E_content</div>"));
+        b.Post(b.Get("admin/template_manage.aspx"), "Button1", ("TextArea1", "<h1>E_title</h1><div>E_content</div>"));
         string name = Unique("rule");
         var (bh, news) = Collect(b, name);
         Assert.Equal(2, news.Length);
@@ -134,7 +134,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         var b = site.AdminBrowser();
         var news = Collect(b, Unique("tpl")).news;
         string mark = Unique("模板");
-        string template = "<%@ Page Language=\"C#\" %><p>" + mark + "</p><h1>E_title</h1>";
+        string template = "<p>" + mark + "</p><h1>E_title</h1>";
         b.Post(b.Get("admin/template_manage.aspx"), "Button1", ("TextArea1", template));
         var page = b.Get("admin/template_manage.aspx");
         Assert.Equal(template, page.Value("TextArea1"));
