@@ -28,6 +28,8 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $SITE;
+    # the blog's post addresses /blog/{bh}.aspx and /blog/s{bh}.aspx
+    rewrite "^/blog/s?(\d+)\.aspx$" /blog/articles.aspx?bh=\$1 last;
     location / {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
       include /etc/nginx/fastcgi_params;

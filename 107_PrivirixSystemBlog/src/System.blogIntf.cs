@@ -201,8 +201,8 @@ namespace Privirix.SystemBlog
             SqlConnection conn = db.CreateConnection();
             conn.Open();
             // New blogs get fixed defaults: number 10, left_cut 1500, sideshow 20, gbook_number
-            // 30, guestbook_number 10, hits 0, top_logo_show 0, and an empty friend list.
-            string sql1 = "insert into almetra_blog_information (title,username,css,infor,number,left_cut,gonggao,opentime,friend,sideshow,gbook_number,guestbook_number,hits,top_logo_show) values (@title,@username,@css,@infor,'10','1500',@gonggao,@opentime,'','20','30','10','0','0')";
+            // 30, guestbook_number 10, hits 0, top_logo_show 0, mail 0, and an empty friend list.
+            string sql1 = "insert into almetra_blog_information (title,username,css,infor,number,left_cut,gonggao,opentime,friend,sideshow,gbook_number,guestbook_number,hits,top_logo_show,mail) values (@title,@username,@css,@infor,'10','1500',@gonggao,@opentime,'','20','30','10','0','0','0')";
             SqlCommand cmd1 = new SqlCommand(sql1, conn);
             cmd1.Parameters.AddWithValue("@title", DbText(title));
             cmd1.Parameters.AddWithValue("@username", DbText(username));
@@ -222,7 +222,7 @@ namespace Privirix.SystemBlog
         {
             // Same defaults as the string overload, but opentime is passed through as the model's
             // value rather than as text.
-            string sql1 = "insert into almetra_blog_information (title,username,css,infor,number,left_cut,gonggao,opentime,friend,sideshow,gbook_number,guestbook_number,hits,top_logo_show) values (@title,@username,@css,@infor,'10','1500',@gonggao,@opentime,'','20','30','10','0','0')";
+            string sql1 = "insert into almetra_blog_information (title,username,css,infor,number,left_cut,gonggao,opentime,friend,sideshow,gbook_number,guestbook_number,hits,top_logo_show,mail) values (@title,@username,@css,@infor,'10','1500',@gonggao,@opentime,'','20','30','10','0','0','0')";
             SQLHelper.ExecNonQuery(sql1, new SqlParameter[]
             {
                 new SqlParameter("@title", DbText(blog_info.title)),

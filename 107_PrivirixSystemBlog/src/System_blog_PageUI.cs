@@ -121,7 +121,7 @@ namespace Privirix.SystemBlog
             if (action == "tag")
             {
                 bloglist.Clear();
-                bloglist = bsa.list_blog_news(bloglist, search_text, "tag", username);
+                bloglist = bsa.list_blog_news(bloglist, tag, "tag", username);
             }
 
 

@@ -16,22 +16,33 @@ namespace Privirix.SystemBase
         public enum SDACmd { select, Text, Open, ExecuteNonquery, SelectCommand, ExecuteReader, EX_Execute, NULL, SqlCommand }
 
         /// <summary>
-        /// The blog owner whose blog the request shows: query username, else the member numbered by query uid.
+        /// The blog owner whose blog the request shows: query username, else the member numbered by query uid,
+        /// else (links inside a blog: paging, categories, search) the owner of the blog last shown.
         /// </summary>
         public string username
         {
             get
             {
-                HttpRequest request = HttpContext.Current.Request;
-                if (!string.IsNullOrEmpty(request.QueryString["username"]))
+                HttpContext context = HttpContext.Current;
+                string name = context.Request.QueryString["username"];
+                string uid = context.Request.QueryString["uid"];
+                if (string.IsNullOrEmpty(name) && string.IsNullOrEmpty(uid))
                 {
-                    return request.QueryString["username"];
+                    HttpCookie last = context.Request.Cookies["blog_username"];
+                    return last == null ? null : HttpUtility.UrlDecode(last.Value);
                 }
-                SqlDataReader dr = ExecReader("select name from almetra_cms_usertete where bh=@bh", new SqlParameter("@bh", request.QueryString["uid"] ?? ""));
-                using (dr)
+                if (string.IsNullOrEmpty(name))
                 {
-                    return dr.Read() ? dr["name"].ToString() : null;
+                    using (SqlDataReader dr = ExecReader("select name from almetra_cms_usertete where bh=@bh", new SqlParameter("@bh", uid)))
+                    {
+                        name = dr.Read() ? dr["name"].ToString() : null;
+                    }
                 }
+                if (name != null)
+                {
+                    context.Response.Cookies.Add(new HttpCookie("blog_username", HttpUtility.UrlEncode(name)));
+                }
+                return name;
             }
         }
 

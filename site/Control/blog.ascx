@@ -1,0 +1,10 @@
+<%@ Control Language="C#" Inherits="Control_blog" %>
+博客标题: <asp:TextBox ID="TextBox1" runat="server" /><br />
+用户名: <asp:TextBox ID="TextBox2" runat="server" /><br />
+博客模板: <asp:DropDownList ID="DropDownList1" runat="server" DataSourceID="SqlDataSource1" DataTextField="template_name" DataValueField="template_css" /><br />
+博客简介: <asp:TextBox ID="TextBox4" runat="server" /><br />
+博客公告: <asp:TextBox ID="TextBox5" runat="server" TextMode="MultiLine" /><br />
+开通时间: <asp:TextBox ID="TextBox6" runat="server" /><br />
+<asp:Button ID="Button1" runat="server" Text="申请博客" OnClick="Button1_Click" />
+<asp:Label ID="Label1" runat="server" />
+<asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:privirix %>" SelectCommand="SELECT * FROM [almetra_blog_template] ORDER BY [bh]" />
