@@ -119,7 +119,7 @@ almetra_cms_usertete usertete = new almetra_cms_usertete();
 
           
        
-            cmsuser.resign_money_update(usertete);
+            cmsuser.resign_money_update(usertete.name, usertete.money, "blog");
             //用户操作结束
             Response.Redirect("news_manage.aspx?if=添加博文成功,请返回博客或点击下面分类查看");
 

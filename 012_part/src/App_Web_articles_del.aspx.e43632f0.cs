@@ -23,7 +23,7 @@ public class cydavel_admin_articles_del : System.Web.UI.Page, System.Web.Session
         api.get_blog(bn);
         cs.name = Request.Cookies["almetra_blog_admin"].Value.ToString();
         cs.money = -10;
-        br.resign_money_update(cs);
+        br.resign_money_update(cs.name, cs.money, "blog");
         if ((bn.author != Request.Cookies["almetra_blog_admin"].Value.ToString()))
         {
             Response.Redirect("news_manage.aspx?if=无法删除他人文章");

@@ -42,7 +42,7 @@ public partial class cydavel_admin_news_class_modi : System.Web.UI.Page
         if (!IsPostBack)
         {
             blog_system_api blog = new blog_system_api();
-            blog.get_blog(Request.QueryString["bh"]);
+            blog.blog_class_get(Request.QueryString["bh"]);
 
             TextBox1.Text =blog.class_chinesename;
             TextBox3.Text =blog.class_bh;

@@ -83,7 +83,7 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                 almetra_cms_usertete username = new almetra_cms_usertete();
                 username.name = TextBox1.Text;
                 username.password = TextBox2.Text;
-                if (user.check_user(username))
+                if (user.login(username))
                 {
                     // 加入cookies
                     // admin
@@ -100,8 +100,7 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                     hapz.Value = username.bh.ToString();
                     hapz.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(hapz);
-                    
-                    Response.Write(Request.Cookies["almetra_blog_admin"].Value.ToString() + "-" + Request.Cookies["almetra_blog_pw"].Value.ToString() + "-" + Request.Cookies["almetra_blog_bh"].Value.ToString());
+
                     //跳转
                     Response.Redirect("admin.aspx");
                 }
