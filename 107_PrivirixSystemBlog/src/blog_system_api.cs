@@ -504,12 +504,15 @@ namespace Privirix.SystemBlog
             cmd.ExecuteNonQuery();
 
 
-            // Intended to remove every post in the category together with each post's comments,
-            // joined by almetra_blog_gbook.id = almetra_blog_news.bh.
-            string strsql2 = "delete from almetra_blog_news,almetra_blog_gbook where almetra_blog_news.bigclassname=@bigclassname and almetra_blog_gbook.id=almetra_blog_news.bh";
+            // Then every post in the category (posts keep the category's bh) with each post's
+            // comments (almetra_blog_gbook.id = almetra_blog_news.bh).
+            string strsql2 = "delete from almetra_blog_gbook where id in (select bh from almetra_blog_news where bigclassname=@bh)";
             SqlCommand cmd2 = new SqlCommand(strsql2, conn);
-            cmd2.Parameters.AddWithValue("@bigclassname", sql_text(filename));
+            cmd2.Parameters.AddWithValue("@bh", sql_text(bh));
             cmd2.ExecuteNonQuery();
+            SqlCommand cmd3 = new SqlCommand("delete from almetra_blog_news where bigclassname=@bh", conn);
+            cmd3.Parameters.AddWithValue("@bh", sql_text(bh));
+            cmd3.ExecuteNonQuery();
 
             conn.Close();
 
@@ -519,18 +522,16 @@ namespace Privirix.SystemBlog
         }
 
         /// <summary>
-        /// The model variant runs the same two-step removal through SQLHelper. bigclassname must be
-        /// set on the model as well as bh.
+        /// The model variant runs the same removal through SQLHelper, by the model's bh.
         /// </summary>
         public void blog_class_del(almetra_blog_bigclassname blog_bigclassname)
         {
             string strsql = "delete from almetra_blog_bigclassname where bh='" + blog_bigclassname.bh + "'";
             SQLHelper.ExecNonQuery(strsql);
 
-            string strsql2 = "delete from almetra_blog_news,almetra_blog_gbook where almetra_blog_news.bigclassname=@bigclassname and almetra_blog_gbook.id=almetra_blog_news.bh";
-            SQLHelper.ExecNonQuery(strsql2, new SqlParameter[] {
-                new SqlParameter("@bigclassname", sql_text(blog_bigclassname.bigclassname))
-            });
+            string strsql2 = "delete from almetra_blog_gbook where id in (select bh from almetra_blog_news where bigclassname=@bh)";
+            SQLHelper.ExecNonQuery(strsql2, new SqlParameter("@bh", blog_bigclassname.bh));
+            SQLHelper.ExecNonQuery("delete from almetra_blog_news where bigclassname=@bh", new SqlParameter("@bh", blog_bigclassname.bh));
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ public partial class admin_blog_class_modi : System.Web.UI.Page,IRequiresSession
             news_class.bh = Convert.ToInt32(this.TextBox3.Text);
 
             blog_system_api news_api = new blog_system_api();
-            news_api.update_blog_class(news_class);
+            news_api.blog_class_update(news_class);
             Response.Redirect("blog_manage.aspx");
         }
         else
