@@ -100,7 +100,7 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                     hapz.Value = username.bh.ToString();
                     hapz.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(hapz);
-
+                    
                     //跳转
                     Response.Redirect("admin.aspx");
                 }
