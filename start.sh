@@ -28,6 +28,8 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $SITE;
+    # the blog's post addresses /blog/{bh}.aspx and /blog/s{bh}.aspx
+    rewrite "^/blog/s?(\d+)\.aspx$" /blog/articles.aspx?bh=\$1 last;
     # the news, download and shop pages that the site writes from its templates are plain HTML:
     # served as they are (Mono's page compiler fails on an .aspx without a Page directive)
     location ~ "^/(articls|downloads|shops)/(.+/)?[0-9]+\.aspx$" {

@@ -83,7 +83,7 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                 almetra_cms_usertete username = new almetra_cms_usertete();
                 username.name = TextBox1.Text;
                 username.password = TextBox2.Text;
-                if (user.check_user(username))
+                if (user.login(username))
                 {
                     // 加入cookies
                     // admin
@@ -101,7 +101,6 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                     hapz.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(hapz);
                     
-                    Response.Write(Request.Cookies["almetra_blog_admin"].Value.ToString() + "-" + Request.Cookies["almetra_blog_pw"].Value.ToString() + "-" + Request.Cookies["almetra_blog_bh"].Value.ToString());
                     //跳转
                     Response.Redirect("admin.aspx");
                 }
