@@ -50,12 +50,12 @@ public partial class admin_news_second_class_fresh : System.Web.UI.Page {
                 page = Regex.Replace(page, "E_author", ds2.Tables["cc"].Rows[i]["author"].ToString());
                 page = Regex.Replace(page, "E_zhaiyao", ds2.Tables["cc"].Rows[i]["zhaiyao"].ToString());
                 Privirix.SystemCmsModel.almetra_cms_smallclass news_smallclass_css_by_classname = new Privirix.SystemCmsModel.almetra_cms_smallclass();
-                news_smallclass_css_by_classname.smallclassname = ds2.Tables["cc"].Rows[i]["smallclass"].ToString();
+                news_smallclass_css_by_classname.bh = Convert.ToInt32(ds2.Tables["cc"].Rows[i]["smallclass"]);
                 Privirix.SystemCms.System_pageUI pageui = new Privirix.SystemCms.System_pageUI();
-                pageui.news_smallclass_css_by_classname(news_smallclass_css_by_classname);
+                pageui.news_smallclass_css_by_classnamebh(news_smallclass_css_by_classname);
                 page = Regex.Replace(page, "E_scss", news_smallclass_css_by_classname.css);
                 Privirix.SystemCmsModel.almetra_cms_bigclass css_news_class_by_classnamebh = new Privirix.SystemCmsModel.almetra_cms_bigclass();
-                css_news_class_by_classnamebh.bigclassname = ds2.Tables["cc"].Rows[i]["bigclassname"].ToString();
+                css_news_class_by_classnamebh.bh = Convert.ToInt32(ds2.Tables["cc"].Rows[i]["bigclassname"]);
                 pageui.news_class_css_by_classnamebh(css_news_class_by_classnamebh);
                 page = Regex.Replace(page, "E_css", css_news_class_by_classnamebh.css);
                 string articlePath = System.IO.Path.GetFullPath(Server.MapPath("../articls/" + ds2.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + ds2.Tables["cc"].Rows[i]["smallclass"].ToString() + "/" + ds2.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx"));

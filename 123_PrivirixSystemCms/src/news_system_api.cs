@@ -409,12 +409,14 @@ namespace Privirix.SystemCms
         }
         public void news_class_insert(almetra_cms_bigclass cms_bigclass)
         {
-            string sql = "insert into almetra_cms_bigclass (bigclassname,chinesename) values (@bigclassname,@chinesename) ";
-            SqlParameter[] parms = {
-                new SqlParameter("@bigclassname", sqlvalue(cms_bigclass.bigclassname)),
-                new SqlParameter("@chinesename", sqlvalue(cms_bigclass.chinesename))
-            };
-            SQLHelper.ExecNonQuery(sql, parms);
+            SqlConnection dbcon = db.CreateConnection();
+            dbcon.Open();
+            string sql = "insert into almetra_cms_bigclass (bigclassname,chinesename) values (@bigclassname,@chinesename) SELECT  @@IDENTITY  as  'bh'";
+            SqlCommand cmd = new SqlCommand(sql, dbcon);
+            cmd.Parameters.AddWithValue("@bigclassname", sqlvalue(cms_bigclass.bigclassname));
+            cmd.Parameters.AddWithValue("@chinesename", sqlvalue(cms_bigclass.chinesename));
+            cms_bigclass.bh = Convert.ToInt32(cmd.ExecuteScalar().ToString());
+            dbcon.Close();
         }
 
         public void get_news_class(string bh)
