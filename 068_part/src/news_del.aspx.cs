@@ -38,7 +38,8 @@ public partial class admin_news_del : System.Web.UI.Page
         if (Session["quanxian"].ToString() == "管理员")
         {
             //普通管理员只能删除自己发布的      
-            if (Session["quanxian"].ToString() != model.author)
+            almetraBLL.get_news(model);
+            if (Session["almetra_admin"].ToString() != model.author)
             {
                 Response.Redirect("information.aspx?in=wrong&returnurl=news_manage.aspx");
                 return;

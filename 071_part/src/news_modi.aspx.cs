@@ -58,7 +58,7 @@ using Privirix.SystemCmsModel;
                 nsapi_moti_getnews.news_second_class_get(smallinform);
                 Label1.Text = "原分类" + smallinform.smallchinesename;
 
-                if ((Session["quanxian"].ToString() == "管理员") && (Session["quanxian"].ToString() != modi_editnews.author))
+                if ((Session["quanxian"].ToString() == "管理员") && (Session["almetra_admin"].ToString() != modi_editnews.author))
                 {
                     Response.Redirect("information.aspx?in=wrong&returnurl=news_manage.aspx");
                 }
