@@ -38,7 +38,7 @@ public partial class js_gbook_mark : System.Web.UI.Page
 
             //跳转到评论
             string gotoaddress="#";
-            if (news.smallclass == "" || news.smallclass == null)
+            if (news.smallclass == "" || news.smallclass == null || news.smallclass == "0")
             {
                 if (ConfigurationManager.AppSettings["active"].ToString() == "1")
                 {

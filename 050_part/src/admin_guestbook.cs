@@ -44,7 +44,7 @@ public class admin_guestbook : System.Web.UI.Page
                 news_system_api my_news = new news_system_api();
                 my_news.get_news(my_bh);
 
-                if (my_news.smallclass == "" || my_news.smallclass == null)
+                if (my_news.smallclass == "" || my_news.smallclass == null || my_news.smallclass == "0")
                 {
                     if (System.Configuration.ConfigurationManager.AppSettings[("active")].ToString() == "1")
                     {

@@ -94,7 +94,7 @@ namespace Privirix.SystemCms
             {
                 for (int i = pagesizes * pages; i < myComm.Fill(myDataSet, "bb") && i < (pagesizes * pages + pagesizes); i++)
                 {
-                    if (myDataSet.Tables["bb"].Rows[i]["smallclass"].ToString() != "")
+                    if (myDataSet.Tables["bb"].Rows[i]["smallclass"].ToString() != "" && myDataSet.Tables["bb"].Rows[i]["smallclass"].ToString() != "0")
                     {
                         sb = sb.Append("<div style=\"margin:5px 5px 5px 5px;\"><a href=\"/articls/" + myDataSet.Tables["bb"].Rows[i]["bigclassname"] + "/" + myDataSet.Tables["bb"].Rows[i]["smallclass"] + "/" + t_active_value + "" + myDataSet.Tables["bb"].Rows[i]["bh"] + ".aspx\"><span style=\"color:#003399;font-size:14px;\"><strong>");
                     }
@@ -184,7 +184,7 @@ namespace Privirix.SystemCms
             sb.Append("<table><tr>");
             for (int j = 1; j < p; j++)
             {
-                sb.Append("<td><a href=\"c" + bhn + "p" + j + ".aspx\">" + (j + 1) + "</a></td>");
+                sb.Append("<td><a href=\"sm" + bhn + "p" + j + ".aspx\">" + (j + 1) + "</a></td>");
             }
             sb.Append("</tr></table>");
             myConn.Close();

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="js_gbook_mark" %>
