@@ -17,7 +17,7 @@ public partial class Users_mynews : System.Web.UI.Page
     {
         if ((Request.Cookies["username"] == null)||(Request.Cookies["bh"]==null)||(Request.Cookies["money"]==null))
        {
-          Response.Redirect("login.aspx");
+          Response.Redirect("../login.aspx");
        }
         else
        {
@@ -51,7 +51,7 @@ public partial class Users_mynews : System.Web.UI.Page
             almetra_cms_news brenewe = new almetra_cms_news();
             brenewe.title = Format(TextBox1.Text);
             brenewe.bigclassname = Convert.ToInt32(DropDownList1.Text);
-            brenewe.smallclass = Convert.ToInt32(DropDownList3.Text);
+            brenewe.smallclass = DropDownList3.Text == "" ? 0 : Convert.ToInt32(DropDownList3.Text);
             brenewe.url = TextBox2.Text;
             brenewe.author = TextBox4.Text;
 
