@@ -49,9 +49,6 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
     {
         this.site = site;
         this.sample = sample;
-        // No news category can be made in this worktree (class_manage.aspx is the news pages' job):
-        // rules keep an empty category, stored as 0. This is the folder a category page makes for it.
-        Directory.CreateDirectory(Path.Combine(site.SiteDir, "articls", "0"));
     }
 
     static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
@@ -64,6 +61,9 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         return Regex.Match(page.Html, "<td>(\\d+)</td><td>" + name + "</td>").Groups[1].Value;
     }
 
+    /// <summary>The news category of the last rule made by Collect.</summary>
+    string category;
+
     static readonly (string, string)[] Markers =
     {
         ("TextBox15", "<ul id=\"list\">"), ("TextBox16", "</ul>"), ("TextBox17", "<a href=\""), ("TextBox18", "\">"),
@@ -75,10 +75,13 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
     (string bh, string[] news) Collect(Browser b, string name)
     {
         string bh = AddRule(b, name, sample.Root + "list.html");
-        var page = b.Post(b.Get("admin/caiji_modi.aspx?bh=" + bh), "Button1",
-            Markers.Append(("TextBox20", sample.Root)).Append(("DropDownList5", "2")).Append(("TextBox13", "示例站")).ToArray());
+        string cat = Unique("cat");
+        var page = b.Post(b.Get("admin/class_manage.aspx"), "Button1", ("TextBox1", cat), ("TextBox5", "分类" + cat));
+        category = Regex.Match(page.Html, "<td>(\\d+)</td><td>" + cat + "</td>").Groups[1].Value;
+        page = b.Post(b.Get("admin/caiji_modi.aspx?bh=" + bh), "Button1",
+            Markers.Append(("TextBox20", sample.Root)).Append(("DropDownList5", "2")).Append(("TextBox13", "示例站")).Append(("DropDownList2", category)).ToArray());
         Assert.EndsWith("/admin/caiji_manage.aspx", page.Url.AbsolutePath);
-        string dir = Path.Combine(site.SiteDir, "articls");
+        string dir = Path.Combine(site.SiteDir, "articls", category);
         var before = Directory.GetFiles(dir, "*.aspx");
         Assert.Equal("采集成功,已采集2条信息", b.Get("admin/caiji_go.aspx?bh=" + bh).Text("Label1"));
         return (bh, Directory.GetFiles(dir, "*.aspx").Except(before).Select(Path.GetFileNameWithoutExtension).OrderBy(int.Parse).ToArray());
@@ -92,8 +95,8 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         string name = Unique("rule");
         var (bh, news) = Collect(b, name);
         Assert.Equal(2, news.Length);
-        Assert.Contains("采集标题a1.html", b.Get("articls/" + news[0] + ".aspx").Html);
-        Assert.Contains("正文a2.html", b.Get("articls/" + news[1] + ".aspx").Html);
+        Assert.Contains("采集标题a1.html", b.Get("articls/" + category + "/" + news[0] + ".aspx").Html);
+        Assert.Contains("正文a2.html", b.Get("articls/" + category + "/" + news[1] + ".aspx").Html);
 
         var page = b.Get("admin/caiji_modi.aspx?bh=" + bh);
         Assert.Equal(name, page.Value("TextBox12"));
@@ -140,7 +143,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         Assert.Equal(template, page.Value("TextArea1"));
         page = b.Post(page, "Button5");
         Assert.EndsWith("/admin/template_manage.aspx", page.Url.AbsolutePath);
-        var regenerated = b.Get("articls/0/" + news[1] + ".aspx").Html;
+        var regenerated = b.Get("articls/" + category + "/" + news[1] + ".aspx").Html;
         Assert.Contains(mark, regenerated);
         Assert.Contains("采集标题a2.html", regenerated);
     }
