@@ -45,8 +45,16 @@ public sealed class SiteFixture : IDisposable
         server.ErrorDataReceived += (s, e) => { };
         server.BeginOutputReadLine();
         server.BeginErrorReadLine();
-        WaitForSite();
-        Install();
+        try
+        {
+            WaitForSite();
+            Install();
+        }
+        catch
+        {
+            Dispose();
+            throw;
+        }
     }
 
     public Browser NewBrowser() => new Browser(BaseUrl);
