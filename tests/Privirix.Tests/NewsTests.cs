@@ -31,6 +31,10 @@ public class NewsTests
         return (big, Row(page, "s" + name));
     }
 
+    /// <summary>Sets the news page template (template_manage.aspx) to show the title and the content.</summary>
+    static void UseTemplate(Browser b) =>
+        b.Post(b.Get("admin/template_manage.aspx"), "Button1", ("TextArea1", "<h1>E_title</h1><div>E_content</div>"));
+
     /// <summary>news_add.aspx with the category chosen (and its sub-categories loaded).</summary>
     static Page AddForm(Browser b, string big) => b.PostBack(b.Get("admin/news_add.aspx"), "DropDownList1", "", ("DropDownList1", big));
 
@@ -47,17 +51,17 @@ public class NewsTests
     public void News_is_added_into_a_category_and_a_sub_category_and_read_back()
     {
         var b = site.AdminBrowser();
+        UseTemplate(b);
         string u = Uid();
         var (big, sub) = AddClasses(b, "a" + u);
         string one = AddNews(b, big, null, "Top " + u, "<p>top body " + u + "</p>");
         string two = AddNews(b, big, sub, "Sub " + u);
 
-        Assert.True(File.Exists(Articles($"{big}/{one}.aspx")));
-        Assert.True(File.Exists(Articles($"{big}/{sub}/{two}.aspx")));
+        Assert.Contains("<h1>Top " + u + "</h1><div><p>top body " + u + "</p></div>", b.Get($"articls/{big}/{one}.aspx").Html);
+        Assert.Contains("<h1>Sub " + u + "</h1>", b.Get($"articls/{big}/{sub}/{two}.aspx").Html);
         Assert.Contains($"href=\"/articls/{big}/{one}.aspx\"", b.Get($"c{big}p0.aspx").Html);
         var shown = b.Get("articls/news.aspx?bh=" + one);
-        Assert.Equal(200, shown.Status);
-        Assert.DoesNotContain(Removed, shown.Html);
+        Assert.Contains("<h1>Top " + u + "</h1>", shown.Html);
         Assert.Contains(Removed, site.NewBrowser().Get("articls/news.aspx?bh=999999").Html);
 
         var edit = b.Get("admin/news_modi.aspx?bh=" + one);
@@ -94,6 +98,7 @@ public class NewsTests
     public void Edit_changes_the_news_and_moves_its_static_page()
     {
         var b = site.AdminBrowser();
+        UseTemplate(b);
         string u = Uid();
         var (big, sub) = AddClasses(b, "e" + u);
         string bh = AddNews(b, big, null, "Old " + u);
@@ -101,7 +106,7 @@ public class NewsTests
         Assert.EndsWith("/admin/news_manage.aspx", page.Url.AbsolutePath);
 
         Assert.False(File.Exists(Articles($"{big}/{bh}.aspx")));
-        Assert.True(File.Exists(Articles($"{big}/{sub}/{bh}.aspx")));
+        Assert.Contains("<h1>New " + u + "</h1><div>changed " + u + "</div>", b.Get($"articls/{big}/{sub}/{bh}.aspx").Html);
         var edit = b.Get("admin/news_modi.aspx?bh=" + bh);
         Assert.Equal("New " + u, edit.Value("TextBox1"));
         Assert.Equal("changed " + u, edit.Value("FCKeditor1"));
