@@ -225,7 +225,7 @@ public partial class admin_template_manage : System.Web.UI.Page
             str = Regex.Replace(str, "E_place", ds.Tables["cc"].Rows[i]["place"].ToString());
             str = Regex.Replace(str, "E_now", ds.Tables["cc"].Rows[i]["time"].ToString());
             str = Regex.Replace(str, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
-            if (ds.Tables["cc"].Rows[i]["smallclassname"].ToString() != "")
+            if (ds.Tables["cc"].Rows[i]["smallclassname"].ToString() != "" && ds.Tables["cc"].Rows[i]["smallclassname"].ToString() != "0")
             {
                 string filePath = MapPathWithin("../downloads/", ds.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["cc"].Rows[i]["smallclassname"].ToString() + "/" + ds.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
                 if (filePath == null)

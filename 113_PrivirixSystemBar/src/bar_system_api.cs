@@ -295,10 +295,7 @@ namespace Privirix.SystemBar
             {
                 string sql = "select * from almetra_bar_bigclass where bh=@bh";
                 DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "aa", make_param("@bh", bigclass.bh));
-                if (ds.Tables["aa"].Rows.Count > 0)
-                {
-                    bigclass.barclassname = ds.Tables["aa"].Rows[0]["barclassname"].ToString();
-                }
+                bigclass.barclassname = ds.Tables["aa"].Rows[0]["barclassname"].ToString();
             }
 
             //修改吧大分类
@@ -327,11 +324,8 @@ namespace Privirix.SystemBar
             {
                 string sql = "select * from almetra_bar_smallclass where bh=@bh";
                 DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "aa", make_param("@bh", smallclass.bh));
-                if (ds.Tables["aa"].Rows.Count > 0)
-                {
-                    smallclass.barname = ds.Tables["aa"].Rows[0]["barname"].ToString();
-                    smallclass.barbiclassid = Convert.ToInt32(ds.Tables["aa"].Rows[0]["barbiclassid"]);
-                }
+                smallclass.barname = ds.Tables["aa"].Rows[0]["barname"].ToString();
+                smallclass.barbiclassid = Convert.ToInt32(ds.Tables["aa"].Rows[0]["barbiclassid"]);
             }
 
             //修改吧小分类,withbigclass为真时也改所属大分类

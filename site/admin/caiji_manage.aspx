@@ -1,5 +1,9 @@
 <%@ Page Language="C#" %>
 <script runat="server">
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["almetra_admin"] == null) { Response.Redirect("get_your_passport.aspx"); }
+    }
     protected void Button1_Click(object sender, EventArgs e)
     {
         new Privirix.SystemCms.caiji_system_api().caiji_add(TextBox1.Text, DropDownList1.SelectedValue, "", "", "", TextBox2.Text, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
