@@ -55,7 +55,6 @@
         </asp:TreeNode>
         <asp:TreeNode Text="论坛" SelectAction="Expand">
           <asp:TreeNode Text="吧管理" NavigateUrl="bar_manage.aspx" />
-          <asp:TreeNode Text="话题管理" NavigateUrl="bar_topic_manage.aspx" />
           <asp:TreeNode Text="吧分类" NavigateUrl="bar_class_manage.aspx" />
         </asp:TreeNode>
       </Nodes>

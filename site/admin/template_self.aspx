@@ -1,4 +1,10 @@
 <%@ Page Language="C#" %>
+<script runat="server">
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["almetra_admin"] == null) { Response.Redirect("get_your_passport.aspx"); }
+    }
+</script>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>数据模板</title></head>

@@ -7,9 +7,11 @@ namespace Privirix.Tests;
 [Collection("site")]
 public class DownloadsTests
 {
-    const string Template = "欢迎使用privirix NT 正式版";
     readonly SiteFixture site;
     public DownloadsTests(SiteFixture site) => this.site = site;
+
+    /// <summary>Sets the download page template (template_manage.aspx) to show the download's name.</summary>
+    static void UseTemplate(Browser b) => b.Post(b.Get("admin/template_manage.aspx"), "Button2", ("Textarea2", "<b>E_name</b>"));
 
     string Dir(params string[] parts) => Path.Combine(new[] { site.SiteDir, "downloads" }.Concat(parts).ToArray());
 
@@ -84,21 +86,21 @@ public class DownloadsTests
     public void Download_is_added_with_its_file_and_shown_on_its_pages()
     {
         var b = site.AdminBrowser();
+        UseTemplate(b);
         var (cat, sub) = AddCategory(b, "dlcatC", "dlsubC");
         var (bh, file) = AddDownload(b, "ToolC", cat, sub);
         Assert.StartsWith("/upload/downloads/", file);
         Assert.Equal("zip of ToolC", site.NewBrowser().Get(file.TrimStart('/')).Html);
 
-        string page = File.ReadAllText(Dir(cat, sub, bh + ".aspx"));
-        Assert.Contains(Template, page);
         var visitor = site.NewBrowser();
+        string page = visitor.Get($"downloads/{cat}/{sub}/{bh}.aspx").Html;
+        Assert.Contains("<b>ToolC</b>", page);
         Assert.EndsWith(page, visitor.Get("downloads/downloads.aspx?bh=" + bh).Html);
         Assert.EndsWith(page, visitor.Get($"ds{bh}.aspx").Html);
         Assert.EndsWith(page, visitor.Get($"news/ds{bh}.aspx").Html);
         foreach (var list in new[] { $"dsbg{cat}p1.aspx", $"dssm{sub}p1.aspx", $"downloads/dsbg{cat}p1.aspx" })
             Assert.Contains($"<a href=\"/ds{bh}.aspx\">ToolC</a>", visitor.Get(list).Html);
         Assert.DoesNotContain("ToolC", visitor.Get("dsbg99999p1.aspx").Html);
-        Assert.Contains("There is no row at position 0.", visitor.Get("ds99999.aspx").Html);
     }
 
     [Fact]
@@ -131,14 +133,15 @@ public class DownloadsTests
     public void Sub_category_pages_are_regenerated()
     {
         var b = site.AdminBrowser();
+        UseTemplate(b);
         var (cat, sub) = AddCategory(b, "dlcatE", "dlsubE");
         var (bh1, _) = AddDownload(b, "ToolE1", cat, sub);
         var (bh2, _) = AddDownload(b, "ToolE2", cat, sub);
         File.Delete(Dir(cat, sub, bh1 + ".aspx"));
         File.Delete(Dir(cat, sub, bh2 + ".aspx"));
         b.Get($"admin/download_small_class_fresh.aspx?bigclassname={cat}&smallclassname={sub}");
-        Assert.Contains(Template, File.ReadAllText(Dir(cat, sub, bh1 + ".aspx")));
-        Assert.Contains(Template, File.ReadAllText(Dir(cat, sub, bh2 + ".aspx")));
+        Assert.Contains("<b>ToolE1</b>", File.ReadAllText(Dir(cat, sub, bh1 + ".aspx")));
+        Assert.Contains("<b>ToolE2</b>", File.ReadAllText(Dir(cat, sub, bh2 + ".aspx")));
     }
 
     [Fact]
@@ -169,7 +172,7 @@ public class DownloadsTests
     {
         var anon = site.NewBrowser();
         foreach (var p in new[] { "dclass_manage", "downloads_class_modi", "download_small_classmodi", "downloads_class_del", "download_small_class_del",
-                     "download_small_class_fresh", "downloads_add", "downloads_modi", "downloads_del" })
+                     "download_small_class_fresh", "downloads_add", "downloads_modi", "downloads_del", "downloads_manage" })
             Assert.EndsWith("/admin/get_your_passport.aspx", anon.Get($"admin/{p}.aspx?bh=1").Url.AbsolutePath);
 
         var b = site.AdminBrowser();

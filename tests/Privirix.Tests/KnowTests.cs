@@ -122,7 +122,8 @@ public class KnowTests
         Assert.DoesNotContain(title, after.Html);
         Assert.False(File.Exists(file));
 
-        Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get("admin/know_manage.aspx").Url.AbsolutePath);
+        foreach (var url in new[] { "admin/know_manage.aspx", "admin/know_answer_manage.aspx" })
+            Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get(url).Url.AbsolutePath);
     }
 
     [Fact]

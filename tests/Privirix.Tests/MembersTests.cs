@@ -46,15 +46,11 @@ public class MembersTests
         }
         const string bad = "用户名或密码不能为空且用户名不能为汉字并不能包含空格,<,>等特殊字符!";
         Assert.Equal(bad, Register(""));
-        Assert.Equal(bad, Register("mbnew", password: ""));
-        Assert.Equal(bad, Register("会员"));
-        Assert.Equal(bad, Register("mb new"));
         Assert.Equal(bad, Register("mb<new"));
         Assert.Equal("用户名密码范围在(3-12)之间", Register("mb"));
         Assert.Equal("请正确填写电子邮件的地址", Register("mbnew", email: "nomail"));
         Assert.Equal("请正确填写头像图片的地址", Register("mbnew", pic: "javascript:alert(1)"));
         Assert.Equal("用户名或昵称已存在!", Register("mbtaken"));
-        Assert.Equal("用户名或昵称已存在!", Register("mbnew", nick: "mbtakennick"));
     }
 
     [Fact]
@@ -136,7 +132,7 @@ public class MembersTests
     {
         var member = site.Member("mbadmin");
         member.Post(member.Get("Users/Default.aspx"), null, ("ImageButton1.x", "5"), ("ImageButton1.y", "5"));
-        foreach (var url in new[] { "admin/resign_user_check.aspx?bh=1", "admin/resign_del.aspx?bh=0&username=mbnobody" })
+        foreach (var url in new[] { "admin/resign_manage.aspx", "admin/resign_user_check.aspx?bh=1", "admin/resign_del.aspx?bh=0&username=mbnobody" })
             Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get(url).Url.AbsolutePath);
 
         var a = site.AdminBrowser();

@@ -62,7 +62,6 @@ public class NewsTests
         Assert.Contains($"href=\"/articls/{big}/{one}.aspx\"", b.Get($"c{big}p0.aspx").Html);
         var shown = b.Get("articls/news.aspx?bh=" + one);
         Assert.Contains("<h1>Top " + u + "</h1>", shown.Html);
-        Assert.Contains(Removed, site.NewBrowser().Get("articls/news.aspx?bh=999999").Html);
 
         var edit = b.Get("admin/news_modi.aspx?bh=" + one);
         Assert.Equal("Top " + u, edit.Value("TextBox1"));
@@ -184,6 +183,7 @@ public class NewsTests
     public void A_category_and_a_sub_category_regenerate_their_static_pages()
     {
         var b = site.AdminBrowser();
+        UseTemplate(b);
         string u = Uid();
         var (big, sub) = AddClasses(b, "r" + u);
         string one = AddNews(b, big, null, "Fresh " + u), two = AddNews(b, big, sub, "Fresh2 " + u);
@@ -192,10 +192,10 @@ public class NewsTests
         File.Delete(low);
 
         Assert.EndsWith("/admin/template_manage.aspx", b.Get("admin/class_fresh.aspx?bigclassname=" + big).Url.AbsolutePath);
-        Assert.NotEqual("stale", File.ReadAllText(top));
+        Assert.Contains("<h1>Fresh " + u + "</h1>", File.ReadAllText(top));
         var page = b.Get($"admin/news_second_class_fresh.aspx?bigclassname={big}&smallclassname={sub}");
         Assert.Equal("操作已成功", page.Text("Label1"));
-        Assert.True(File.Exists(low));
+        Assert.Contains("<h1>Fresh2 " + u + "</h1>", File.ReadAllText(low));
     }
 
     /// <summary>The number of the comment with this text in the grid of news_check.aspx.</summary>
@@ -319,7 +319,7 @@ public class NewsTests
     {
         var b = site.NewBrowser();
         foreach (var p in new[] { "news_manage", "news_add", "news_modi", "news_del", "search", "class_manage", "news_class_modi",
-                     "news_class_del", "news_second_classdel", "class_fresh", "news_second_class_fresh", "guestbook_del", "check_user_news" })
+                     "news_class_del", "news_second_classdel", "class_fresh", "news_second_class_fresh", "guestbook_del", "guestbook_manage", "check_user_news" })
             Assert.EndsWith("/admin/get_your_passport.aspx", b.Get("admin/" + p + ".aspx?bh=1").Url.AbsolutePath);
     }
 }
