@@ -170,6 +170,7 @@ almetra_cms_usertete usertete = new almetra_cms_usertete();
             {
                 //数据插入
                 api.blog_class_insert(TextBox5.Text, TextBox4.Text, Request.Cookies["almetra_blog_admin"].Value.ToString());
+                DropDownList1.DataBind();
                 //默认分类面板不显示
                 help.Visible = false;
             }

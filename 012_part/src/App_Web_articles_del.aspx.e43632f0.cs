@@ -21,15 +21,15 @@ public class cydavel_admin_articles_del : System.Web.UI.Page, System.Web.Session
         bn.bh = System.Convert.ToInt32(bh);
         Privirix.SystemBlogBll.blog_system_api api = new Privirix.SystemBlogBll.blog_system_api();
         api.get_blog(bn);
-        cs.name = Request.Cookies["almetra_blog_admin"].Value.ToString();
-        cs.money = -10;
-        br.resign_money_update(cs.name, cs.money, "blog");
         if ((bn.author != Request.Cookies["almetra_blog_admin"].Value.ToString()))
         {
             Response.Redirect("news_manage.aspx?if=无法删除他人文章");
         }
         else
         {
+            cs.name = Request.Cookies["almetra_blog_admin"].Value.ToString();
+            cs.money = -10;
+            br.resign_money_update(cs.name, cs.money, "blog");
             api.del_blog(bn);
         }
         Response.Redirect("news_manage.aspx?if=删除文章成功");

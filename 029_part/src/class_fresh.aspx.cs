@@ -34,7 +34,7 @@ public partial class admin_class_fresh : System.Web.UI.Page
             for (int i = 0; i < kmc.Tables["cc"].Rows.Count; i++)//生成文章静态页面
             {
                 Neirong = kmc.Tables["cc"].Rows[i]["content"].ToString();
-                Neirong = Regex.Replace(Neirong, "shangduguojing", "'");
+                Neirong = Regex.Replace(Neirong, "sqlquotemark", "'");
                 // The template is read again for every article. Every E_ tag is replaced with that
                 // row's values, and the first row of almetra_cms_example is the only template used.
                 sk = Ds.Tables["bb"].Rows[0]["example"].ToString();

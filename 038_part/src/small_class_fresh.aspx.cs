@@ -47,7 +47,7 @@ public partial class admin_download_small_class_fresh : System.Web.UI.Page
             for (int j = 0; j < toi; j++)
             {
                 knows = ds4.Tables["cc"].Rows[j]["infor"].ToString();
-                knows = Regex.Replace(knows, @"alvetroweltario", "'");
+                knows = Regex.Replace(knows, @"dorbeno", "'");
                 // The page template is read from the second row of almetra_cms_example, so that
                 // table needs at least two rows.
                 know = ds3.Tables["bb"].Rows[1]["example"].ToString();

@@ -115,7 +115,7 @@ public partial class admin_downloads_modi : System.Web.UI.Page
             string input = FCKeditor1.Value;
             input = this.FCKeditor1.Value;
             // Apostrophes in the editor content are replaced with a fixed marker before saving.
-            input = Regex.Replace(input, "'", "alvetroguojing");
+            input = Regex.Replace(input, "'", "dorbeno");
 
             almetra_cms_downloads dow_ent = new almetra_cms_downloads();
             dow_ent.name = Format(TextBox1.Text);

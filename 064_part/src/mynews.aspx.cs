@@ -44,7 +44,7 @@ public partial class Users_mynews : System.Web.UI.Page
             string strContent = FCKeditor1.Value;
             string input1 = FCKeditor1.Value;
 
-            strContent = Regex.Replace(strContent, "'", "alvetroguojing");
+            strContent = Regex.Replace(strContent, "'", "sqlquotemark");
            
             
             TextBox9.Text.Replace(",", "");

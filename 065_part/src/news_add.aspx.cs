@@ -71,7 +71,7 @@ public partial class admin_news_add : System.Web.UI.Page
             {
                 string insert_content_string = FCKeditor1.Value;
                 //过滤单引号 
-                insert_content_string = Regex.Replace(insert_content_string, "'", "alvetroweltario");
+                insert_content_string = Regex.Replace(insert_content_string, "'", "sqlquotemark");
 
 
                 almetra_cms_news insert_almetra_cms_blog = new almetra_cms_news();

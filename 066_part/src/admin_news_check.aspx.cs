@@ -30,7 +30,7 @@ public class admin_news_check : System.Web.UI.Page
             model.bh = Convert.ToInt32(bh);
             api.news_guestbook_del(model);
 
-            Response.Redirect("news_check.aspx?id=" + bh + "");
+            Response.Redirect("news_check.aspx?bh=" + Request.QueryString["id"] + "");
 
         }
         if (Request.QueryString["action"] == "modi")

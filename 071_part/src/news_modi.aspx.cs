@@ -80,7 +80,7 @@ using Privirix.SystemCmsModel;
             //编辑修改新闻操作
             try
             {
-                string showcontent = Format(FCKeditor1.Value);
+                string showcontent = Format(System.Text.RegularExpressions.Regex.Replace(FCKeditor1.Value, "'", "sqlquotemark"));
 
                 almetra_cms_news modi_updatenews = new almetra_cms_news();
                 modi_updatenews.title = Format(TextBox1.Text);

@@ -37,7 +37,7 @@ public partial class admin_news_second_class_fresh : System.Web.UI.Page {
                 string webpage = ds2.Tables["cc"].Rows[i]["content"].ToString();
                 // Stored article content carries this marker in place of apostrophes; it is turned
                 // back into an apostrophe before the content goes into the page.
-                webpage = Regex.Replace(webpage, "shangduguojing", "'");
+                webpage = Regex.Replace(webpage, "sqlquotemark", "'");
                 // Only the first template row is used, and every article starts again from a fresh
                 // copy of it.
                 string page = ds.Tables["bb"].Rows[0]["example"].ToString();

@@ -14,7 +14,7 @@ public partial class Admin_system_check : System.Web.UI.Page
 		// Any other "infor" value leaves the controls as the markup defines them.
 		if (Request.QueryString["infor"] == "error")
 		{
-			Image1.ImageUrl = "~/Admin/images/wrong.jpg";
+			Image1.ImageUrl = "~/admin/images/wrong.jpg";
 			Label1.Text = "操作失败";
 			Label1.ForeColor = Color.Red;
 			// Decoding first keeps an already-encoded message from being escaped twice.
@@ -25,7 +25,7 @@ public partial class Admin_system_check : System.Web.UI.Page
 		
 		if(Request.QueryString["infor"]=="ok")
 		{
-			Image1.ImageUrl = "~/Admin/images/right.jpg";
+			Image1.ImageUrl = "~/admin/images/right.jpg";
 			Label1.Text = "操作成功";
 			Label1.ForeColor = Color.Green;
 			Label2.Text = Server.HtmlEncode(Server.HtmlDecode(Request.QueryString["ee"]));

@@ -119,7 +119,7 @@ public partial class admin_template_manage : System.Web.UI.Page
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
             str2 = ds.Tables["cc"].Rows[i]["content"].ToString();
-            str2 = Regex.Replace(str2, "alvetroweltario", "'");
+            str2 = Regex.Replace(str2, "sqlquotemark", "'");
             str = ds1.Tables["bb"].Rows[0]["example"].ToString();
             str = Regex.Replace(str, "E_title", ds.Tables["cc"].Rows[i]["title"].ToString());
             str = Regex.Replace(str, "E_now", ds.Tables["cc"].Rows[i]["time"].ToString());
@@ -216,7 +216,7 @@ public partial class admin_template_manage : System.Web.UI.Page
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
             str2 = ds.Tables["cc"].Rows[i]["infor"].ToString();
-            str2 = Regex.Replace(str2, "alvetroweltario", "'");
+            str2 = Regex.Replace(str2, "dorbeno", "'");
             str = ds1.Tables["bb"].Rows[1]["example"].ToString();
             str = Regex.Replace(str, "E_name", ds.Tables["cc"].Rows[i]["name"].ToString());
             str = Regex.Replace(str, "E_pic", ds.Tables["cc"].Rows[i]["pic"].ToString());

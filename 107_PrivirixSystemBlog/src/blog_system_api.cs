@@ -839,7 +839,7 @@ namespace Privirix.SystemBlog
         public List<almetra_blog_news> list_blog_news(List<almetra_blog_news> list, int classid, string username)
         {
             // Returns every matching row with no limit. Besides the basic fields it also fills
-            // weather, level, bigclassname and hits, and any of those that is DBNull throws.
+            // weather, level, bigclassname, hits, good and people, and any of those that is DBNull throws.
             string strsql = "select * from almetra_blog_news where bigclassname=" + classid + " and author=@author order by bh desc";
 
             SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
@@ -858,6 +858,8 @@ namespace Privirix.SystemBlog
                 blog_news.level =Convert.ToInt32(dr["level"]);
                 blog_news.bigclassname =Convert.ToInt32(dr["bigclassname"]);
                 blog_news.hits = Convert.ToInt32(dr["hits"]);
+                blog_news.good = Convert.ToInt32(dr["good"]);
+                blog_news.people = Convert.ToInt32(dr["people"]);
                 list.Add(blog_news);
 
             }
@@ -896,6 +898,8 @@ namespace Privirix.SystemBlog
                 blog_news.level =Convert.ToInt32(dr["level"]);
                 blog_news.bigclassname =Convert.ToInt32(dr["bigclassname"]);
                 blog_news.hits = Convert.ToInt32(dr["hits"]);
+                blog_news.good = Convert.ToInt32(dr["good"]);
+                blog_news.people = Convert.ToInt32(dr["people"]);
                 list.Add(blog_news);
 
             }
@@ -933,6 +937,8 @@ namespace Privirix.SystemBlog
                 blog_news.level =Convert.ToInt32(dr["level"]);
                 blog_news.bigclassname =Convert.ToInt32(dr["bigclassname"]);
                 blog_news.hits = Convert.ToInt32(dr["hits"]);
+                blog_news.good = Convert.ToInt32(dr["good"]);
+                blog_news.people = Convert.ToInt32(dr["people"]);
                 list.Add(blog_news);
 
             }
@@ -988,6 +994,8 @@ namespace Privirix.SystemBlog
                 blog_news.level =Convert.ToInt32(dr["level"]);
                 blog_news.bigclassname =Convert.ToInt32(dr["bigclassname"]);
                 blog_news.hits = Convert.ToInt32(dr["hits"]);
+                blog_news.good = Convert.ToInt32(dr["good"]);
+                blog_news.people = Convert.ToInt32(dr["people"]);
                 list.Add(blog_news);
             }
             return list;

@@ -17,7 +17,7 @@ public class Post_delete : System.Web.UI.Page, IRequiresSessionState
         if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null ||
                     Request.Cookies["money"] == null)
         {
-            Response.Redirect("vb" + Request.QueryString["bh"] + "p0.aspx");
+            Response.Redirect("vb" + Request.QueryString["ret"] + "p0.aspx");
         }
         else
         {

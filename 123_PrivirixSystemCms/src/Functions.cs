@@ -116,7 +116,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -169,7 +169,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -220,7 +220,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -308,7 +308,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -362,7 +362,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -414,7 +414,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -468,7 +468,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -532,7 +532,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -690,7 +690,7 @@ namespace Privirix.SystemCms
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
                         }
-                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "")
+                        else if (ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclass"].ToString() != "0")
                         {
                             shows = "/articls/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclass"].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
@@ -726,7 +726,7 @@ namespace Privirix.SystemCms
                     for (int i = 0; i < xx; i++)
                     {
                         string shows;
-                        if (ds.Tables["aa"].Rows[i]["smallclassname"].ToString() != "")
+                        if (ds.Tables["aa"].Rows[i]["smallclassname"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclassname"].ToString() != "0")
                         {
                             shows = "/downloads/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclassname"].ToString() + "/" + digend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }

@@ -175,7 +175,7 @@ namespace Privirix.SystemCms
 			string strsql="select * from almetra_cms_downloads where bh=@bh";
 		    DataSet ds=SQLHelper.DataAdapter(strsql,SQLHelper.SDACmd.Text,"sqlTable",new SqlParameter[]{sql_param("@bh",cms_download.bh)});
 			 cms_download.bh=Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
-			 cms_download.infor=ds.Tables["sqlTable"].Rows[0]["infor"].ToString();
+			 cms_download.infor=System.Text.RegularExpressions.Regex.Replace(ds.Tables["sqlTable"].Rows[0]["infor"].ToString(), "dorbeno", "'");
 			 cms_download.name=ds.Tables["sqlTable"].Rows[0]["name"].ToString();
 			 cms_download.pic=ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
 			 cms_download.banquan=ds.Tables["sqlTable"].Rows[0]["banquan"].ToString();
@@ -216,7 +216,7 @@ namespace Privirix.SystemCms
 			 template.example=ds.Tables["sqlTable2"].Rows[0]["example"].ToString(); 
 			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_name",cms_download.name);
 			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_pic",cms_download.pic);
-			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_infor",cms_download.infor);
+			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_infor",System.Text.RegularExpressions.Regex.Replace(cms_download.infor, "dorbeno", "'"));
 			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_place",cms_download.place);
 			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_now",cms_download.time.ToString());
 			 template.example=System.Text.RegularExpressions.Regex.Replace(template.example, "E_num",cms_download.bh.ToString());
@@ -286,8 +286,10 @@ namespace Privirix.SystemCms
 		{
 			string strsql="delete from almetra_cms_download_class where bh=@bh";
 			string strsql_2="delete from almetra_cms_downloads where bigclassname=@bigclassname";
+			string strsql_3="delete from almetra_cms_download_small_class where bigclassname=@bigclassname";
 		    SQLHelper.ExecNonQuery(strsql,new SqlParameter[]{sql_param("@bh",cms_download_class.bh)});
 			 SQLHelper.ExecNonQuery(strsql_2,new SqlParameter[]{sql_param("@bigclassname",cms_download_class.classname)});
+			 SQLHelper.ExecNonQuery(strsql_3,new SqlParameter[]{sql_param("@bigclassname",cms_download_class.classname)});
         }
 		public void download_class_update(string strsql)
 		{

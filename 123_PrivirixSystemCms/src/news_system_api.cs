@@ -392,7 +392,7 @@ namespace Privirix.SystemCms
             bc.bh = cms_news.bigclassname;
             sp.news_class_css_by_classnamebh(bc);
             template.example = Regex.Replace(template.example, "E_css", bc.css);
-            template.example = Regex.Replace(template.example, "E_content",cms_news.content);
+            template.example = Regex.Replace(template.example, "E_content", Regex.Replace(cms_news.content, "sqlquotemark", "'"));
             template.example = Regex.Replace(template.example, "E_num",cms_news.bh.ToString());
         }
 

@@ -24,7 +24,7 @@ public partial class admin_know_news_check : System.Web.UI.Page, IRequiresSessio
             string sql;
             sql = "delete from almetra_ask_reply where id=@id";
             SQLHelper.ExecNonQuery(sql, new SqlParameter[] { new SqlParameter("@id", (object)ID ?? DBNull.Value) });
-            Response.Redirect("know_news_check.aspx?id="+ID);
+            Response.Redirect("know_news_check.aspx?bh="+ID);
         }
         
     }

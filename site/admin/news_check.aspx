@@ -18,7 +18,7 @@
       <asp:BoundField DataField="content" HeaderText="评论" HtmlEncode="false" />
       <asp:BoundField DataField="good" HeaderText="支持" />
       <asp:BoundField DataField="bad" HeaderText="反对" />
-      <asp:HyperLinkField Text="删除" DataNavigateUrlFields="bh" DataNavigateUrlFormatString="news_check.aspx?action=del&bh={0}" />
+      <asp:HyperLinkField Text="删除" DataNavigateUrlFields="bh,id" DataNavigateUrlFormatString="news_check.aspx?action=del&bh={0}&id={1}" />
     </Columns>
   </asp:GridView>
   <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:privirix %>" SelectCommand="SELECT * FROM almetra_cms_news WHERE bh = @bh">

@@ -54,6 +54,7 @@ public class BlogAdminTests
         string other = BlogTests.Write(BlogTests.Owner(site, "baposts2"), "Not yours", "x");
         Assert.EndsWith("/blog/admin/default.aspx", owner.Get("blog/admin/articles_modi.aspx?bh=" + other).Url.AbsolutePath);
         Assert.Equal("无法删除他人文章", owner.Get("blog/admin/articles_del.aspx?bh=" + other).Text("Label1"));
+        Assert.Equal("100", Points("baposts"));
         Assert.Contains("Not yours", site.NewBrowser().Get("blog/" + other + ".aspx").Html);
     }
 

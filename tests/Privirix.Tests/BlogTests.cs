@@ -26,7 +26,8 @@ public class BlogTests
         Assert.Contains("申请成功", page.Text("Label1"));
         page = b.Post(b.Get("blog/admin/get_your_passport.aspx"), "Button1", ("TextBox1", name), ("TextBox2", "pass123"));
         Assert.EndsWith("/blog/admin/admin.aspx", page.Url.AbsolutePath);
-        b.Post(b.Post(b.Get("blog/admin/articles_add.aspx"), "Button2"), "Button5", ("TextBox4", name + "随笔"), ("TextBox5", name + "c"));
+        page = b.Post(b.Post(b.Get("blog/admin/articles_add.aspx"), "Button2"), "Button5", ("TextBox4", name + "随笔"), ("TextBox5", name + "c"));
+        Assert.Contains(">" + name + "随笔</option>", page.Html);
         return b;
     }
 
@@ -107,7 +108,8 @@ public class BlogTests
     [Fact]
     public void Rating_counts_once_per_session()
     {
-        string bh = Write(Owner(site, "blmark"), "Rated", "rate me");
+        var owner = Owner(site, "blmark");
+        string bh = Write(owner, "Rated", "rate me");
         var v = site.NewBrowser();
         var post = v.Get("blog/mark.aspx?bh=" + bh + "&action=add&mark=5");
         Assert.EndsWith("/blog/" + bh + ".aspx", post.Url.AbsolutePath);
@@ -118,6 +120,7 @@ public class BlogTests
         post = site.NewBrowser().Get("blog/mark.aspx?bh=" + bh + "&action=add&mark=-1");
         Assert.Contains("评分总分\" border=\"0\"/>:4<", post.Html);
         Assert.Contains("评分人数\" border=\"0\"/>:2<", post.Html);
+        Assert.Contains("分数: 4 评分: 2", site.NewBrowser().Get("blog/?uid=" + owner.Cookie("bh")).Html);
     }
 
     [Fact]

@@ -152,7 +152,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
     public void Home_page_is_generated_from_its_template_with_the_latest_news()
     {
         var b = site.AdminBrowser();
-        Collect(b, Unique("home"));
+        var news = Collect(b, Unique("home")).news;
         string mark = Unique("首页");
         string template = "<%@ Page Language=\"C#\" %>\n<p>" + mark + "</p>\n{$(1,0,30,mynew,black)$}\n{$(1,0,30,mynew,black)$}\n";
         var page = b.Post(b.Get("admin/self_manage.aspx"), "Button1", ("TextArea1", template));
@@ -162,6 +162,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         var home = site.NewBrowser().Get("default.aspx").Html;
         Assert.Contains(mark, home);
         Assert.Equal(2, Regex.Matches(home, "采集标题a2.html").Count);
+        Assert.Contains($"href=\"/articls/{category}/{news[1]}.aspx\"", home);
         Assert.DoesNotContain("{$(", home);
     }
 

@@ -10,8 +10,8 @@ public class DownloadsTests
     readonly SiteFixture site;
     public DownloadsTests(SiteFixture site) => this.site = site;
 
-    /// <summary>Sets the download page template (template_manage.aspx) to show the download's name.</summary>
-    static void UseTemplate(Browser b) => b.Post(b.Get("admin/template_manage.aspx"), "Button2", ("Textarea2", "<b>E_name</b>"));
+    /// <summary>Sets the download page template (template_manage.aspx) to show the download's name and text.</summary>
+    static void UseTemplate(Browser b) => b.Post(b.Get("admin/template_manage.aspx"), "Button2", ("Textarea2", "<b>E_name</b>E_infor"));
 
     string Dir(params string[] parts) => Path.Combine(new[] { site.SiteDir, "downloads" }.Concat(parts).ToArray());
 
@@ -35,7 +35,7 @@ public class DownloadsTests
         page = b.Upload(page, "Button2", new[] { ("TextBox1", name) }, ("myfile", name + ".zip", Encoding.UTF8.GetBytes("zip of " + name)));
         Assert.Equal("文件上传成功", page.Text("Label1"));
         string file = page.Value("TextBox8");
-        var fields = new List<(string, string)> { ("TextBox1", name), ("DropDownList3", sub == null ? "0" : "1"), ("TextBox4", "Dev Co"), ("FCKeditor1", "<p>about</p>") };
+        var fields = new List<(string, string)> { ("TextBox1", name), ("DropDownList3", sub == null ? "0" : "1"), ("TextBox4", "Dev Co"), ("FCKeditor1", "<p>it's</p>") };
         if (sub != null) fields.Add(("DropDownList2", sub));
         page = b.Post(page, "Button1", fields.ToArray());
         Assert.EndsWith("/admin/downloads_manage.aspx", page.Url.AbsolutePath);
@@ -63,10 +63,12 @@ public class DownloadsTests
         b.Get($"admin/download_small_class_del.aspx?bigclassname={cat}&smallclassname={sub}&bh={sub}");
         Assert.False(Directory.Exists(Dir(cat, sub)));
         Assert.DoesNotContain("子改名A", b.Get("admin/dclass_manage.aspx").Html);
+        b.Post(b.Get("admin/dclass_manage.aspx"), "Button5", ("DropDownList2", cat), ("TextBox8", "dlsubA2"), ("TextBox9", "dlsubA2名"));
         page = b.Get($"admin/downloads_class_del.aspx?bh={cat}&filename={cat}");
         Assert.EndsWith("/admin/dclass_manage.aspx", page.Url.AbsolutePath);
         Assert.False(Directory.Exists(Dir(cat)));
         Assert.DoesNotContain("改名A", page.Html);
+        Assert.DoesNotContain("dlsubA2", page.Html);
     }
 
     [Fact]
@@ -94,7 +96,7 @@ public class DownloadsTests
 
         var visitor = site.NewBrowser();
         string page = visitor.Get($"downloads/{cat}/{sub}/{bh}.aspx").Html;
-        Assert.Contains("<b>ToolC</b>", page);
+        Assert.Contains("<b>ToolC</b><p>it's</p>", page);
         Assert.EndsWith(page, visitor.Get("downloads/downloads.aspx?bh=" + bh).Html);
         Assert.EndsWith(page, visitor.Get($"ds{bh}.aspx").Html);
         Assert.EndsWith(page, visitor.Get($"news/ds{bh}.aspx").Html);
@@ -140,7 +142,7 @@ public class DownloadsTests
         File.Delete(Dir(cat, sub, bh1 + ".aspx"));
         File.Delete(Dir(cat, sub, bh2 + ".aspx"));
         b.Get($"admin/download_small_class_fresh.aspx?bigclassname={cat}&smallclassname={sub}");
-        Assert.Contains("<b>ToolE1</b>", File.ReadAllText(Dir(cat, sub, bh1 + ".aspx")));
+        Assert.Contains("<b>ToolE1</b><p>it's</p>", File.ReadAllText(Dir(cat, sub, bh1 + ".aspx")));
         Assert.Contains("<b>ToolE2</b>", File.ReadAllText(Dir(cat, sub, bh2 + ".aspx")));
     }
 

@@ -54,18 +54,18 @@ public class NewsTests
         UseTemplate(b);
         string u = Uid();
         var (big, sub) = AddClasses(b, "a" + u);
-        string one = AddNews(b, big, null, "Top " + u, "<p>top body " + u + "</p>");
+        string one = AddNews(b, big, null, "Top " + u, "<p>it's top body " + u + "</p>");
         string two = AddNews(b, big, sub, "Sub " + u);
 
-        Assert.Contains("<h1>Top " + u + "</h1><div><p>top body " + u + "</p></div>", b.Get($"articls/{big}/{one}.aspx").Html);
+        Assert.Contains("<h1>Top " + u + "</h1><div><p>it's top body " + u + "</p></div>", b.Get($"articls/{big}/{one}.aspx").Html);
         Assert.Contains("<h1>Sub " + u + "</h1>", b.Get($"articls/{big}/{sub}/{two}.aspx").Html);
         Assert.Contains($"href=\"/articls/{big}/{one}.aspx\"", b.Get($"c{big}p0.aspx").Html);
         var shown = b.Get("articls/news.aspx?bh=" + one);
-        Assert.Contains("<h1>Top " + u + "</h1>", shown.Html);
+        Assert.Contains("<h1>Top " + u + "</h1><div><p>it's top body " + u + "</p></div>", shown.Html);
 
         var edit = b.Get("admin/news_modi.aspx?bh=" + one);
         Assert.Equal("Top " + u, edit.Value("TextBox1"));
-        Assert.Equal("<p>top body " + u + "</p>", edit.Value("FCKeditor1"));
+        Assert.Equal("<p>it's top body " + u + "</p>", edit.Value("FCKeditor1"));
         Assert.Equal(big, edit.Value("DropDownList1"));
         Assert.Equal(SiteFixture.Admin, edit.Value("TextBox3"));
         Assert.Equal("原分类小类a" + u, b.Get("admin/news_modi.aspx?bh=" + two).Text("Label1"));
@@ -101,14 +101,14 @@ public class NewsTests
         string u = Uid();
         var (big, sub) = AddClasses(b, "e" + u);
         string bh = AddNews(b, big, null, "Old " + u);
-        var page = b.Post(b.Get("admin/news_modi.aspx?bh=" + bh), "Button1", ("TextBox1", "New " + u), ("DropDownList3", sub), ("DropDownList4", "1"), ("FCKeditor1", "changed " + u));
+        var page = b.Post(b.Get("admin/news_modi.aspx?bh=" + bh), "Button1", ("TextBox1", "New " + u), ("DropDownList3", sub), ("DropDownList4", "1"), ("FCKeditor1", "it's changed " + u));
         Assert.EndsWith("/admin/news_manage.aspx", page.Url.AbsolutePath);
 
         Assert.False(File.Exists(Articles($"{big}/{bh}.aspx")));
-        Assert.Contains("<h1>New " + u + "</h1><div>changed " + u + "</div>", b.Get($"articls/{big}/{sub}/{bh}.aspx").Html);
+        Assert.Contains("<h1>New " + u + "</h1><div>it's changed " + u + "</div>", b.Get($"articls/{big}/{sub}/{bh}.aspx").Html);
         var edit = b.Get("admin/news_modi.aspx?bh=" + bh);
         Assert.Equal("New " + u, edit.Value("TextBox1"));
-        Assert.Equal("changed " + u, edit.Value("FCKeditor1"));
+        Assert.Equal("it's changed " + u, edit.Value("FCKeditor1"));
         Assert.Equal($"/articls/{big}/{sub}/{bh}.aspx", edit.Value("TextBox2"));
     }
 
@@ -186,16 +186,16 @@ public class NewsTests
         UseTemplate(b);
         string u = Uid();
         var (big, sub) = AddClasses(b, "r" + u);
-        string one = AddNews(b, big, null, "Fresh " + u), two = AddNews(b, big, sub, "Fresh2 " + u);
+        string one = AddNews(b, big, null, "Fresh " + u, "it's"), two = AddNews(b, big, sub, "Fresh2 " + u, "it's");
         string top = Articles($"{big}/{one}.aspx"), low = Articles($"{big}/{sub}/{two}.aspx");
         File.WriteAllText(top, "stale");
         File.Delete(low);
 
         Assert.EndsWith("/admin/template_manage.aspx", b.Get("admin/class_fresh.aspx?bigclassname=" + big).Url.AbsolutePath);
-        Assert.Contains("<h1>Fresh " + u + "</h1>", File.ReadAllText(top));
+        Assert.Contains("<h1>Fresh " + u + "</h1><div>it's</div>", File.ReadAllText(top));
         var page = b.Get($"admin/news_second_class_fresh.aspx?bigclassname={big}&smallclassname={sub}");
         Assert.Equal("操作已成功", page.Text("Label1"));
-        Assert.Contains("<h1>Fresh2 " + u + "</h1>", File.ReadAllText(low));
+        Assert.Contains("<h1>Fresh2 " + u + "</h1><div>it's</div>", File.ReadAllText(low));
     }
 
     /// <summary>The number of the comment with this text in the grid of news_check.aspx.</summary>
