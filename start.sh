@@ -30,6 +30,8 @@ http {
     root $SITE;
     # the blog's post addresses /blog/{bh}.aspx and /blog/s{bh}.aspx
     rewrite "^/blog/s?(\d+)\.aspx$" /blog/articles.aspx?bh=\$1 last;
+    # the member home that the login and register controls send to, relative to blog/login.aspx
+    rewrite "^/blog/space\.aspx$" /space.aspx redirect;
     # the news, download and shop pages that the site writes from its templates are plain HTML:
     # served as they are (Mono's page compiler fails on an .aspx without a Page directive)
     location ~ "^/(articls|downloads|shops)/(.+/)?[0-9]+\.aspx$" {
@@ -43,6 +45,8 @@ http {
     location @mono {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
       include /etc/nginx/fastcgi_params;
+      # the browser's Host header, with its port, for the redirects Mono builds
+      fastcgi_param HTTP_HOST \$http_host;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
     }
@@ -52,7 +56,7 @@ CONF
 trap 'kill $(jobs -p) 2>/dev/null; wait' EXIT
 trap 'exit 0' INT TERM
 dotnet "$root/stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll" "$RUN/data" "$DB_PORT" > "$RUN/sqlserver.log" 2>&1 &
-MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$RUN/mono.log" 2>&1 &
+fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$RUN/mono.log" 2>&1 &
 nginx -c "$RUN/nginx/nginx.conf" -p "$RUN/nginx" &
 echo "serving http://127.0.0.1:$PORT/ (Ctrl-C stops)"
 wait

@@ -7,7 +7,7 @@
 <body>
 <form id="form1" runat="server">
   <uc:user ID="user1" runat="server" />
-  <a href="Users/Default.aspx">我的博客</a> <a href="Users/mini.aspx">迷你博客</a>
+  <a href="Users/default.aspx">我的博客</a> <a href="Users/mini.aspx">迷你博客</a>
   <hr />
   <uc:modis ID="modis1" runat="server" />
 </form>

@@ -53,7 +53,7 @@ public partial class Control_user : System.Web.UI.UserControl
             }
             else
             {
-                this.Label7.Text = "<a href=\"/myspace.aspx\"><span style=\"gray\">申请博客</span></a>";
+                this.Label7.Text = "<a href=\"/Users/get_blog.aspx\"><span style=\"gray\">申请博客</span></a>";
             }
 
             //人员荣誉 

@@ -81,7 +81,7 @@ namespace Privirix.SystemBlog
             StringBuilder builder = new StringBuilder();
 
             builder.Append("<!DOCTYPE html PUBLIC \" -//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\"><html xmlns=\"http://www.w3.org/1999/xhtml\" >");
-            builder.Append("<head runat=\"server\">");
+            builder.Append("<head runat=\"server\"><base href=\"/blog/\" />");
             builder.Append("<title>" + title + " | " + infor + " Almetra-blog| ASP.NET BLOG系统</title>");
             builder.Append("<meta name=\"keywords\" content=\"Almetra Blog\" /><meta name=\"description\" content=\"" + infor + "\" /><meta name=\"robots\" content=\"index,follow\" />");
             builder.Append("<link href=\"css/" + css + "\" rel=\"stylesheet\" type=\"text/css\" />");

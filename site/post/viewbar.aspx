@@ -8,7 +8,15 @@
         {
             almetra_bar_information bar = new almetra_bar_information();
             bar.bh = Convert.ToInt32(Request.QueryString["bh"]);
-            new bar_system_api().get_bar_information(bar);
+            try
+            {
+                new bar_system_api().get_bar_information(bar);
+            }
+            catch (IndexOutOfRangeException)
+            {
+                Label1.Text = "没有这个小组";
+                return;
+            }
             Label1.Text = HttpUtility.HtmlEncode(bar.barname);
             Label2.Text = HttpUtility.HtmlEncode(bar.barinfor);
             Label3.Text = HttpUtility.HtmlEncode(bar.baruser);

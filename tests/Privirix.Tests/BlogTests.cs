@@ -64,6 +64,9 @@ public class BlogTests
         string cls = Regex.Match(home.Html, @"default\.aspx\?bigclassname=(\d+)").Groups[1].Value;
         Assert.Equal(new[] { "Gamma", "Beta" }, Titles(v.Get("blog/default.aspx?bigclassname=" + cls)));
         Assert.Contains("blhome的博客", site.NewBrowser().Get("default-blhome.aspx").Html);
+        var login = site.NewBrowser();
+        var page = login.Get("blog/" + WebUtility.HtmlDecode(Regex.Match(home.Html, "href=\"(login\\.aspx[^\"]*)\"").Groups[1].Value));
+        Assert.EndsWith("/blog/default.aspx", login.Post(page, "Button1", ("TextBox1", "blhome"), ("TextBox2", "pass123")).Url.AbsolutePath);
         Assert.Contains("他还没有博客", site.NewBrowser().Get("blog/?uid=999999").Html);
     }
 

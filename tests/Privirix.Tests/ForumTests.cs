@@ -121,6 +121,7 @@ public class ForumTests
         page = admin.Get($"admin/bar_manage.aspx?act=del&bh={bh}");
         Assert.DoesNotContain(name, page.Html);
         Assert.DoesNotContain(name, m.Get("post/group.aspx").Html);
+        Assert.Equal("没有这个小组", m.Get($"post/vb{bh}p0.aspx").Text("Label1"));
 
         Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get("admin/bar_manage.aspx").Url.AbsolutePath);
     }

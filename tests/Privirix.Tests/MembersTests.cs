@@ -30,7 +30,7 @@ public class MembersTests
         Assert.Equal("30", page.Text("Label4"));
         Assert.Equal("100", page.Text("Label5"));
         Assert.Equal("初来乍到", page.Text("Label6"));
-        Assert.Contains("/myspace.aspx", page.Html);
+        Assert.Contains("/Users/get_blog.aspx", page.Html);
     }
 
     [Fact]
@@ -96,9 +96,9 @@ public class MembersTests
     [Fact]
     public void Member_home_says_no_blog_and_opening_it_creates_the_userfiles_folders()
     {
-        Assert.EndsWith("/login.aspx", site.NewBrowser().Get("Users/Default.aspx").Url.AbsolutePath);
+        Assert.EndsWith("/login.aspx", site.NewBrowser().Get("Users/default.aspx").Url.AbsolutePath);
         var b = site.Member("mbhome");
-        var page = b.Get("Users/Default.aspx");
+        var page = b.Get("Users/default.aspx");
         Assert.Contains("你没有申请博客", page.Text("Label1"));
         Assert.Contains("../images/get_blog.jpg", page.Html);
         page = b.Post(page, null, ("ImageButton1.x", "5"), ("ImageButton1.y", "5"));
@@ -131,7 +131,7 @@ public class MembersTests
     public void Admin_finds_a_member_changes_points_and_deletes_him()
     {
         var member = site.Member("mbadmin");
-        member.Post(member.Get("Users/Default.aspx"), null, ("ImageButton1.x", "5"), ("ImageButton1.y", "5"));
+        member.Post(member.Get("Users/default.aspx"), null, ("ImageButton1.x", "5"), ("ImageButton1.y", "5"));
         foreach (var url in new[] { "admin/resign_manage.aspx", "admin/resign_user_check.aspx?bh=1", "admin/resign_del.aspx?bh=0&username=mbnobody" })
             Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get(url).Url.AbsolutePath);
 
