@@ -37,7 +37,7 @@ public partial class admin_downloads_add : System.Web.UI.Page
             {
                 String TextBox11;
                 String TextBox10;
-                TextBox11 = Format(System.Text.RegularExpressions.Regex.Replace(FCKeditor1.Value, "'", "dorbeno"));
+                TextBox11 = FCKeditor1.Value;
                 TextBox10 = Format(FCKeditor1.Value);
                 almetra_cms_downloads downloads_mod = new almetra_cms_downloads();
                 downloads_mod.name = Format(TextBox1.Text);
