@@ -91,9 +91,9 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                     ha.Value = Server.HtmlEncode(TextBox1.Text);
                     ha.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(ha);
-                    // pw
+                    // pw: the stored hash, not the password itself
                     HttpCookie hap = new HttpCookie("almetra_blog_pw");
-                    hap.Value = username.password;
+                    hap.Value = FormsAuthentication.HashPasswordForStoringInConfigFile(username.password, "MD5");
                     hap.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(hap);
                     HttpCookie hapz = new HttpCookie("almetra_blog_bh");

@@ -66,6 +66,10 @@ namespace Privirix.UserControl
                 htp4.Value = m.money.ToString();
                 htp4.Expires = DateTime.Now.AddDays(10);
                 Response.AppendCookie(htp4);
+                HttpCookie htpw = new HttpCookie("userpw");
+                htpw.Value = FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text, "MD5");
+                htpw.Expires = DateTime.Now.AddDays(10);
+                Response.AppendCookie(htpw);
                 HttpCookie htp5 = new HttpCookie("usernamehz");
                 htp5.Value = Server.UrlEncode(m.username);
                 htp5.Expires = DateTime.Now.AddDays(10);

@@ -86,6 +86,14 @@ namespace Privirix.SystemCmsBLL
             return chkflag;
         }
 
+        /// <summary>
+        /// 验证cookies中的用户名、编号与密码散列
+        /// </summary>
+        public bool check_login(string name, string password, string bh)
+        {
+            return SystemCmsDal.CreatCms_User().check_login(name, password, bh);
+        }
+
 
         /// <summary>
         /// 用户删除

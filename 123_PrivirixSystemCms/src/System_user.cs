@@ -224,6 +224,16 @@ namespace Privirix.SystemCms
             }
         }
         /// <summary>
+        /// 验证cookies中的用户名、编号与密码散列(登陆时存入)
+        /// </summary>
+        /// <returns>三者与同一用户相符返回true，否则返回false</returns>
+        public bool check_login(String name, String password, String bh)
+        {
+            String gg = "select count(*) from almetra_cms_usertete where name=@name and password=@password and bh=@bh";
+            DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", name), sql_param("@password", password), sql_param("@bh", bh));
+            return Convert.ToInt32(ds.Tables["sqlTable"].Rows[0][0]) > 0;
+        }
+        /// <summary>
         /// 后台删除用户(通过编号和用户名)
         /// </summary>
         /// <param name="message">bh,username为要删除用户的编号和名字</param>

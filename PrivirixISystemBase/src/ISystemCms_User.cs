@@ -17,6 +17,7 @@ namespace Privirix.ISystemBase
         bool check_user(string name, string username);
         bool login(string name, string password);
         bool login(almetra_cms_usertete cms_user);
+        bool check_login(string name, string password, string bh);
         void resign_del(string bh, string username);
         void resign_del(almetra_cms_usertete cms_user);
         void resign_money_update(string bh, int money);
