@@ -15,6 +15,7 @@ public class BlogAdminTests
     public void Owner_logs_in_and_out_and_a_wrong_password_is_refused()
     {
         var owner = BlogTests.Owner(site, "balogin");
+        Assert.NotEqual("pass123", owner.Cookie("almetra_blog_pw"));
         Assert.Contains("../?uid=" + owner.Cookie("bh") + "\"", owner.Get("blog/admin/list.aspx").Text("Label1"));
         Assert.Equal("balogin", owner.Get("blog/admin/admin_center.aspx").Text("Label1"));
         var page = owner.Get("blog/admin/admin.aspx?action=logout");
