@@ -42,52 +42,57 @@ namespace Privirix.SystemBlog
             SqlConnection conn = db.CreateConnection();
             conn.Open();
 
-            string mysqlz = "select * from almetra_blog_information where username=@username";
-            SqlCommand cmd = new SqlCommand(mysqlz, conn);
-            SqlDataAdapter myda = new SqlDataAdapter(mysqlz, conn);
-            myda.SelectCommand.Parameters.AddWithValue("@username", DbText(username));
-            DataSet ds = new DataSet();
-            // Rows[0] below throws when the user has no blog row. Callers should check for a blog
-            // first.
-            myda.Fill(ds, "aa");
+            try
+            {
+                string mysqlz = "select * from almetra_blog_information where username=@username";
+                SqlCommand cmd = new SqlCommand(mysqlz, conn);
+                SqlDataAdapter myda = new SqlDataAdapter(mysqlz, conn);
+                myda.SelectCommand.Parameters.AddWithValue("@username", DbText(username));
+                DataSet ds = new DataSet();
+                // Rows[0] below throws when the user has no blog row. Callers should check for a blog
+                // first.
+                myda.Fill(ds, "aa");
 
-            //风格变量
-            css = ds.Tables["aa"].Rows[0]["css"].ToString();
+                //风格变量
+                css = ds.Tables["aa"].Rows[0]["css"].ToString();
 
-            //标题变量
-            title = ds.Tables["aa"].Rows[0]["title"].ToString();
-            // Format stores an apostrophe as "&qapos;", so only that is turned back here. The
-            // other entities stay escaped, e.g. a saved "A&amp;B" reads back as "A&amp;B".
-            title = Regex.Replace(title, "&qapos;", "'");//显示’特殊字符
+                //标题变量
+                title = ds.Tables["aa"].Rows[0]["title"].ToString();
+                // Every replacement made by Format is turned back here (&amp; last), so a title read
+                // and saved again is stored the same, e.g. a saved "A&amp;B" reads back as "A&B".
+                title = title.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&qapos;", "'").Replace("&quot;", "\"").Replace("&amp;", "&");//显示’特殊字符
 
-            //签名变量
-            infor = ds.Tables["aa"].Rows[0]["infor"].ToString();
+                //签名变量
+                infor = ds.Tables["aa"].Rows[0]["infor"].ToString();
 
-            //公告变量
-            gonggao = ds.Tables["aa"].Rows[0]["gonggao"].ToString();
+                //公告变量
+                gonggao = ds.Tables["aa"].Rows[0]["gonggao"].ToString();
 
-            //友情链接变量
-            friend = ds.Tables["aa"].Rows[0]["friend"].ToString();
+                //友情链接变量
+                friend = ds.Tables["aa"].Rows[0]["friend"].ToString();
 
-            //创建时间变量
-            opentime = ds.Tables["aa"].Rows[0]["opentime"].ToString();
+                //创建时间变量
+                opentime = ds.Tables["aa"].Rows[0]["opentime"].ToString();
 
-            //显示日志数量
-            number = ds.Tables["aa"].Rows[0]["number"].ToString();
+                //显示日志数量
+                number = ds.Tables["aa"].Rows[0]["number"].ToString();
 
-            //显示侧栏内容
-            sideshow = ds.Tables["aa"].Rows[0]["sideshow"].ToString();
+                //显示侧栏内容
+                sideshow = ds.Tables["aa"].Rows[0]["sideshow"].ToString();
 
-            //显示留言数量
-            gbook_number = ds.Tables["aa"].Rows[0]["gbook_number"].ToString();
+                //显示留言数量
+                gbook_number = ds.Tables["aa"].Rows[0]["gbook_number"].ToString();
 
-            //日志截断
-            left_cut = ds.Tables["aa"].Rows[0]["left_cut"].ToString();
+                //日志截断
+                left_cut = ds.Tables["aa"].Rows[0]["left_cut"].ToString();
 
-            //是否显示用户Logo
-            top_logo_show = ds.Tables["aa"].Rows[0]["top_logo_show"].ToString();
-
-            conn.Close();
+                //是否显示用户Logo
+                top_logo_show = ds.Tables["aa"].Rows[0]["top_logo_show"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
         /// <summary>
         /// 取得博客信息
@@ -105,9 +110,9 @@ namespace Privirix.SystemBlog
 
             //标题变量
             blog_info.title = ds.Tables["sqlTable"].Rows[0]["title"].ToString();
-            // This reverses only the "&qapos;" replacement made by Format. "&amp;", "&quot;",
-            // "&lt;" and "&gt;" are left as stored.
-            blog_info.title = Regex.Replace(blog_info.title, "&qapos;", "'");//显示’特殊字符
+            // This reverses every replacement made by Format ("&amp;" last), so the update paths,
+            // which escape the title again, store the same text.
+            blog_info.title = blog_info.title.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&qapos;", "'").Replace("&quot;", "\"").Replace("&amp;", "&");//显示’特殊字符
 
             //签名变量
             blog_info.infor = ds.Tables["sqlTable"].Rows[0]["infor"].ToString();
@@ -180,15 +185,17 @@ namespace Privirix.SystemBlog
             // This returns true when the joined query yields at least one row, using the same join
             // rule as the string/type overload.
             string mysqlz = "select * from almetra_blog_information,almetra_cms_usertete where almetra_blog_information.username=@username and almetra_blog_information.username=almetra_cms_usertete.name";
-            SqlDataReader dr = SQLHelper.ExecReader(mysqlz, new SqlParameter[] { new SqlParameter("@username", DbText(blog_info.username)) });
-            if (dr.Read())
+            using (SqlDataReader dr = SQLHelper.ExecReader(mysqlz, new SqlParameter[] { new SqlParameter("@username", DbText(blog_info.username)) }))
             {
-                return true;
-            }
-            else
-            {
-                return false;
+                if (dr.Read())
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
 
+                }
             }
         }
         /// <summary>

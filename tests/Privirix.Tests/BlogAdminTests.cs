@@ -108,6 +108,10 @@ public class BlogAdminTests
         var home = site.NewBrowser().Get("blog/?uid=" + owner.Cookie("bh"));
         Assert.Contains("<title>Green days | all green", home.Html);
         Assert.Contains("href=\"css/green/style.css\"", home.Html);
+
+        owner.Post(owner.Get("blog/admin/system_manage.aspx"), "Button1", ("TextBox1", "Tom & \"Jerry\""));
+        owner.Post(owner.Get("blog/admin/system_manage.aspx"), "Button1");
+        Assert.Equal("Tom & \"Jerry\"", owner.Get("blog/admin/system_manage.aspx").Value("TextBox1"));
     }
 
     [Fact]
