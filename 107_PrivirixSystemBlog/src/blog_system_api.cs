@@ -260,33 +260,38 @@ namespace Privirix.SystemBlog
         {
             SqlConnection conn = db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_blog_news where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", sql_text(bh));
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            // Rows[0] assumes the bh exists. An unknown bh leaves the table empty, and this line
-            // throws IndexOutOfRangeException before any field is assigned.
-            this.title = ds.Tables["aa"].Rows[0]["title"].ToString();
+            try
+            {
+                string strsql = "select * from almetra_blog_news where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", sql_text(bh));
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                // Rows[0] assumes the bh exists. An unknown bh leaves the table empty, and this line
+                // throws IndexOutOfRangeException before any field is assigned.
+                this.title = ds.Tables["aa"].Rows[0]["title"].ToString();
 
-            this.time = ds.Tables["aa"].Rows[0]["time"].ToString();
+                this.time = ds.Tables["aa"].Rows[0]["time"].ToString();
 
-            this.author = ds.Tables["aa"].Rows[0]["author"].ToString();
-            // Keeps the caller's bh rather than reading it back, so the value stays exactly as it
-            // was passed in.
-            this.bh = bh;
-            this.tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
-            this.bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+                this.author = ds.Tables["aa"].Rows[0]["author"].ToString();
+                // Keeps the caller's bh rather than reading it back, so the value stays exactly as it
+                // was passed in.
+                this.bh = bh;
+                this.tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
+                this.bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
 
-            this.type = ds.Tables["aa"].Rows[0]["type"].ToString();
-            this.ordertype = ds.Tables["aa"].Rows[0]["ordertype"].ToString();
+                this.type = ds.Tables["aa"].Rows[0]["type"].ToString();
+                this.ordertype = ds.Tables["aa"].Rows[0]["ordertype"].ToString();
 
-            this.content = ds.Tables["aa"].Rows[0]["content"].ToString();
+                this.content = ds.Tables["aa"].Rows[0]["content"].ToString();
 
-            this.good = ds.Tables["aa"].Rows[0]["good"].ToString();
-            this.people = ds.Tables["aa"].Rows[0]["people"].ToString();
-
-            conn.Close();
+                this.good = ds.Tables["aa"].Rows[0]["good"].ToString();
+                this.people = ds.Tables["aa"].Rows[0]["people"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -545,22 +550,29 @@ namespace Privirix.SystemBlog
             SqlConnection conn = db.CreateConnection();
             conn.Open();
 
-            string strsql = "select * from almetra_blog_bigclassname where bigclassname=@bigclassname";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bigclassname", sql_text(bigclassname));
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            // The pattern is anchored at both ends, so a mixed string such as "a新" does not match.
-            bool x = Regex.IsMatch(more, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
-            // da.Fill returns the number of rows added on this call, so any existing row makes the
-            // result greater than 0.
-            if (da.Fill(ds, "aa") > 0 || x == true)
+            try
             {
-                return true;
+                string strsql = "select * from almetra_blog_bigclassname where bigclassname=@bigclassname";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bigclassname", sql_text(bigclassname));
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                // The pattern is anchored at both ends, so a mixed string such as "a新" does not match.
+                bool x = Regex.IsMatch(more, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
+                // da.Fill returns the number of rows added on this call, so any existing row makes the
+                // result greater than 0.
+                if (da.Fill(ds, "aa") > 0 || x == true)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
-            else
+            finally
             {
-                return false;
+                conn.Close();
             }
 
             
@@ -573,18 +585,20 @@ namespace Privirix.SystemBlog
         public bool jungel_blog_class_exit(almetra_blog_bigclassname blog_bigclassname)
         {
             string strsql = "select * from almetra_blog_bigclassname where bigclassname=@bigclassname";
-            SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
                 new SqlParameter("@bigclassname", sql_text(blog_bigclassname.bigclassname))
-            });
-            bool x = Regex.IsMatch(blog_bigclassname.bigclassname, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
-            // A single successful Read is enough to prove a matching row exists.
-            if ((dr.Read() == true) || x == true)
+            }))
             {
-                return true;
-            }
-            else
-            {
-                return false;
+                bool x = Regex.IsMatch(blog_bigclassname.bigclassname, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
+                // A single successful Read is enough to prove a matching row exists.
+                if ((dr.Read() == true) || x == true)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
 
 
@@ -788,7 +802,7 @@ namespace Privirix.SystemBlog
         public List<almetra_blog_news> list_blog_news(List<almetra_blog_news> list)
         {
             string strsql = "select top 10 * from almetra_blog_news order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader (strsql);
+            using (SqlDataReader dr = SQLHelper.ExecReader (strsql))
             while (dr.Read())
             {
                 almetra_blog_news blog_news = new almetra_blog_news();
@@ -815,7 +829,7 @@ namespace Privirix.SystemBlog
             // classid is an int, so only digits and a sign go into the SQL text. At most 10 rows
             // are returned.
             string strsql = "select top 10 * from almetra_blog_news where bigclassname=" + classid + " order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader(strsql);
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql))
             while (dr.Read())
             {
                 almetra_blog_news blog_news = new almetra_blog_news();
@@ -842,9 +856,9 @@ namespace Privirix.SystemBlog
             // weather, level, bigclassname, hits, good and people, and any of those that is DBNull throws.
             string strsql = "select * from almetra_blog_news where bigclassname=" + classid + " and author=@author order by bh desc";
 
-            SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
                 new SqlParameter("@author", sql_text(username))
-            });
+            }))
 
             while (dr.Read())
             {
@@ -881,10 +895,10 @@ namespace Privirix.SystemBlog
             
             string strsql = "select * from almetra_blog_news where author=@author and title like @search_text order by bh desc";
             
-            SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
                 new SqlParameter("@author", sql_text(username)),
                 new SqlParameter("@search_text", "%" + search_text + "%")
-            });
+            }))
 
             while (dr.Read())
             {
@@ -920,10 +934,10 @@ namespace Privirix.SystemBlog
         {
             string strsql = "select * from almetra_blog_news where author=@author and tag like @tag order by bh desc";
             
-            SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
                 new SqlParameter("@author", sql_text(username)),
                 new SqlParameter("@tag", "%" + tag + "%")
-            });
+            }))
 
             while (dr.Read())
             {
@@ -955,7 +969,7 @@ namespace Privirix.SystemBlog
             // The latest 30 comments across all posts. id is the post's bh, parsed from the
             // column's string form, so a non-numeric id throws FormatException.
             string strsql = "select top 30 * from almetra_blog_gbook order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader(strsql);
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql))
             while (dr.Read())
             {
                 almetra_blog_gbook blog_gbook =new almetra_blog_gbook();
@@ -979,9 +993,9 @@ namespace Privirix.SystemBlog
         {
             // Every post by this author, newest first, with no limit.
             string strsql = "select * from almetra_blog_news where author =@author order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
                 new SqlParameter("@author", sql_text(username))
-            });
+            }))
             while (dr.Read())
             {
                almetra_blog_news blog_news=new almetra_blog_news();
@@ -1012,9 +1026,9 @@ namespace Privirix.SystemBlog
             // Comments are selected by belong, the owning blog's user name, not by the user who
             // wrote them.
             string strsql = "select * from almetra_blog_gbook where belong=@belong order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] {
                 new SqlParameter("@belong", sql_text(username))
-            });
+            }))
             while (dr.Read())
             {
                 almetra_blog_gbook blog_gbook =new almetra_blog_gbook();
@@ -1041,7 +1055,7 @@ namespace Privirix.SystemBlog
             // id is an int, so the quoted value holds only digits. The comparison relies on SQL
             // Server converting the quoted text to the column's type.
             string strsql = "select * from almetra_blog_gbook where id='" + id + "' order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader(strsql);
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql))
             while (dr.Read())
             {
                 almetra_blog_gbook blog_gbook=new almetra_blog_gbook();
