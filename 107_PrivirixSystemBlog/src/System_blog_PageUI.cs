@@ -498,9 +498,9 @@ namespace Privirix.SystemBlog
 
             builder.Append("<script type=\"text/javascript\" src=\"/js/blog_this_js.aspx\"></script><a name=\"ok\"></a>");
 
-            get_tag(builder, Convert.ToInt16(bh),Convert.ToInt32(userid));
-            get_hits(Convert.ToInt16(bh), builder, username, cookies_username);
-            get_gbook(Convert.ToInt16(bh), builder);
+            get_tag(builder, Convert.ToInt32(bh),Convert.ToInt32(userid));
+            get_hits(Convert.ToInt32(bh), builder, username, cookies_username);
+            get_gbook(Convert.ToInt32(bh), builder);
 
             builder.Append("<div class=\"articles_content_gbook\"><a name=\"content\"></a>");
 
@@ -564,7 +564,7 @@ namespace Privirix.SystemBlog
             //评分页面
             builder.Append("<div class=\"banner_title\">我来评分</div>");
             builder.Append("<div class=\"mark\">");
-            get_mark(builder, Convert.ToInt16(bh));
+            get_mark(builder, Convert.ToInt32(bh));
 
             builder.Append("</div>");
 
@@ -618,9 +618,10 @@ namespace Privirix.SystemBlog
 
             articls_template = builder;
             }
-            catch (Exception exp_result)
+            catch (Exception)
             {
-                articls_template.Append(exp_result.ToString());
+                //建立失败(如文章不存在)时交给调用页显示它的提示,异常内容不写进页面
+                throw;
             }
         }
 
@@ -642,7 +643,13 @@ namespace Privirix.SystemBlog
 
                 if (sb.BoolBlogInfo(sbi))
                 {
-                    tem.Append("<a href=\"" + WebUtility.HtmlEncode(opFormat(gb.url)) + "\" target=\"_blank\">"); tem.Append(WebUtility.HtmlEncode(opFormat(gb.username))); tem.Append("</a> <a href=\"" + WebUtility.HtmlEncode(opFormat(gb.url)) + "\"> <img src=\"images/link.png\" alt=\"他的网址\" border=\"0\"></a> <img src=\"images/brick.png\" alt=\"加为好友\"> <img src=\"images/email.png\" alt=\"发送短信\">");
+                    //主页地址只许http/https或不带协议的地址
+                    string gb_url = opFormat(gb.url);
+                    if (!Regex.IsMatch(gb_url, @"^(https?://|[^:/?#]*([/?#]|$))", RegexOptions.IgnoreCase))
+                    {
+                        gb_url = "#";
+                    }
+                    tem.Append("<a href=\"" + WebUtility.HtmlEncode(gb_url) + "\" target=\"_blank\">"); tem.Append(WebUtility.HtmlEncode(opFormat(gb.username))); tem.Append("</a> <a href=\"" + WebUtility.HtmlEncode(gb_url) + "\"> <img src=\"images/link.png\" alt=\"他的网址\" border=\"0\"></a> <img src=\"images/brick.png\" alt=\"加为好友\"> <img src=\"images/email.png\" alt=\"发送短信\">");
                 }
                 else
                 {
@@ -939,7 +946,7 @@ namespace Privirix.SystemBlog
         public StringBuilder get_class(StringBuilder tem, string username)
         {
             string sql = "select * from almetra_blog_bigclassname where username=@username";
-            SqlDataReader dr = SQLHelper.ExecReader(sql, new SqlParameter("@username", username ?? ""));
+            using (SqlDataReader dr = SQLHelper.ExecReader(sql, new SqlParameter("@username", username ?? "")))
             while (dr.Read())
             {
                 string sql_count = "select count(*) as count  from almetra_blog_news where bigclassname='" + dr["bh"] + "' and author='" + sql_quote(username) + "'";
