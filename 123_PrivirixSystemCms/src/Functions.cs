@@ -85,6 +85,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -128,6 +130,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "news_small")
@@ -138,6 +145,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -181,6 +190,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "digger")
@@ -189,6 +203,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.dig,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -232,6 +248,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "zhaiyao_zhidao")
@@ -240,6 +261,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " * from almetra_ask_news order by bh desc";
                     SqlDataAdapter cmd;
@@ -265,9 +288,14 @@ namespace Privirix.SystemCms
                         }
                         shows = "/question/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         news = news + "<tr><td><span style=\"color:Red;font-size:10px\"><img src=\"" + color + "\" /><img src=\"/userimages/reply.gif\" /> " + ds.Tables["aa"].Rows[i]["money"].ToString() + "</span> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:#003399\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a> </td></tr>";
-                        news = news + "<tr><td><span style=\"color:Gray;font-size:12px;\">" + Left(ds.Tables["aa"].Rows[i]["content"].ToString(), 50) + "</span></td></tr>";
+                        news = news + "<tr><td><span style=\"color:Gray;font-size:12px;\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["content"].ToString(), 50)) + "</span></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
 
                 }
@@ -277,6 +305,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.zhaiyao,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -322,6 +352,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "ding_news")
@@ -331,6 +366,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -374,6 +411,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "ding_zhaiyao")
@@ -383,6 +425,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.ding,almetra_cms_news.zhaiyao,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -437,6 +481,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "ding_zhaiyao_pic")
@@ -445,6 +494,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.ding,almetra_cms_news.zhaiyao,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -492,6 +543,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "ding_zhaiyao_small")
@@ -501,6 +557,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.ding,almetra_cms_news.zhaiyao,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_bigclass.bh as id"
@@ -555,6 +613,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
 
@@ -564,6 +627,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_cms_news.bigclassname,almetra_cms_news.smallclass,almetra_cms_news.title,almetra_cms_news.bh,almetra_cms_news.color,almetra_cms_news.url,"
                           + "almetra_cms_smallclass.bh as id"
@@ -603,6 +668,11 @@ namespace Privirix.SystemCms
                     }
                     news = news + "<tr><td align=\"right\"><a href=\"c" + ds.Tables["aa"].Rows[0]["id"].ToString() + "p0.aspx\"><span style=\"font-size:10px;color:gray\">more..</span></a></td></tr>";
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "shops")
@@ -610,6 +680,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " shop_name,bh from almetra_cms_shops where bigclassname=@key order by bh desc";
                     SqlDataAdapter cmd;
@@ -630,12 +702,19 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["shop_name"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "downloads")
                 {
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " name,bh from almetra_cms_downloads where bigclassname=@key order by bh desc";
                     SqlDataAdapter cmd;
@@ -656,6 +735,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["name"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "mynew")//调用最新新闻
                 {
@@ -663,6 +747,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " * from almetra_cms_news  order by bh desc";
                     SqlDataAdapter cmd;
@@ -701,6 +787,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
                 if (p[3].ToString() == "mydown")//调用最新下载
@@ -709,6 +800,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " * from almetra_cms_downloads  order by bh desc";
                     SqlDataAdapter cmd;
@@ -737,6 +830,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["name"].ToString(), Convert.ToInt16(p[2]))) + "</span></a></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                     #endregion
                 }
 
@@ -746,6 +844,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.title,almetra_blog_news.bh,almetra_blog_news.title,almetra_blog_news.author "
                         + ",almetra_cms_usertete.pic, almetra_cms_usertete.bh as id from almetra_blog_news,almetra_cms_usertete "
@@ -771,6 +871,11 @@ namespace Privirix.SystemCms
                             + "</tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
                 if (p[3].ToString() == "shangblog_pic")
@@ -779,6 +884,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.bigclassname,almetra_blog_news.content,almetra_blog_news.title,almetra_blog_news.bh,almetra_blog_news.title,almetra_blog_news.author "
                         + ",almetra_cms_usertete.pic, almetra_cms_usertete.bh as id from almetra_blog_news,almetra_cms_usertete "
@@ -802,6 +909,11 @@ namespace Privirix.SystemCms
                         news = news + "<td valign=\"bottom\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" width=\"24\" height=\"24\"/></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 
                 
@@ -811,6 +923,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.bigclassname,almetra_blog_news.content,almetra_blog_news.title,almetra_blog_news.bh,almetra_blog_news.title,almetra_blog_news.author "
                         + ",almetra_cms_usertete.pic, almetra_cms_usertete.bh as id from almetra_blog_news,almetra_cms_usertete "
@@ -834,6 +948,11 @@ namespace Privirix.SystemCms
                         news = news + "<td valign=\"bottom\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" width=\"24\" height=\"24\"/></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "shangblog_pic_bigclass")
                 {//用户数据库                    
@@ -841,6 +960,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.bigclassname,almetra_blog_news.content,almetra_blog_news.title,almetra_blog_news.bh,almetra_blog_news.title,almetra_blog_news.author "
                         + ",almetra_cms_usertete.pic, almetra_cms_usertete.bh as id from almetra_blog_news,almetra_cms_usertete "
@@ -866,6 +987,11 @@ namespace Privirix.SystemCms
                         news = news + "<td valign=\"bottom\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" width=\"24\" height=\"24\"/></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
                 if (p[3].ToString() == "shangblog_pic_bigclass_1")
@@ -873,6 +999,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.bigclassname,almetra_blog_news.content,almetra_blog_news.title,almetra_blog_news.bh,almetra_blog_news.title,almetra_blog_news.author "
                         + ",almetra_cms_usertete.pic, almetra_cms_usertete.bh as id from almetra_blog_news,almetra_cms_usertete "
@@ -898,6 +1026,11 @@ namespace Privirix.SystemCms
                         news = news + "<td valign=\"bottom\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" width=\"24\" height=\"24\"/></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 
                 
@@ -907,6 +1040,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.title,almetra_blog_news.bh,almetra_blog_news.title,almetra_blog_news.author "
                         + ",almetra_cms_usertete.pic, almetra_cms_usertete.bh as id from almetra_blog_news,almetra_cms_usertete "
@@ -933,12 +1068,19 @@ namespace Privirix.SystemCms
                             + "</tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "resign")
                 {
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + "pic,name,bh from almetra_cms_usertete order by bh desc";
                     SqlDataAdapter cmd;
@@ -952,6 +1094,11 @@ namespace Privirix.SystemCms
                         news = news + "<td><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["bh"].ToString() + "\" target=\"_blank\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" height=\"24px\" width=\"24px\" alt=\"最新注册:" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["name"].ToString()) + "\" border=\"0\" /></a></td>";
                     }
                     news = news + "</tr></table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
                 if (p[3].ToString() == "index")//调用首页动态
@@ -960,6 +1107,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_news.title,almetra_blog_news.author,almetra_cms_usertete.pic,almetra_cms_usertete.bh as userbh,almetra_blog_news.bh, almetra_blog_news.content from almetra_blog_news,almetra_cms_usertete where almetra_blog_news.author=almetra_cms_usertete.name order by almetra_blog_news.bh desc";
                     SqlDataAdapter cmd;
@@ -991,6 +1140,11 @@ namespace Privirix.SystemCms
                         news = news + "            </tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
                 if (p[3].ToString() == "index_bar")//调用贴吧首页动态
@@ -999,6 +1153,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_bar_topic.title,almetra_bar_topic.author,almetra_cms_usertete.pic,almetra_cms_usertete.bh as userbh,almetra_bar_topic.bh, almetra_bar_topic.content,almetra_bar_information.barname,almetra_bar_information.bh as barid from almetra_bar_topic,almetra_cms_usertete,almetra_bar_information where almetra_bar_topic.author=almetra_cms_usertete.name and almetra_bar_topic.barid = almetra_bar_information.bh order by almetra_bar_topic.bh desc";
                     SqlDataAdapter cmd;
@@ -1030,6 +1186,11 @@ namespace Privirix.SystemCms
                         news = news + "            </tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "barid")//调用指定贴吧动态
                 {
@@ -1037,6 +1198,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_bar_topic.title,almetra_bar_topic.author,almetra_cms_usertete.pic,almetra_cms_usertete.bh as userbh,almetra_bar_topic.bh, almetra_bar_topic.content,almetra_bar_information.barname,almetra_bar_information.bh as barid from almetra_bar_topic,almetra_cms_usertete,almetra_bar_information where almetra_bar_topic.author=almetra_cms_usertete.name and almetra_bar_topic.barid = almetra_bar_information.bh and barid=@key"
                     +" order by almetra_bar_topic.time desc";
@@ -1071,6 +1234,11 @@ namespace Privirix.SystemCms
                         news = news + "            </tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "morebar")//查询贴吧吧名
                 {
@@ -1078,6 +1246,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_bar_information.*,almetra_cms_usertete.bh as userbh from almetra_bar_information,almetra_cms_usertete where almetra_cms_usertete.name=almetra_bar_information.baruser order by almetra_bar_information.bh desc";
                     SqlDataAdapter cmd;
@@ -1109,6 +1279,11 @@ namespace Privirix.SystemCms
                         news = news + "            </tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
 
@@ -1117,6 +1292,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + "pic,name,money,bh from almetra_cms_usertete order by money desc";
                     SqlDataAdapter cmd;
@@ -1133,12 +1310,19 @@ namespace Privirix.SystemCms
                         news = news + "<td><img src=\"/blog/images/link.png\" /> </td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "writer")
                 {//调用作者
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + "pic,name,money,bh from almetra_cms_usertete";
                     SqlDataAdapter cmd;
@@ -1155,6 +1339,11 @@ namespace Privirix.SystemCms
                         news = news + "<td><img src=\"/blog/images/link.png\" /> </td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "favourates")//调用贴吧收藏排行
                 {
@@ -1162,6 +1351,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_bar_mybar.*,almetra_bar_information.barname as bar ,almetra_cms_usertete.bh as userbh from almetra_bar_mybar,almetra_bar_information,almetra_cms_usertete where almetra_bar_mybar.barname=almetra_bar_information.bh and almetra_bar_mybar.username = almetra_cms_usertete.name order by almetra_bar_mybar.bh desc";
                     SqlDataAdapter cmd;
@@ -1179,6 +1370,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td height=\"10px\"><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["userbh"].ToString() + "\"> " + HttpUtility.HtmlEncode(ds.Tables["aa"].Rows[i]["username"].ToString()) + "</a> 收藏了 <a href=\"/post/vb" + ds.Tables["aa"].Rows[i]["barname"].ToString() + "p0.aspx\" >" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["bar"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "newbar")//调用最新创建的贴吧
                 {
@@ -1186,6 +1382,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_bar_information.bh,almetra_bar_information.barname,almetra_bar_information.baruser,almetra_cms_usertete.bh as userbh from almetra_bar_information,almetra_cms_usertete where almetra_bar_information.baruser=almetra_cms_usertete.name order by almetra_bar_information.bh desc";
                     SqlDataAdapter cmd;
@@ -1203,6 +1401,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td height=\"10px\"><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["userbh"].ToString() + "\"> " + HttpUtility.HtmlEncode(ds.Tables["aa"].Rows[i]["baruser"].ToString()) + " </a> 创建了 <a href=\"/post/vb" + ds.Tables["aa"].Rows[i]["bh"].ToString() + "p0.aspx\" >" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["barname"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
 
@@ -1214,8 +1417,10 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
-                    mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + "almetra_cms_usertete.pic,almetra_cms_usertete.name,almetra_cms_usertete.money,almetra_cms_usertete.bh,almetra_blog_information.username,almetra_blog_information.hits from almetra_cms_usertete,almetra_blog_information order by almetra_blog_information.hits desc";
+                    mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + "almetra_cms_usertete.pic,almetra_cms_usertete.name,almetra_cms_usertete.money,almetra_cms_usertete.bh,almetra_blog_information.username,almetra_blog_information.hits from almetra_cms_usertete,almetra_blog_information where almetra_blog_information.username=almetra_cms_usertete.name order by almetra_blog_information.hits desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
                     DataSet ds;
@@ -1230,6 +1435,11 @@ namespace Privirix.SystemCms
                         news = news + "<td><img src=\"/blog/images/link.png\" /> </td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 if (p[3].ToString() == "blog_hot_guestbook")//用户数据库
                 {
@@ -1237,6 +1447,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " almetra_blog_gbook.content,almetra_blog_news.bh from almetra_blog_news,almetra_blog_gbook where almetra_blog_gbook.id=almetra_blog_news.bh order by almetra_blog_gbook.bh desc";
                     SqlDataAdapter cmd;
@@ -1250,6 +1462,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td style=\"width:200px\"><div style=\"border-bottom:1px dashed #ccc;\"><a href=\"/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx\" target=\"_blank\"><span style=\"color:gray\">" + Regex.Replace(ds.Tables["aa"].Rows[i]["content"].ToString(), "<[^>]+>", "") + "</span></a></div></td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
 
                 if (p[3].ToString() == "1" || p[3].ToString() == "0")
@@ -1257,6 +1474,8 @@ namespace Privirix.SystemCms
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
                     cnn.Open();
+                    try
+                    {
                     string mySQL;
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " bh,title,bigclassname,smallclassname,money from almetra_ask_news where type=" + p[3].ToString() + " order by bh desc";
                     SqlDataAdapter cmd;
@@ -1276,6 +1495,11 @@ namespace Privirix.SystemCms
                         news = news + "<tr><td><span style=\"color:Red;font-size:10px\"><img src=\"/userimages/reply.gif\"> " + ds.Tables["aa"].Rows[i]["money"].ToString() + "</span> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:#003399\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]))) + "</span></a> </td></tr>";
                     }
                     news = news + "</table>";
+                    }
+                    finally
+                    {
+                        cnn.Close();
+                    }
                 }
                 return news;
             }
