@@ -102,19 +102,21 @@ namespace Privirix.SystemCms
         {
             String ff = "select * from almetra_cms_usertete where name=@name";
             DataSet ds = SQLHelper.DataAdapter(ff, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name));
-            SqlDataReader reader = SQLHelper.ExecReader(ff, sql_param("@name", cms_user.name));
-            if (reader.Read())
+            using (SqlDataReader reader = SQLHelper.ExecReader(ff, sql_param("@name", cms_user.name)))
             {
+                if (reader.Read())
+                {
 
-                cms_user.bh = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
-                cms_user.pic = ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
-                cms_user.money = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["money"].ToString());
-                cms_user.username = ds.Tables["sqlTable"].Rows[0]["username"].ToString();
-                return true;
-            }
-            else
-            {
-                return false;
+                    cms_user.bh = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
+                    cms_user.pic = ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
+                    cms_user.money = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["money"].ToString());
+                    cms_user.username = ds.Tables["sqlTable"].Rows[0]["username"].ToString();
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
         /// <summary>
@@ -124,18 +126,20 @@ namespace Privirix.SystemCms
         {
             String gg = "select * from almetra_cms_usertete where name=@name or username=@username";
             DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name), sql_param("@username", cms_user.username));
-            SqlDataReader reader = SQLHelper.ExecReader(gg, sql_param("@name", cms_user.name), sql_param("@username", cms_user.username));
-            if (reader.Read())
+            using (SqlDataReader reader = SQLHelper.ExecReader(gg, sql_param("@name", cms_user.name), sql_param("@username", cms_user.username)))
             {
-                cms_user.bh = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
-                cms_user.pic = ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
-                cms_user.money = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["money"].ToString());
-                cms_user.username = ds.Tables["sqlTable"].Rows[0]["username"].ToString();
-                return true;
-            }
-            else
-            {
-                return false;
+                if (reader.Read())
+                {
+                    cms_user.bh = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
+                    cms_user.pic = ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
+                    cms_user.money = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["money"].ToString());
+                    cms_user.username = ds.Tables["sqlTable"].Rows[0]["username"].ToString();
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
         /// <summary>
@@ -209,18 +213,20 @@ namespace Privirix.SystemCms
             String gg = "select * from almetra_cms_usertete where name=@name and password=@password";
             String hashed = FormsAuthentication.HashPasswordForStoringInConfigFile(cms_user.password, "MD5");
             DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name), sql_param("@password", hashed));
-            SqlDataReader reader = SQLHelper.ExecReader(gg, sql_param("@name", cms_user.name), sql_param("@password", hashed));
-            if (reader.Read())
+            using (SqlDataReader reader = SQLHelper.ExecReader(gg, sql_param("@name", cms_user.name), sql_param("@password", hashed)))
             {
-                cms_user.bh = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
-                cms_user.pic = ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
-                cms_user.money = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["money"].ToString());
-                cms_user.username = ds.Tables["sqlTable"].Rows[0]["username"].ToString();
-                return true;
-            }
-            else
-            {
-                return false;
+                if (reader.Read())
+                {
+                    cms_user.bh = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["bh"].ToString());
+                    cms_user.pic = ds.Tables["sqlTable"].Rows[0]["pic"].ToString();
+                    cms_user.money = Convert.ToInt32(ds.Tables["sqlTable"].Rows[0]["money"].ToString());
+                    cms_user.username = ds.Tables["sqlTable"].Rows[0]["username"].ToString();
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
         /// <summary>
@@ -292,9 +298,9 @@ namespace Privirix.SystemCms
             String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
             int dd1 = Convert.ToInt32(dd);
             dd1 = dd1 + money;
-            String ss = "update almetra_cms_usertete set money=@money where bh=@bh";
+            String ss = "update almetra_cms_usertete set money=money+@money where bh=@bh";
             SqlCommand com = new SqlCommand(ss, sqlconn);
-            com.Parameters.Add(sql_param("@money", dd1));
+            com.Parameters.Add(sql_param("@money", money));
             com.Parameters.Add(sql_param("@bh", bh));
             com.ExecuteNonQuery();
             sqlconn.Close();
@@ -342,9 +348,9 @@ namespace Privirix.SystemCms
             String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
             int dd1 = Convert.ToInt32(dd);
             dd1 = dd1 + money;
-            String ss = "update almetra_cms_usertete set money=@money where name=@name";
+            String ss = "update almetra_cms_usertete set money=money+@money where name=@name";
             SqlCommand com = new SqlCommand(ss, sqlconn);
-            com.Parameters.Add(sql_param("@money", dd1));
+            com.Parameters.Add(sql_param("@money", money));
             com.Parameters.Add(sql_param("@name", username));
             com.ExecuteNonQuery();
             sqlconn.Close();
@@ -511,7 +517,11 @@ namespace Privirix.SystemCms
         public bool user(String user)
         //检查数据库的安全性
         {
-            if (user.Contains("<") || user.Contains(">") || user.Contains("!") || user.Contains("@") || user.Contains("#") || user.Contains("$") || user.Contains("%") || user.Contains("^") || user.Contains("&") || user.Contains("*") || user.Contains("(") || user.Contains("/") || user.Contains(@"\") || user.Contains("+") || user.Contains("or") || user.Contains("and"))
+            if (user == null)
+            {
+                return false;
+            }
+            if (user.Contains("<") || user.Contains(">") || user.Contains("!") || user.Contains("@") || user.Contains("#") || user.Contains("$") || user.Contains("%") || user.Contains("^") || user.Contains("&") || user.Contains("*") || user.Contains("(") || user.Contains("/") || user.Contains(@"\") || user.Contains("+") || System.Text.RegularExpressions.Regex.IsMatch(user, @"\b(or|and)\b"))
             {
                 return true;
             }
