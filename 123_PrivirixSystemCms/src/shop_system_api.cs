@@ -130,7 +130,7 @@ namespace Privirix.SystemCms
             conn.Open();
             string strsql = "select * from almetra_cms_shops where bh=@bh";
             SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", this.bh ?? "");
+            da.SelectCommand.Parameters.AddWithValue("@bh", shops.bh);
             DataSet ds = new DataSet();
             da.Fill(ds, "aa");
             string newcontent = ds.Tables["aa"].Rows[0]["shop_infor"].ToString();
@@ -308,7 +308,7 @@ namespace Privirix.SystemCms
             conn.Open();
             string strsql = "select * from almetra_cms_shop_class where bh=@bh";
             SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+            da.SelectCommand.Parameters.AddWithValue("@bh", shop_class.bh);
             DataSet ds = new DataSet();
             da.Fill(ds, "aa");
             shop_class.classname = ds.Tables["aa"].Rows[0]["classname"].ToString();
