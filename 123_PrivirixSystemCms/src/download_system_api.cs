@@ -55,9 +55,9 @@ namespace Privirix.SystemCms
 			conn.Open();
 			infor=System.Text.RegularExpressions.Regex.Replace(infor,"'","dorbeno");
 			string  strsql;
-			strsql="insert into almetra_cms_downloads (name,pic,infor,banquan,kaifa,time,leixing,admin,place,bigclassname,tag,xiangguan,hits,smallclassname,zhaiyao) values(@name,@pic,@infor,@banquan,@kaifa,@time,@leixing,@admin,@place,@bigclassname,'tag','xiangguan','0',@smallclassname,@zhaiyao) SELECT  @@IDENTITY  as  'bh'";
+			strsql="insert into almetra_cms_downloads (name,pic,infor,banquan,kaifa,time,leixing,admin,place,bigclassname,tag,xiangguan,hits,smallclassname,zhaiyao) values(@name,@pic,@infor,@banquan,@kaifa,@time,@leixing,@admin,@place,@bigclassname,@tag,@xiangguan,'0',@smallclassname,@zhaiyao) SELECT  @@IDENTITY  as  'bh'";
 			SqlCommand  sqlcommand=new SqlCommand(strsql,conn);
-			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@name",name),sql_param("@pic",pic),sql_param("@infor",infor),sql_param("@banquan",banquan),sql_param("@kaifa",kaifa),sql_param("@time",time),sql_param("@leixing",leixing),sql_param("@admin",admin),sql_param("@place",place),sql_param("@bigclassname",bigclassname),sql_param("@smallclassname",smallclassname),sql_param("@zhaiyao",zhaiyao)});
+			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@name",name),sql_param("@pic",pic),sql_param("@infor",infor),sql_param("@banquan",banquan),sql_param("@kaifa",kaifa),sql_param("@time",time),sql_param("@leixing",leixing),sql_param("@admin",admin),sql_param("@place",place),sql_param("@bigclassname",bigclassname),sql_param("@tag",tag),sql_param("@xiangguan",xiangguan),sql_param("@smallclassname",smallclassname),sql_param("@zhaiyao",zhaiyao)});
 			newid=sqlcommand.ExecuteScalar().ToString();
 			conn.Close();
 			
@@ -68,9 +68,9 @@ namespace Privirix.SystemCms
 			conn.Open();
 			cms_download.infor=System.Text.RegularExpressions.Regex.Replace(cms_download.infor,"'","dorbeno");
 			string  strsql;
-			strsql="insert into almetra_cms_downloads (name,pic,infor,banquan,kaifa,time,leixing,admin,place,bigclassname,tag,xiangguan,hits,smallclassname,zhaiyao) values(@name,@pic,@infor,@banquan,@kaifa,@time,@leixing,@admin,@place,@bigclassname,'tag','xiangguan','0',@smallclassname,@zhaiyao) SELECT  @@IDENTITY  as  'bh'";
+			strsql="insert into almetra_cms_downloads (name,pic,infor,banquan,kaifa,time,leixing,admin,place,bigclassname,tag,xiangguan,hits,smallclassname,zhaiyao) values(@name,@pic,@infor,@banquan,@kaifa,@time,@leixing,@admin,@place,@bigclassname,@tag,@xiangguan,'0',@smallclassname,@zhaiyao) SELECT  @@IDENTITY  as  'bh'";
 			SqlCommand  sqlcommand=new SqlCommand(strsql,conn);
-			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@name",cms_download.name),sql_param("@pic",cms_download.pic),sql_param("@infor",cms_download.infor),sql_param("@banquan",cms_download.banquan),sql_param("@kaifa",cms_download.kaifa),sql_param("@time",cms_download.time),sql_param("@leixing",cms_download.leixing),sql_param("@admin",cms_download.admin),sql_param("@place",cms_download.place),sql_param("@bigclassname",cms_download.bigclassname),sql_param("@smallclassname",cms_download.smallclassname),sql_param("@zhaiyao",cms_download.zhaiyao)});
+			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@name",cms_download.name),sql_param("@pic",cms_download.pic),sql_param("@infor",cms_download.infor),sql_param("@banquan",cms_download.banquan),sql_param("@kaifa",cms_download.kaifa),sql_param("@time",cms_download.time),sql_param("@leixing",cms_download.leixing),sql_param("@admin",cms_download.admin),sql_param("@place",cms_download.place),sql_param("@bigclassname",cms_download.bigclassname),sql_param("@tag",cms_download.tag),sql_param("@xiangguan",cms_download.xiangguan),sql_param("@smallclassname",cms_download.smallclassname),sql_param("@zhaiyao",cms_download.zhaiyao)});
 			cms_download.bh=Convert.ToInt32(sqlcommand.ExecuteScalar().ToString());
 			conn.Close();
 		}
@@ -80,9 +80,9 @@ namespace Privirix.SystemCms
 			conn.Open();
 			cms_download.infor=System.Text.RegularExpressions.Regex.Replace(cms_download.infor,"'","dorbeno");
 			string  strsql;
-			strsql="insert into almetra_cms_downloads (name,pic,infor,banquan,kaifa,time,leixing,admin,place,bigclassname,tag,xiangguan,hits,smallclassname,zhaiyao) values(@name,@pic,@infor,@banquan,@kaifa,@time,@leixing,@admin,@place,@bigclassname,'tag','xiangguan','0','',@zhaiyao) SELECT  @@IDENTITY  as  'bh'";
+			strsql="insert into almetra_cms_downloads (name,pic,infor,banquan,kaifa,time,leixing,admin,place,bigclassname,tag,xiangguan,hits,smallclassname,zhaiyao) values(@name,@pic,@infor,@banquan,@kaifa,@time,@leixing,@admin,@place,@bigclassname,@tag,@xiangguan,'0','',@zhaiyao) SELECT  @@IDENTITY  as  'bh'";
 			SqlCommand  sqlcommand=new SqlCommand(strsql,conn);
-			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@name",cms_download.name),sql_param("@pic",cms_download.pic),sql_param("@infor",cms_download.infor),sql_param("@banquan",cms_download.banquan),sql_param("@kaifa",cms_download.kaifa),sql_param("@time",cms_download.time),sql_param("@leixing",cms_download.leixing),sql_param("@admin",cms_download.admin),sql_param("@place",cms_download.place),sql_param("@bigclassname",cms_download.bigclassname),sql_param("@zhaiyao",cms_download.zhaiyao)});
+			sqlcommand.Parameters.AddRange(new SqlParameter[]{sql_param("@name",cms_download.name),sql_param("@pic",cms_download.pic),sql_param("@infor",cms_download.infor),sql_param("@banquan",cms_download.banquan),sql_param("@kaifa",cms_download.kaifa),sql_param("@time",cms_download.time),sql_param("@leixing",cms_download.leixing),sql_param("@admin",cms_download.admin),sql_param("@place",cms_download.place),sql_param("@bigclassname",cms_download.bigclassname),sql_param("@tag",cms_download.tag),sql_param("@xiangguan",cms_download.xiangguan),sql_param("@zhaiyao",cms_download.zhaiyao)});
 			cms_download.bh=Convert.ToInt32(sqlcommand.ExecuteScalar().ToString());
 			conn.Close();
 		}
@@ -118,31 +118,37 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection conn=db.CreateConnection();
 			conn.Open();
-			string strsql;
-			strsql="select * from almetra_cms_downloads where bh=@bh";
-			SqlDataAdapter sda;
-			sda=new SqlDataAdapter(strsql,conn);
-			sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
-			DataSet ds=new DataSet();
-			 sda.Fill(ds,"aa");
-			string template;
-			template=ds.Tables["aa"].Rows[0]["infor"].ToString();
-			 template = System.Text.RegularExpressions.Regex.Replace(template, "dorbeno", "'");
-			 this.bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
-			 this.infor=template;
-			 this.name=ds.Tables["aa"].Rows[0]["name"].ToString();
-			 this.pic=ds.Tables["aa"].Rows[0]["pic"].ToString();
-			 this.banquan=ds.Tables["aa"].Rows[0]["banquan"].ToString();
-			 this.kaifa= ds.Tables["aa"].Rows[0]["kaifa"].ToString();
-			 this.time=ds.Tables["aa"].Rows[0]["time"].ToString();
-			 this.leixing=ds.Tables["aa"].Rows[0]["leixing"].ToString();
-			 this.dengji=ds.Tables["aa"].Rows[0]["dengji"].ToString();
-			 this.place=ds.Tables["aa"].Rows[0]["place"].ToString();
-			 this.smallclassname=ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
-			 this.bigclassname=ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
-			 this.zhaiyao=ds.Tables["aa"].Rows[0]["zhaiyao"].ToString();
-			 this.hits=ds.Tables["aa"].Rows[0]["hits"].ToString();
-			conn.Close();
+			try
+			{
+				string strsql;
+				strsql="select * from almetra_cms_downloads where bh=@bh";
+				SqlDataAdapter sda;
+				sda=new SqlDataAdapter(strsql,conn);
+				sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
+				DataSet ds=new DataSet();
+				 sda.Fill(ds,"aa");
+				string template;
+				template=ds.Tables["aa"].Rows[0]["infor"].ToString();
+				 template = System.Text.RegularExpressions.Regex.Replace(template, "dorbeno", "'");
+				 this.bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
+				 this.infor=template;
+				 this.name=ds.Tables["aa"].Rows[0]["name"].ToString();
+				 this.pic=ds.Tables["aa"].Rows[0]["pic"].ToString();
+				 this.banquan=ds.Tables["aa"].Rows[0]["banquan"].ToString();
+				 this.kaifa= ds.Tables["aa"].Rows[0]["kaifa"].ToString();
+				 this.time=ds.Tables["aa"].Rows[0]["time"].ToString();
+				 this.leixing=ds.Tables["aa"].Rows[0]["leixing"].ToString();
+				 this.dengji=ds.Tables["aa"].Rows[0]["dengji"].ToString();
+				 this.place=ds.Tables["aa"].Rows[0]["place"].ToString();
+				 this.smallclassname=ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
+				 this.bigclassname=ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+				 this.zhaiyao=ds.Tables["aa"].Rows[0]["zhaiyao"].ToString();
+				 this.hits=ds.Tables["aa"].Rows[0]["hits"].ToString();
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 		public void get_download( string strsql,string type)
 		{
@@ -247,17 +253,23 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection conn=db.CreateConnection();
 			conn.Open();
-			string strsql;
-			strsql="select * from almetra_cms_download_class where bh=@bh";
-			SqlDataAdapter sda;
-			sda=new SqlDataAdapter(strsql,conn);
-			sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
-			DataSet ds=new DataSet();
-			 sda.Fill(ds,"aa");
-			 this.classname_chinename=ds.Tables["aa"].Rows[0]["chinesename"].ToString();
-			 this.classname_classname=ds.Tables["aa"].Rows[0]["classname"].ToString();
-			 this.classname_bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
-			conn.Close();
+			try
+			{
+				string strsql;
+				strsql="select * from almetra_cms_download_class where bh=@bh";
+				SqlDataAdapter sda;
+				sda=new SqlDataAdapter(strsql,conn);
+				sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
+				DataSet ds=new DataSet();
+				 sda.Fill(ds,"aa");
+				 this.classname_chinename=ds.Tables["aa"].Rows[0]["chinesename"].ToString();
+				 this.classname_classname=ds.Tables["aa"].Rows[0]["classname"].ToString();
+				 this.classname_bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 		public void download_class_get(almetra_cms_download_class cms_download_class)
 		{
@@ -334,16 +346,22 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection conn=db.CreateConnection();
 			conn.Open();
-			string strsql;
-			strsql="select * from almetra_cms_download_small_class where bh=@bh";
-			SqlDataAdapter sda;
-			sda=new SqlDataAdapter(strsql,conn);
-			sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
-			DataSet ds=new DataSet();
-			 sda.Fill(ds,"aa");
-			 this.s_smallchinesename=ds.Tables["aa"].Rows[0]["smallchinesename"].ToString();
-			 this.s_bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
-			conn.Close();
+			try
+			{
+				string strsql;
+				strsql="select * from almetra_cms_download_small_class where bh=@bh";
+				SqlDataAdapter sda;
+				sda=new SqlDataAdapter(strsql,conn);
+				sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
+				DataSet ds=new DataSet();
+				 sda.Fill(ds,"aa");
+				 this.s_smallchinesename=ds.Tables["aa"].Rows[0]["smallchinesename"].ToString();
+				 this.s_bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 		public void download_second_class_get(almetra_cms_download_small_class cms_sdownload_class)
 		{

@@ -47,20 +47,26 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection myConnection =db.CreateConnection();
 			myConnection.Open();
+			try
+			{
 
-		    string sqlsql = "select * from almetra_cms_friends where bh=@bh";
+				string sqlsql = "select * from almetra_cms_friends where bh=@bh";
 
-			SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
-			myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
-			SqlDataAdapter da = new SqlDataAdapter(myCommand);
-			DataSet ds = new DataSet();	
-			da.Fill(ds, "aa");
-            lianjie_name = ds.Tables["aa"].Rows[0]["lianjie_name"].ToString();
-            lianjie_infor = ds.Tables["aa"].Rows[0]["lianjie_infor"].ToString();
-            lianjie_url = ds.Tables["aa"].Rows[0]["lianjie_url"].ToString();
-            lianjie_pic = ds.Tables["aa"].Rows[0]["lianjie_pic"].ToString();
-			this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-	        myConnection.Close();
+				SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
+				myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+				SqlDataAdapter da = new SqlDataAdapter(myCommand);
+				DataSet ds = new DataSet();	
+				da.Fill(ds, "aa");
+				lianjie_name = ds.Tables["aa"].Rows[0]["lianjie_name"].ToString();
+				lianjie_infor = ds.Tables["aa"].Rows[0]["lianjie_infor"].ToString();
+				lianjie_url = ds.Tables["aa"].Rows[0]["lianjie_url"].ToString();
+				lianjie_pic = ds.Tables["aa"].Rows[0]["lianjie_pic"].ToString();
+				this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 		}
         public void friend_get(almetra_cms_friends friend)
         {

@@ -144,22 +144,28 @@ namespace Privirix.SystemCms
             // 连接数据库
             SqlConnection con = Privirix.SystemBase.db.CreateConnection();
             con.Open();
+            try
+            {
 
-            string sqlstr = "select * from almetra_cms_gonggao where bh=@bh";
-            SqlDataAdapter dataadapter = new SqlDataAdapter(sqlstr, con);
-            dataadapter.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
-            DataSet dataset = new DataSet();
-            dataadapter.Fill(dataset, "aa");
+                string sqlstr = "select * from almetra_cms_gonggao where bh=@bh";
+                SqlDataAdapter dataadapter = new SqlDataAdapter(sqlstr, con);
+                dataadapter.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+                DataSet dataset = new DataSet();
+                dataadapter.Fill(dataset, "aa");
 
-            this.title = dataset.Tables["aa"].Rows[0]["title"].ToString();
-            this.time = dataset.Tables["aa"].Rows[0]["time"].ToString();
-            this.content = dataset.Tables["aa"].Rows[0]["content"].ToString();
-            this.pic = dataset.Tables["aa"].Rows[0]["pic"].ToString();
-            this.url = dataset.Tables["aa"].Rows[0]["url"].ToString();
-            this.bh = dataset.Tables["aa"].Rows[0]["bh"].ToString();
+                this.title = dataset.Tables["aa"].Rows[0]["title"].ToString();
+                this.time = dataset.Tables["aa"].Rows[0]["time"].ToString();
+                this.content = dataset.Tables["aa"].Rows[0]["content"].ToString();
+                this.pic = dataset.Tables["aa"].Rows[0]["pic"].ToString();
+                this.url = dataset.Tables["aa"].Rows[0]["url"].ToString();
+                this.bh = dataset.Tables["aa"].Rows[0]["bh"].ToString();
             
 
-            con.Close();
+            }
+            finally
+            {
+                con.Close();
+            }
         }
         /**
          * 根据编号查询

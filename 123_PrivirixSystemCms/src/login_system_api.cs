@@ -150,18 +150,24 @@ namespace Privirix.SystemCms
             // 连接数据库
             SqlConnection con = Privirix.SystemBase.db.CreateConnection();
             con.Open();
+            try
+            {
 
-            string sqlstr = "select * from almetra_cms_admin where name=@name and password=@password";
-            SqlDataAdapter dataadapter = new SqlDataAdapter(sqlstr, con);
-            dataadapter.SelectCommand.Parameters.AddWithValue("@name", username ?? "");
-            dataadapter.SelectCommand.Parameters.AddWithValue("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(Format(password), "MD5"));
-            DataSet dataset = new DataSet();
-            dataadapter.Fill(dataset, "aa");
+                string sqlstr = "select * from almetra_cms_admin where name=@name and password=@password";
+                SqlDataAdapter dataadapter = new SqlDataAdapter(sqlstr, con);
+                dataadapter.SelectCommand.Parameters.AddWithValue("@name", username ?? "");
+                dataadapter.SelectCommand.Parameters.AddWithValue("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(Format(password), "MD5"));
+                DataSet dataset = new DataSet();
+                dataadapter.Fill(dataset, "aa");
 
-            this.quanxian = dataset.Tables["aa"].Rows[0]["quanxian"].ToString();
-            this.page_set = dataset.Tables["aa"].Rows[0]["set_page"].ToString();
+                this.quanxian = dataset.Tables["aa"].Rows[0]["quanxian"].ToString();
+                this.page_set = dataset.Tables["aa"].Rows[0]["set_page"].ToString();
 
-            con.Close();
+            }
+            finally
+            {
+                con.Close();
+            }
         }
         /**
          * 获取该用户的权限和设置页数

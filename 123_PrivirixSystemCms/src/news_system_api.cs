@@ -282,26 +282,32 @@ namespace Privirix.SystemCms
         {
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
-            string sql = "select * from almetra_cms_news where bh=@bh";
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
-            adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
-            DataSet ds = new DataSet();
-            adapter.Fill(ds, "aa");
-            content = ds.Tables["aa"].Rows[0]["content"].ToString();
-            content =Regex.Replace(content, "sqlquotemark", "'");
-            this.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"].ToString());
-            title = ds.Tables["aa"].Rows[0]["title"].ToString();
-            url = ds.Tables["aa"].Rows[0]["url"].ToString();
-            author = ds.Tables["aa"].Rows[0]["author"].ToString();
-            time = ds.Tables["aa"].Rows[0]["time"].ToString();
-            tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
-            xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
-            infor = ds.Tables["aa"].Rows[0]["infor"].ToString();
-            smallclassname = ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
-            bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
-            color = ds.Tables["aa"].Rows[0]["color"].ToString();
-            smallclass = ds.Tables["aa"].Rows[0]["smallclass"].ToString();
-            dbcon.Close();
+            try
+            {
+                string sql = "select * from almetra_cms_news where bh=@bh";
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
+                adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "aa");
+                content = ds.Tables["aa"].Rows[0]["content"].ToString();
+                content =Regex.Replace(content, "sqlquotemark", "'");
+                this.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"].ToString());
+                title = ds.Tables["aa"].Rows[0]["title"].ToString();
+                url = ds.Tables["aa"].Rows[0]["url"].ToString();
+                author = ds.Tables["aa"].Rows[0]["author"].ToString();
+                time = ds.Tables["aa"].Rows[0]["time"].ToString();
+                tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
+                xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
+                infor = ds.Tables["aa"].Rows[0]["infor"].ToString();
+                smallclassname = ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
+                bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+                color = ds.Tables["aa"].Rows[0]["color"].ToString();
+                smallclass = ds.Tables["aa"].Rows[0]["smallclass"].ToString();
+            }
+            finally
+            {
+                dbcon.Close();
+            }
         }
         public void get_news(almetra_cms_news cms_news)
         {
@@ -680,12 +686,14 @@ namespace Privirix.SystemCms
         public void news_guestbook_get(almetra_cms_gbook cms_gbook)
         {
             string sql = "select top 30 * from almetra_cms_gbook where id=@id order by bh desc";
-            SqlDataReader dr = SQLHelper.ExecReader(sql, new SqlParameter("@id", sqlvalue(cms_gbook.id)));
-            while (dr.Read())
+            using (SqlDataReader dr = SQLHelper.ExecReader(sql, new SqlParameter("@id", sqlvalue(cms_gbook.id))))
             {
-                cms_gbook.content = dr["content"].ToString();
-                cms_gbook.name = dr["name"].ToString();
-                cms_gbook.pic = dr["pic"].ToString();
+                while (dr.Read())
+                {
+                    cms_gbook.content = dr["content"].ToString();
+                    cms_gbook.name = dr["name"].ToString();
+                    cms_gbook.pic = dr["pic"].ToString();
+                }
             }
         }
 
