@@ -191,15 +191,21 @@ namespace Privirix.SystemCms
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_admin where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            allstring = ds.Tables["aa"].Rows[0]["set_page"].ToString();
-            name = ds.Tables["aa"].Rows[0]["name"].ToString();
-            this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            conn.Close();
+            try
+            {
+                string strsql = "select * from almetra_cms_admin where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                allstring = ds.Tables["aa"].Rows[0]["set_page"].ToString();
+                name = ds.Tables["aa"].Rows[0]["name"].ToString();
+                this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         public void get(almetra_cms_admin cms_admin)

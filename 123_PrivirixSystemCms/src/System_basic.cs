@@ -19,21 +19,27 @@ namespace Privirix.SystemCms
         {
             SqlConnection myConnection = db.CreateConnection();
             myConnection.Open();
+            try
+            {
 
-            string sqlhits = "select hits from almetra_cms_news where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(sqlhits, myConnection);
-            da.SelectCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            string shits = ds.Tables["aa"].Rows[0]["hits"].ToString();
-            int ihits = Convert.ToInt32(shits);
-            ihits++;
-            string sqlsql = "update almetra_cms_news set hits=" + ihits + " where bh=@bh";
-            SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-            myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
-            myCommand.ExecuteNonQuery();
-            hits = ihits.ToString();
-            myConnection.Close();
+                string sqlhits = "select hits from almetra_cms_news where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(sqlhits, myConnection);
+                da.SelectCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                string shits = ds.Tables["aa"].Rows[0]["hits"].ToString();
+                int ihits = Convert.ToInt32(shits);
+                ihits++;
+                string sqlsql = "update almetra_cms_news set hits=" + ihits + " where bh=@bh";
+                SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
+                myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                myCommand.ExecuteNonQuery();
+                hits = ihits.ToString();
+            }
+            finally
+            {
+                myConnection.Close();
+            }
         }
 
         public void news_hits_add(string bh, string hit)
@@ -53,21 +59,27 @@ namespace Privirix.SystemCms
         {
             SqlConnection myConnection = db.CreateConnection();
             myConnection.Open();
+            try
+            {
 
-            string sqlDhits = "select hits from almetra_cms_downloads where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(sqlDhits, myConnection);
-            da.SelectCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            string shits = ds.Tables["aa"].Rows[0]["hits"].ToString();
-            int ihits = Convert.ToInt32(shits);
-            ihits++;
-            string sqlsql = "update almetra_cms_downloads set hits=" + ihits + " where bh=@bh";
-            SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-            myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
-            myCommand.ExecuteNonQuery();
-            dhits = ihits.ToString();
-            myConnection.Close();
+                string sqlDhits = "select hits from almetra_cms_downloads where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(sqlDhits, myConnection);
+                da.SelectCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                string shits = ds.Tables["aa"].Rows[0]["hits"].ToString();
+                int ihits = Convert.ToInt32(shits);
+                ihits++;
+                string sqlsql = "update almetra_cms_downloads set hits=" + ihits + " where bh=@bh";
+                SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
+                myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                myCommand.ExecuteNonQuery();
+                dhits = ihits.ToString();
+            }
+            finally
+            {
+                myConnection.Close();
+            }
         }
 
         public void downloads_hits_add(string bh, string hit)

@@ -290,20 +290,26 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "select money from almetra_cms_usertete where bh=@bh";
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
-            sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
-            DataSet ds = new DataSet();
-            sda.Fill(ds, "aa");
-            String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
-            int dd1 = Convert.ToInt32(dd);
-            dd1 = dd1 + money;
-            String ss = "update almetra_cms_usertete set money=money+@money where bh=@bh";
-            SqlCommand com = new SqlCommand(ss, sqlconn);
-            com.Parameters.Add(sql_param("@money", money));
-            com.Parameters.Add(sql_param("@bh", bh));
-            com.ExecuteNonQuery();
-            sqlconn.Close();
+            try
+            {
+                String gg = "select money from almetra_cms_usertete where bh=@bh";
+                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
+                DataSet ds = new DataSet();
+                sda.Fill(ds, "aa");
+                String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
+                int dd1 = Convert.ToInt32(dd);
+                dd1 = dd1 + money;
+                String ss = "update almetra_cms_usertete set money=money+@money where bh=@bh";
+                SqlCommand com = new SqlCommand(ss, sqlconn);
+                com.Parameters.Add(sql_param("@money", money));
+                com.Parameters.Add(sql_param("@bh", bh));
+                com.ExecuteNonQuery();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
 
         /// <summary>
@@ -340,20 +346,26 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "select money from almetra_cms_usertete where name=@name";
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
-            sda.SelectCommand.Parameters.Add(sql_param("@name", username));
-            DataSet ds = new DataSet();
-            sda.Fill(ds, "aa");
-            String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
-            int dd1 = Convert.ToInt32(dd);
-            dd1 = dd1 + money;
-            String ss = "update almetra_cms_usertete set money=money+@money where name=@name";
-            SqlCommand com = new SqlCommand(ss, sqlconn);
-            com.Parameters.Add(sql_param("@money", money));
-            com.Parameters.Add(sql_param("@name", username));
-            com.ExecuteNonQuery();
-            sqlconn.Close();
+            try
+            {
+                String gg = "select money from almetra_cms_usertete where name=@name";
+                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                sda.SelectCommand.Parameters.Add(sql_param("@name", username));
+                DataSet ds = new DataSet();
+                sda.Fill(ds, "aa");
+                String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
+                int dd1 = Convert.ToInt32(dd);
+                dd1 = dd1 + money;
+                String ss = "update almetra_cms_usertete set money=money+@money where name=@name";
+                SqlCommand com = new SqlCommand(ss, sqlconn);
+                com.Parameters.Add(sql_param("@money", money));
+                com.Parameters.Add(sql_param("@name", username));
+                com.ExecuteNonQuery();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
         /// <summary>
         /// 会员资料修改——获取用户资料
@@ -364,22 +376,28 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "select * from almetra_cms_usertete where bh=@bh";
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
-            sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
-            DataSet ds = new DataSet();
-            sda.Fill(ds, "aa");
-            name = ds.Tables["aa"].Rows[0]["name"].ToString();
-            money = ds.Tables["aa"].Rows[0]["money"].ToString();
-            this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            pic = ds.Tables["aa"].Rows[0]["pic"].ToString();
-            password = ds.Tables["aa"].Rows[0]["password"].ToString();
-            sex = ds.Tables["aa"].Rows[0]["sex"].ToString();
-            qq = ds.Tables["aa"].Rows[0]["qq"].ToString();
-            email = ds.Tables["aa"].Rows[0]["email"].ToString();
-            age = ds.Tables["aa"].Rows[0]["age"].ToString();
-            username = ds.Tables["aa"].Rows[0]["username"].ToString();
-            sqlconn.Close();
+            try
+            {
+                String gg = "select * from almetra_cms_usertete where bh=@bh";
+                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
+                DataSet ds = new DataSet();
+                sda.Fill(ds, "aa");
+                name = ds.Tables["aa"].Rows[0]["name"].ToString();
+                money = ds.Tables["aa"].Rows[0]["money"].ToString();
+                this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+                pic = ds.Tables["aa"].Rows[0]["pic"].ToString();
+                password = ds.Tables["aa"].Rows[0]["password"].ToString();
+                sex = ds.Tables["aa"].Rows[0]["sex"].ToString();
+                qq = ds.Tables["aa"].Rows[0]["qq"].ToString();
+                email = ds.Tables["aa"].Rows[0]["email"].ToString();
+                age = ds.Tables["aa"].Rows[0]["age"].ToString();
+                username = ds.Tables["aa"].Rows[0]["username"].ToString();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
         /// <summary>
         /// 会员资料修改——获取用户资料
@@ -426,22 +444,28 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "select * from almetra_cms_usertete where name=@name";
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
-            sda.SelectCommand.Parameters.Add(sql_param("@name", username));
-            DataSet ds = new DataSet();
-            sda.Fill(ds, "aa");
-            name = ds.Tables["aa"].Rows[0]["name"].ToString();
-            money = ds.Tables["aa"].Rows[0]["money"].ToString();
-            this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            pic = ds.Tables["aa"].Rows[0]["pic"].ToString();
-            password = ds.Tables["aa"].Rows[0]["password"].ToString();
-            sex = ds.Tables["aa"].Rows[0]["sex"].ToString();
-            qq = ds.Tables["aa"].Rows[0]["qq"].ToString();
-            email = ds.Tables["aa"].Rows[0]["email"].ToString();
-            age = ds.Tables["aa"].Rows[0]["age"].ToString();
-            this.username = ds.Tables["aa"].Rows[0]["username"].ToString();
-            sqlconn.Close();
+            try
+            {
+                String gg = "select * from almetra_cms_usertete where name=@name";
+                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                sda.SelectCommand.Parameters.Add(sql_param("@name", username));
+                DataSet ds = new DataSet();
+                sda.Fill(ds, "aa");
+                name = ds.Tables["aa"].Rows[0]["name"].ToString();
+                money = ds.Tables["aa"].Rows[0]["money"].ToString();
+                this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+                pic = ds.Tables["aa"].Rows[0]["pic"].ToString();
+                password = ds.Tables["aa"].Rows[0]["password"].ToString();
+                sex = ds.Tables["aa"].Rows[0]["sex"].ToString();
+                qq = ds.Tables["aa"].Rows[0]["qq"].ToString();
+                email = ds.Tables["aa"].Rows[0]["email"].ToString();
+                age = ds.Tables["aa"].Rows[0]["age"].ToString();
+                this.username = ds.Tables["aa"].Rows[0]["username"].ToString();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
         /// <summary>
         /// 会员资料修改

@@ -109,16 +109,22 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
-            String gg = "select * from almetra_cms_admin where bh=@bh";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
-            sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
-            DataSet ds = new DataSet();
-            sda.Fill(ds, "aa");
-            name = ds.Tables["aa"].Rows[0]["name"].ToString();
-            password = ds.Tables["aa"].Rows[0]["password"].ToString();
-            this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            sqlconn.Close();
+            try
+            {
+                String gg = "select * from almetra_cms_admin where bh=@bh";
+                SqlCommand com = new SqlCommand(gg, sqlconn);
+                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
+                DataSet ds = new DataSet();
+                sda.Fill(ds, "aa");
+                name = ds.Tables["aa"].Rows[0]["name"].ToString();
+                password = ds.Tables["aa"].Rows[0]["password"].ToString();
+                this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
 
         /// <summary>

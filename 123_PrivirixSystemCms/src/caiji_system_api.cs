@@ -86,33 +86,39 @@ namespace Privirix.SystemCms
         {
             SqlConnection myConn = Privirix.SystemBase.db.CreateConnection();
             myConn.Open();
-            string strsql = "select * from almetra_cms_caiji where bh=@p0";
-            SqlDataAdapter myComm = new SqlDataAdapter(strsql, myConn);
-            myComm.SelectCommand.Parameters.AddRange(make_params(bh));
-            DataSet myDataSet = new DataSet();
-            myComm.Fill(myDataSet, "aa");
-            this.cj_name = myDataSet.Tables["aa"].Rows[0]["cj_name"].ToString();
-            this.cj_bigclassname = myDataSet.Tables["aa"].Rows[0]["cj_bigclassname"].ToString();
-            this.cj_smallclassname = myDataSet.Tables["aa"].Rows[0]["cj_smallclassname"].ToString();
-            this.cj_type = myDataSet.Tables["aa"].Rows[0]["cj_type"].ToString();
-            this.cj_come = myDataSet.Tables["aa"].Rows[0]["cj_come"].ToString();
-            this.cj_url = myDataSet.Tables["aa"].Rows[0]["cj_url"].ToString();
-            this.cj_code = myDataSet.Tables["aa"].Rows[0]["cj_code"].ToString();
-            this.cj_title_start = myDataSet.Tables["aa"].Rows[0]["cj_title_start"].ToString();
-            this.cj_title_end = myDataSet.Tables["aa"].Rows[0]["cj_title_end"].ToString();
-            this.cj_author_start = myDataSet.Tables["aa"].Rows[0]["cj_author_start"].ToString();
-            this.cj_author_end = myDataSet.Tables["aa"].Rows[0]["cj_author_end"].ToString();
-            this.cj_time_start = myDataSet.Tables["aa"].Rows[0]["cj_time_start"].ToString();
-            this.cj_time_end = myDataSet.Tables["aa"].Rows[0]["cj_time_end"].ToString();
-            this.cj_body_start = myDataSet.Tables["aa"].Rows[0]["cj_body_start"].ToString();
-            this.cj_body_end = myDataSet.Tables["aa"].Rows[0]["cj_body_end"].ToString();
-            this.cj_num = myDataSet.Tables["aa"].Rows[0]["cj_num"].ToString();
-            this.cj_class_page_start = myDataSet.Tables["aa"].Rows[0]["cj_class_page_start"].ToString();
-            this.cj_class_page_end = myDataSet.Tables["aa"].Rows[0]["cj_class_page_end"].ToString();
-            this.cj_class_url_start = myDataSet.Tables["aa"].Rows[0]["cj_class_url_start"].ToString();
-            this.cj_class_url_end = myDataSet.Tables["aa"].Rows[0]["cj_class_url_end"].ToString();
-            this.cj_url_title = myDataSet.Tables["aa"].Rows[0]["cj_url_title"].ToString();
-            myConn.Close();
+            try
+            {
+                string strsql = "select * from almetra_cms_caiji where bh=@p0";
+                SqlDataAdapter myComm = new SqlDataAdapter(strsql, myConn);
+                myComm.SelectCommand.Parameters.AddRange(make_params(bh));
+                DataSet myDataSet = new DataSet();
+                myComm.Fill(myDataSet, "aa");
+                this.cj_name = myDataSet.Tables["aa"].Rows[0]["cj_name"].ToString();
+                this.cj_bigclassname = myDataSet.Tables["aa"].Rows[0]["cj_bigclassname"].ToString();
+                this.cj_smallclassname = myDataSet.Tables["aa"].Rows[0]["cj_smallclassname"].ToString();
+                this.cj_type = myDataSet.Tables["aa"].Rows[0]["cj_type"].ToString();
+                this.cj_come = myDataSet.Tables["aa"].Rows[0]["cj_come"].ToString();
+                this.cj_url = myDataSet.Tables["aa"].Rows[0]["cj_url"].ToString();
+                this.cj_code = myDataSet.Tables["aa"].Rows[0]["cj_code"].ToString();
+                this.cj_title_start = myDataSet.Tables["aa"].Rows[0]["cj_title_start"].ToString();
+                this.cj_title_end = myDataSet.Tables["aa"].Rows[0]["cj_title_end"].ToString();
+                this.cj_author_start = myDataSet.Tables["aa"].Rows[0]["cj_author_start"].ToString();
+                this.cj_author_end = myDataSet.Tables["aa"].Rows[0]["cj_author_end"].ToString();
+                this.cj_time_start = myDataSet.Tables["aa"].Rows[0]["cj_time_start"].ToString();
+                this.cj_time_end = myDataSet.Tables["aa"].Rows[0]["cj_time_end"].ToString();
+                this.cj_body_start = myDataSet.Tables["aa"].Rows[0]["cj_body_start"].ToString();
+                this.cj_body_end = myDataSet.Tables["aa"].Rows[0]["cj_body_end"].ToString();
+                this.cj_num = myDataSet.Tables["aa"].Rows[0]["cj_num"].ToString();
+                this.cj_class_page_start = myDataSet.Tables["aa"].Rows[0]["cj_class_page_start"].ToString();
+                this.cj_class_page_end = myDataSet.Tables["aa"].Rows[0]["cj_class_page_end"].ToString();
+                this.cj_class_url_start = myDataSet.Tables["aa"].Rows[0]["cj_class_url_start"].ToString();
+                this.cj_class_url_end = myDataSet.Tables["aa"].Rows[0]["cj_class_url_end"].ToString();
+                this.cj_url_title = myDataSet.Tables["aa"].Rows[0]["cj_url_title"].ToString();
+            }
+            finally
+            {
+                myConn.Close();
+            }
         }
 
         public void caiji_get(Privirix.SystemCmsModel.almetra_cms_caiji cms_caiji)

@@ -154,27 +154,33 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection conn=db.CreateConnection();
 			conn.Open();
-			SqlDataAdapter sda;
-			sda=new SqlDataAdapter(strsql,conn);
-			DataSet ds=new DataSet();
-			 sda.Fill(ds,"aa");
-			string template;
-			template=ds.Tables["aa"].Rows[0]["infor"].ToString();
-			 template = System.Text.RegularExpressions.Regex.Replace(template, "dorbeno", "'");
-			 this.bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
-			 this.infor=template;
-			 this.name=ds.Tables["aa"].Rows[0]["name"].ToString();
-			 this.pic=ds.Tables["aa"].Rows[0]["pic"].ToString();
-			 this.banquan=ds.Tables["aa"].Rows[0]["banquan"].ToString();
-			 this.kaifa= ds.Tables["aa"].Rows[0]["kaifa"].ToString();
-			 this.time=ds.Tables["aa"].Rows[0]["time"].ToString();
-			 this.leixing=ds.Tables["aa"].Rows[0]["leixing"].ToString();
-			 this.dengji=ds.Tables["aa"].Rows[0]["dengji"].ToString();
-			 this.place=ds.Tables["aa"].Rows[0]["place"].ToString();
-			 this.smallclassname=ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
-			 this.bigclassname=ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
-			 this.zhaiyao=ds.Tables["aa"].Rows[0]["zhaiyao"].ToString();
-			conn.Close();
+			try
+			{
+				SqlDataAdapter sda;
+				sda=new SqlDataAdapter(strsql,conn);
+				DataSet ds=new DataSet();
+				 sda.Fill(ds,"aa");
+				string template;
+				template=ds.Tables["aa"].Rows[0]["infor"].ToString();
+				 template = System.Text.RegularExpressions.Regex.Replace(template, "dorbeno", "'");
+				 this.bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
+				 this.infor=template;
+				 this.name=ds.Tables["aa"].Rows[0]["name"].ToString();
+				 this.pic=ds.Tables["aa"].Rows[0]["pic"].ToString();
+				 this.banquan=ds.Tables["aa"].Rows[0]["banquan"].ToString();
+				 this.kaifa= ds.Tables["aa"].Rows[0]["kaifa"].ToString();
+				 this.time=ds.Tables["aa"].Rows[0]["time"].ToString();
+				 this.leixing=ds.Tables["aa"].Rows[0]["leixing"].ToString();
+				 this.dengji=ds.Tables["aa"].Rows[0]["dengji"].ToString();
+				 this.place=ds.Tables["aa"].Rows[0]["place"].ToString();
+				 this.smallclassname=ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
+				 this.bigclassname=ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+				 this.zhaiyao=ds.Tables["aa"].Rows[0]["zhaiyao"].ToString();
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 		public void get_download(almetra_cms_downloads cms_download)
 		{

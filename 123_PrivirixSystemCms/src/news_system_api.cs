@@ -334,23 +334,29 @@ namespace Privirix.SystemCms
         {
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
-            SqlDataAdapter adapter = new SqlDataAdapter(strsql, dbcon);
-            DataSet ds = new DataSet();
-            adapter.Fill(ds, "aa");
-            content = ds.Tables["aa"].Rows[0]["content"].ToString();
-            content = Regex.Replace(content, "sqlquotemark", "'");
-            bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"].ToString());
-            title = ds.Tables["aa"].Rows[0]["title"].ToString();
-            url = ds.Tables["aa"].Rows[0]["url"].ToString();
-            author = ds.Tables["aa"].Rows[0]["author"].ToString();
-            time = ds.Tables["aa"].Rows[0]["time"].ToString();
-            tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
-            xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
-            infor = ds.Tables["aa"].Rows[0]["infor"].ToString();
-            smallclassname = ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
-            bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
-            color = ds.Tables["aa"].Rows[0]["color"].ToString();
-            dbcon.Close();
+            try
+            {
+                SqlDataAdapter adapter = new SqlDataAdapter(strsql, dbcon);
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "aa");
+                content = ds.Tables["aa"].Rows[0]["content"].ToString();
+                content = Regex.Replace(content, "sqlquotemark", "'");
+                bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"].ToString());
+                title = ds.Tables["aa"].Rows[0]["title"].ToString();
+                url = ds.Tables["aa"].Rows[0]["url"].ToString();
+                author = ds.Tables["aa"].Rows[0]["author"].ToString();
+                time = ds.Tables["aa"].Rows[0]["time"].ToString();
+                tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
+                xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
+                infor = ds.Tables["aa"].Rows[0]["infor"].ToString();
+                smallclassname = ds.Tables["aa"].Rows[0]["smallclassname"].ToString();
+                bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+                color = ds.Tables["aa"].Rows[0]["color"].ToString();
+            }
+            finally
+            {
+                dbcon.Close();
+            }
         }
         public void get_news_template(string title, string time, string bigclassname, string smallclassname, string content, int hits, string author, string url, string xiangguan, string tag, string infor, string color, string smallclass, string zhaiyao, int ding, int digger, string newid)
         {
@@ -429,15 +435,21 @@ namespace Privirix.SystemCms
         {
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
-            string sql = "select * from almetra_cms_bigclass where bh=@bh";
-            SqlCommand cmd = new SqlCommand(sql, dbcon);
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
-            adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
-            DataSet ds = new DataSet();
-            adapter.Fill(ds, "aa");
-            chinesename = ds.Tables["aa"].Rows[0]["chinesename"].ToString();
-            class_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            dbcon.Close();
+            try
+            {
+                string sql = "select * from almetra_cms_bigclass where bh=@bh";
+                SqlCommand cmd = new SqlCommand(sql, dbcon);
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
+                adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "aa");
+                chinesename = ds.Tables["aa"].Rows[0]["chinesename"].ToString();
+                class_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+            }
+            finally
+            {
+                dbcon.Close();
+            }
         }
         public void get_news_class(almetra_cms_bigclass cms_bigclass)
         {
@@ -450,13 +462,19 @@ namespace Privirix.SystemCms
         {
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
-            SqlCommand cmd = new SqlCommand(strsql, dbcon);
-            SqlDataAdapter adapter = new SqlDataAdapter(strsql, dbcon);
-            DataSet ds = new DataSet();
-            adapter.Fill(ds, "aa");
-            chinesename = ds.Tables["aa"].Rows[0]["chinesename"].ToString();
-            class_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            dbcon.Close();
+            try
+            {
+                SqlCommand cmd = new SqlCommand(strsql, dbcon);
+                SqlDataAdapter adapter = new SqlDataAdapter(strsql, dbcon);
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "aa");
+                chinesename = ds.Tables["aa"].Rows[0]["chinesename"].ToString();
+                class_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+            }
+            finally
+            {
+                dbcon.Close();
+            }
         }
 
         public void news_class_update(string strsql)
@@ -541,15 +559,21 @@ namespace Privirix.SystemCms
         {
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
-            string sql = "select * from almetra_cms_smallclass where bh=@bh";
-            SqlCommand cmd = new SqlCommand(sql, dbcon);
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
-            adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
-            DataSet ds = new DataSet();
-            adapter.Fill(ds, "aa");
-            s_smallclassname = ds.Tables["aa"].Rows[0]["smallchinesename"].ToString();
-            s_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            dbcon.Close();
+            try
+            {
+                string sql = "select * from almetra_cms_smallclass where bh=@bh";
+                SqlCommand cmd = new SqlCommand(sql, dbcon);
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
+                adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "aa");
+                s_smallclassname = ds.Tables["aa"].Rows[0]["smallchinesename"].ToString();
+                s_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+            }
+            finally
+            {
+                dbcon.Close();
+            }
         }
         public void news_second_class_get(almetra_cms_smallclass cms_smallclass)
         {

@@ -98,60 +98,72 @@ namespace Privirix.SystemCms
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_shops where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            string newcontent = ds.Tables["aa"].Rows[0]["shop_infor"].ToString();
-            newcontent = Regex.Replace(newcontent, "dorbeno", "'");
+            try
+            {
+                string strsql = "select * from almetra_cms_shops where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                string newcontent = ds.Tables["aa"].Rows[0]["shop_infor"].ToString();
+                newcontent = Regex.Replace(newcontent, "dorbeno", "'");
 
-            shop_name = ds.Tables["aa"].Rows[0]["shop_name"].ToString();
-            shop_infor = newcontent;
-            shop_money = ds.Tables["aa"].Rows[0]["shop_money"].ToString();
-            shop_pic = ds.Tables["aa"].Rows[0]["shop_pic"].ToString();
-            shop_place = ds.Tables["aa"].Rows[0]["shop_place"].ToString();
-            sell_time = ds.Tables["aa"].Rows[0]["sell_time"].ToString();
-            sell_end_time = ds.Tables["aa"].Rows[0]["sell_end_time"].ToString();
-            seller_name = ds.Tables["aa"].Rows[0]["seller_name"].ToString();
-            seller_qq = ds.Tables["aa"].Rows[0]["seller_qq"].ToString();
-            seller_phone = ds.Tables["aa"].Rows[0]["seller_phone"].ToString();
-            seller_email = ds.Tables["aa"].Rows[0]["seller_email"].ToString();
-            tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
-            xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
-            this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
-            conn.Close();
+                shop_name = ds.Tables["aa"].Rows[0]["shop_name"].ToString();
+                shop_infor = newcontent;
+                shop_money = ds.Tables["aa"].Rows[0]["shop_money"].ToString();
+                shop_pic = ds.Tables["aa"].Rows[0]["shop_pic"].ToString();
+                shop_place = ds.Tables["aa"].Rows[0]["shop_place"].ToString();
+                sell_time = ds.Tables["aa"].Rows[0]["sell_time"].ToString();
+                sell_end_time = ds.Tables["aa"].Rows[0]["sell_end_time"].ToString();
+                seller_name = ds.Tables["aa"].Rows[0]["seller_name"].ToString();
+                seller_qq = ds.Tables["aa"].Rows[0]["seller_qq"].ToString();
+                seller_phone = ds.Tables["aa"].Rows[0]["seller_phone"].ToString();
+                seller_email = ds.Tables["aa"].Rows[0]["seller_email"].ToString();
+                tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
+                xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
+                this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+                bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         public void get_shop(almetra_cms_shops shops)
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_shops where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", shops.bh);
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            string newcontent = ds.Tables["aa"].Rows[0]["shop_infor"].ToString();
-            newcontent = Regex.Replace(newcontent, "dorbeno", "'");
+            try
+            {
+                string strsql = "select * from almetra_cms_shops where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", shops.bh);
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                string newcontent = ds.Tables["aa"].Rows[0]["shop_infor"].ToString();
+                newcontent = Regex.Replace(newcontent, "dorbeno", "'");
 
-            shops.shop_name = ds.Tables["aa"].Rows[0]["shop_name"].ToString();
-            shops.shop_infor = newcontent;
-            shops.shop_money = Convert.ToInt32(ds.Tables["aa"].Rows[0]["shop_money"]);
-            shops.shop_pic = ds.Tables["aa"].Rows[0]["shop_pic"].ToString();
-            shops.shop_place = ds.Tables["aa"].Rows[0]["shop_place"].ToString();
-            shops.sell_time = Convert.ToDateTime(ds.Tables["aa"].Rows[0]["sell_time"]);
-            shops.sell_end_time = Convert.ToDateTime(ds.Tables["aa"].Rows[0]["sell_end_time"]);
-            shops.seller_name = ds.Tables["aa"].Rows[0]["seller_name"].ToString();
-            shops.seller_qq = ds.Tables["aa"].Rows[0]["seller_qq"].ToString();
-            shops.seller_phone = ds.Tables["aa"].Rows[0]["seller_phone"].ToString();
-            shops.seller_email = ds.Tables["aa"].Rows[0]["seller_email"].ToString();
-            shops.tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
-            shops.xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
-            shops.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"]);
-            shops.bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
-            conn.Close();
+                shops.shop_name = ds.Tables["aa"].Rows[0]["shop_name"].ToString();
+                shops.shop_infor = newcontent;
+                shops.shop_money = Convert.ToInt32(ds.Tables["aa"].Rows[0]["shop_money"]);
+                shops.shop_pic = ds.Tables["aa"].Rows[0]["shop_pic"].ToString();
+                shops.shop_place = ds.Tables["aa"].Rows[0]["shop_place"].ToString();
+                shops.sell_time = Convert.ToDateTime(ds.Tables["aa"].Rows[0]["sell_time"]);
+                shops.sell_end_time = Convert.ToDateTime(ds.Tables["aa"].Rows[0]["sell_end_time"]);
+                shops.seller_name = ds.Tables["aa"].Rows[0]["seller_name"].ToString();
+                shops.seller_qq = ds.Tables["aa"].Rows[0]["seller_qq"].ToString();
+                shops.seller_phone = ds.Tables["aa"].Rows[0]["seller_phone"].ToString();
+                shops.seller_email = ds.Tables["aa"].Rows[0]["seller_email"].ToString();
+                shops.tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
+                shops.xiangguan = ds.Tables["aa"].Rows[0]["xiangguan"].ToString();
+                shops.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"]);
+                shops.bigclassname = ds.Tables["aa"].Rows[0]["bigclassname"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
 
@@ -292,28 +304,40 @@ namespace Privirix.SystemCms
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_shop_class where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            class_classname = ds.Tables["aa"].Rows[0]["classname"].ToString();
-            class_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
-            conn.Close();
+            try
+            {
+                string strsql = "select * from almetra_cms_shop_class where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                class_classname = ds.Tables["aa"].Rows[0]["classname"].ToString();
+                class_bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         public void shop_class_get(almetra_cms_shop_class shop_class)
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_shop_class where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", shop_class.bh);
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            shop_class.classname = ds.Tables["aa"].Rows[0]["classname"].ToString();
-            shop_class.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"]);
-            conn.Close();
+            try
+            {
+                string strsql = "select * from almetra_cms_shop_class where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", shop_class.bh);
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                shop_class.classname = ds.Tables["aa"].Rows[0]["classname"].ToString();
+                shop_class.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"]);
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
         #endregion
     }

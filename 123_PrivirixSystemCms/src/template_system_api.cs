@@ -46,33 +46,45 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection myConnection =db.CreateConnection();
 			myConnection.Open();
+			try
+			{
 
-			string sqlsql = "select * from almetra_cms_example";
-			SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
-			SqlDataAdapter da = new SqlDataAdapter(myCommand);
-			DataSet ds = new DataSet();	
-			da.Fill(ds, "aa");
-            news_template = ds.Tables["aa"].Rows[0]["example"].ToString();
-            downloads_template = ds.Tables["aa"].Rows[1]["example"].ToString();
-            shop_template = ds.Tables["aa"].Rows[2]["example"].ToString();
-			myConnection.Close();
+				string sqlsql = "select * from almetra_cms_example";
+				SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
+				SqlDataAdapter da = new SqlDataAdapter(myCommand);
+				DataSet ds = new DataSet();	
+				da.Fill(ds, "aa");
+	            news_template = ds.Tables["aa"].Rows[0]["example"].ToString();
+	            downloads_template = ds.Tables["aa"].Rows[1]["example"].ToString();
+	            shop_template = ds.Tables["aa"].Rows[2]["example"].ToString();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 		}
 
 		public void get_system_template(string  bh)
 		{
 			SqlConnection myConnection =db.CreateConnection();
 			myConnection.Open();
+			try
+			{
 
-			string sqlsql = "select * from almetra_cms_example where bh=@bh";
-			SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
-			myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
-			SqlDataAdapter da = new SqlDataAdapter(myCommand);
-			DataSet ds = new DataSet();	
-			da.Fill(ds, "aa");
+				string sqlsql = "select * from almetra_cms_example where bh=@bh";
+				SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
+				myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+				SqlDataAdapter da = new SqlDataAdapter(myCommand);
+				DataSet ds = new DataSet();	
+				da.Fill(ds, "aa");
         
-            template = ds.Tables["aa"].Rows[0]["example"].ToString();
+	            template = ds.Tables["aa"].Rows[0]["example"].ToString();
 
-			myConnection.Close();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 		}
 
         public void get_template(almetra_cms_example template)

@@ -90,50 +90,62 @@ namespace Privirix.SystemCms
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_vote where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            thistextbox1 = ds.Tables["aa"].Rows[0]["votename"].ToString();
-
-            string strsql2 = "select * from almetra_cms_votecontent where id=@id";
-            SqlDataAdapter da2 = new SqlDataAdapter(strsql2, conn);
-            da2.SelectCommand.Parameters.AddWithValue("@id", bh ?? "");
-            DataSet ds2 = new DataSet();
-            da2.Fill(ds2, "aa2");
-            
-            thistextbox2 = "";
-            thistextbox3 = "";
-            countvote = da2.Fill(ds2, "aa2");
-            for (int i = 0; i < da2.Fill(ds2, "aa2"); i++)
+            try
             {
-                if (i == da2.Fill(ds2, "aa2") - 1)
+                string strsql = "select * from almetra_cms_vote where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                thistextbox1 = ds.Tables["aa"].Rows[0]["votename"].ToString();
+
+                string strsql2 = "select * from almetra_cms_votecontent where id=@id";
+                SqlDataAdapter da2 = new SqlDataAdapter(strsql2, conn);
+                da2.SelectCommand.Parameters.AddWithValue("@id", bh ?? "");
+                DataSet ds2 = new DataSet();
+                da2.Fill(ds2, "aa2");
+            
+                thistextbox2 = "";
+                thistextbox3 = "";
+                countvote = da2.Fill(ds2, "aa2");
+                for (int i = 0; i < da2.Fill(ds2, "aa2"); i++)
                 {
-                    thistextbox2 = thistextbox2 + ds2.Tables["aa2"].Rows[i]["votecontent"].ToString().Replace("\r", "");
+                    if (i == da2.Fill(ds2, "aa2") - 1)
+                    {
+                        thistextbox2 = thistextbox2 + ds2.Tables["aa2"].Rows[i]["votecontent"].ToString().Replace("\r", "");
+                    }
+                    else
+                    {
+                        thistextbox2 = thistextbox2 + ds2.Tables["aa2"].Rows[i]["votecontent"].ToString() + "\n";
+                    }
+                    thistextbox3 = thistextbox3 + ds2.Tables["aa2"].Rows[i]["bh"].ToString() + "|";
                 }
-                else
-                {
-                    thistextbox2 = thistextbox2 + ds2.Tables["aa2"].Rows[i]["votecontent"].ToString() + "\n";
-                }
-                thistextbox3 = thistextbox3 + ds2.Tables["aa2"].Rows[i]["bh"].ToString() + "|";
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
         }
 
         public void vote_content_get(string bh)
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string strsql = "select * from almetra_cms_votecontent where bh=@bh";
-            SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
-            da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
-            DataSet ds = new DataSet();
-            da.Fill(ds, "aa");
-            votecontentbh= ds.Tables["aa"].Rows[0]["bh"].ToString();
-            votecontent= ds.Tables["aa"].Rows[0]["votecontent"].ToString();
-            votenum = ds.Tables["aa"].Rows[0]["votenum"].ToString();
-            conn.Close();
+            try
+            {
+                string strsql = "select * from almetra_cms_votecontent where bh=@bh";
+                SqlDataAdapter da = new SqlDataAdapter(strsql, conn);
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
+                DataSet ds = new DataSet();
+                da.Fill(ds, "aa");
+                votecontentbh= ds.Tables["aa"].Rows[0]["bh"].ToString();
+                votecontent= ds.Tables["aa"].Rows[0]["votecontent"].ToString();
+                votenum = ds.Tables["aa"].Rows[0]["votenum"].ToString();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         public void vote_content_update(string bh,int votenum)
