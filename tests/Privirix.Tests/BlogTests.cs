@@ -68,6 +68,13 @@ public class BlogTests
         var page = login.Get("blog/" + WebUtility.HtmlDecode(Regex.Match(home.Html, "href=\"(login\\.aspx[^\"]*)\"").Groups[1].Value));
         Assert.EndsWith("/blog/default.aspx", login.Post(page, "Button1", ("TextBox1", "blhome"), ("TextBox2", "pass123")).Url.AbsolutePath);
         Assert.Contains("他还没有博客", site.NewBrowser().Get("blog/?uid=999999").Html);
+        site.Member("blnoblog");
+        var a = site.AdminBrowser();
+        a.Post(a.Get("admin/admin_self_add.aspx"), "Button1", ("TextBox1", "blhot.aspx"), ("TextBox2", "blhot.aspx"),
+            ("TextArea1", "<%@ Page Language=\"C#\" %>{$(1000,0,30,bloghot,black)$}"), ("DropDownList1", "0"));
+        string hot = File.ReadAllText(Path.Combine(site.SiteDir, "blhot.aspx"));
+        Assert.Single(Regex.Matches(hot, "注册名称:blhome\""));
+        Assert.DoesNotContain("注册名称:blnoblog\"", hot);
     }
 
     [Fact]

@@ -26,14 +26,25 @@ public class KnowTests
     }
 
     /// <summary>The member asks a question in the category through askmore.aspx; gives its number from the friendly list URL.</summary>
-    string Ask(Browser member, (string big, string small, string bid, string cid) c, string title, string reward)
+    string Ask(Browser member, (string big, string small, string bid, string cid) c, string title, string reward, string content = null)
     {
         var page = member.Get("zhidao/askmore.aspx?like=" + title);
         page = member.PostBack(page, "DropDownList2", "", ("DropDownList2", c.big));
-        page = member.Post(page, "Button1", ("TextBox1", title), ("TextBox2", "内容 " + title), ("DropDownList1", reward), ("DropDownList3", c.small));
+        page = member.Post(page, "Button1", ("TextBox1", title), ("TextBox2", content ?? "内容 " + title), ("DropDownList1", reward), ("DropDownList3", c.small));
         Assert.EndsWith("/zhidao/askok.aspx", page.Url.AbsolutePath);
         var list = member.Get($"kb{c.bid}c{c.cid}p0.aspx");
         return Regex.Match(list.Html, $"/question/{c.big}/{c.small}/(\\d+)\\.aspx\">{title}<").Groups[1].Value;
+    }
+
+    [Fact]
+    public void Question_summary_tag_shows_the_content_as_written()
+    {
+        var admin = site.AdminBrowser();
+        Ask(site.Member(Unique("kz")), NewCategory(admin), Unique("摘要"), "20", "1 < 2 & 3 > 2");
+        string file = Unique("zy") + ".aspx";
+        admin.Post(admin.Get("admin/admin_self_add.aspx"), "Button1", ("TextBox1", file), ("TextBox2", file),
+            ("TextArea1", "<%@ Page Language=\"C#\" %>{$(1,0,30,zhaiyao_zhidao,black)$}"), ("DropDownList1", "0"));
+        Assert.Contains(">1 &lt; 2 &amp; 3 &gt; 2<", File.ReadAllText(Path.Combine(site.SiteDir, file)));
     }
 
     [Fact]

@@ -65,6 +65,7 @@ public class MembersTests
         Assert.Equal("用户名为空或包含特殊字符", page.Text("Label1"));
         page = b.Post(b.Get("login.aspx?returl=/Users/mini.aspx"), "Button1", ("TextBox1", "mblogin"), ("TextBox2", "pass123"));
         Assert.EndsWith("/Users/mini.aspx", page.Url.AbsolutePath);
+        Assert.NotNull(site.Member("mbgordon", "brandon1").Cookie("bh"));
     }
 
     [Fact]
