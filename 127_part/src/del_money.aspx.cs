@@ -11,6 +11,10 @@ public partial class admin_know_del_money : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         string username = Request.QueryString["username"];
         string bh = Request.QueryString["bh"];
         if (username == "" || username == null)

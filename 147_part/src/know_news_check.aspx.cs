@@ -15,6 +15,10 @@ public partial class admin_know_news_check : System.Web.UI.Page, IRequiresSessio
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         TextBox1.Text = Request.QueryString["bh"];
        
         if (Request.QueryString["action"] == "del")

@@ -103,6 +103,9 @@ public class KnowTests
         Assert.Contains(title, byNumber.Html);
         Assert.DoesNotContain(title, admin.Get("admin/search_know.aspx?like=nothing-like-this").Html);
 
+        var guest = site.NewBrowser();
+        Assert.EndsWith("/admin/get_your_passport.aspx", guest.Get($"admin/del_money.aspx?username={asker}&bh={id}").Url.AbsolutePath);
+        Assert.EndsWith("/admin/get_your_passport.aspx", guest.Get("admin/know_news_check.aspx?bh=" + id).Url.AbsolutePath);
         Assert.EndsWith("/admin/know_manage.aspx", admin.Get($"admin/del_money.aspx?username={asker}&bh={id}").Url.AbsolutePath);
         Assert.Equal(60, Points(m));
 
