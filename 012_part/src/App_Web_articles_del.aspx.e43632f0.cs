@@ -10,7 +10,8 @@ public class cydavel_admin_articles_del : System.Web.UI.Page, System.Web.Session
             Response.Redirect("default.aspx");
         }
         if ((((string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()))
-                    || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))))
+                    || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+                    || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value)))
         {
             Response.Redirect("default.aspx");
         }
