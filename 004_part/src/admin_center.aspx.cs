@@ -12,6 +12,10 @@ public partial class admin_admin_center : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
+        if (Session["almetra_admin"] == null)
         { Label1.Text = "非法用户登陆"; }
         else { Label1.Text = Session["almetra_admin"].ToString(); }
         if (Session["quanxian"] == null)

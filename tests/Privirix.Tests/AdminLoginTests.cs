@@ -16,6 +16,7 @@ public class AdminLoginTests
         Assert.Equal(SiteFixture.Admin, center.Text("Label1"));
         Assert.Equal("超级管理员", center.Text("Label7"));
         Assert.StartsWith(".NET CLR", center.Text("Label5"));
+        Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get("admin/admin_center.aspx").Url.AbsolutePath);
         var frame = b.Get("admin/admin.aspx?action=logout");
         Assert.EndsWith("/admin/get_your_passport.aspx", frame.Url.AbsolutePath);
         Assert.EndsWith("/admin/get_your_passport.aspx", b.Get("admin/admin_siderbar.aspx").Url.AbsolutePath);
