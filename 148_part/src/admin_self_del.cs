@@ -23,7 +23,14 @@ public partial class admin_zhuanti_del : System.Web.UI.Page
         string filename = Request.QueryString["filename"];
         string sql3 = "delete from almetra_cms_zhuanti where bh=@bh";
         SQLHelper.ExecNonQuery(sql3, new SqlParameter("@bh", bh ?? ""));
-        System.IO.File.Delete(Server.MapPath("../" + filename));
+        // 只删除网站根目录下的自定义页面(.aspx/.htm/.html),不删配置或代码文件
+        string siteRoot = System.IO.Path.GetFullPath(Server.MapPath("../")).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+        string pagePath = System.IO.Path.GetFullPath(siteRoot + filename);
+        string ext = System.IO.Path.GetExtension(pagePath).ToLower();
+        if (pagePath.StartsWith(siteRoot, StringComparison.OrdinalIgnoreCase) && (ext == ".aspx" || ext == ".htm" || ext == ".html"))
+        {
+            System.IO.File.Delete(pagePath);
+        }
         Response.Redirect("self_manage.aspx");
   }
 }
