@@ -6,6 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using System.Text.RegularExpressions;
 using Privirix.SystemBarModel;
 using Privirix.SystemBarBll;
 
@@ -27,12 +28,12 @@ public class Admin_bar_topic_manage : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["almetra_admin"] == null)
-            {
-                Response.Redirect("get_your_passport.aspx");
-            }
             Div1.Visible = false;
             almetra_bar_topic topic= new almetra_bar_topic();
             bar_system_api system_bar=new bar_system_api();
@@ -86,10 +87,12 @@ public class Admin_bar_topic_manage : System.Web.UI.Page
         {
             return ss;
         }
-        ss = ss.Replace("<iframe", "iframe");
-        ss = ss.Replace("<script", "script");
-        ss = ss.Replace("/iframe>", "iframe");
-        ss = ss.Replace("/script>", "script");
+        ss = Regex.Replace(ss, "<iframe", "iframe", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "<script", "script", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "/iframe>", "iframe", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "/script>", "script", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "javascript:", "javascript", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, @"(?<=<[^>]*[\s/])on(\w+\s*=)", "no$1", RegexOptions.IgnoreCase);
         ss = ss.Replace("'", "'");
         return ss;
     }
