@@ -25,14 +25,14 @@ public class Control_createbar : System.Web.UI.UserControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null || Request.Cookies["money"] == null || Request.Cookies["username"].Value.ToString() == "匿名"
+            || !new Privirix.SystemCmsBLL.System_user().check_login(Server.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"].Value))
+        {
+            Response.Redirect("/login.aspx?returl=/post/creatbar.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null || Request.Cookies["money"] == null || Request.Cookies["username"].Value.ToString() == "匿名")
-            {
-                Response.Redirect("/login.aspx?returl=/post/creatbar.aspx");
-                return;
-            }
-
             almetra_bar_information model = new almetra_bar_information();
             bar_system_api bll = new bar_system_api();
             int sumbar = bll.get_bar_sum(model) + 1;
