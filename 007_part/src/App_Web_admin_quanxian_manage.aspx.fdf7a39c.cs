@@ -33,6 +33,10 @@ public class admin_admin_quanxian_manage : System.Web.UI.Page
         {
             Response.Redirect("get_your_passport.aspx");
         }
+        if (Session["quanxian"] == null || Session["quanxian"].ToString() == "管理员")
+        {
+            Response.Redirect("information.aspx?in=wrong&returnurl=admin_manage.aspx");
+        }
 
         if (!IsPostBack)
         {
@@ -48,7 +52,7 @@ public class admin_admin_quanxian_manage : System.Web.UI.Page
 
                 Label1.Text = quanxian_system_api.name;
 
-                Label2.Text = Request.QueryString["bh"];
+                Label2.Text = HttpUtility.HtmlEncode(Request.QueryString["bh"]);
 
                 string bb = quanxian_system_api.allstring;
                 if (bb.Contains("news_manage.aspx"))
@@ -101,7 +105,7 @@ public class admin_admin_quanxian_manage : System.Web.UI.Page
 
         try
         {
-            if (Label2.Text == "1")
+            if (System.Convert.ToInt32(Label2.Text) == 1)
             {
                 Label3.Text = "无法修改或删除安装/总管理员";
             }

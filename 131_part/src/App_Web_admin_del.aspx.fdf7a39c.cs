@@ -4,8 +4,11 @@ public class admin_admin_del : System.Web.UI.Page, System.Web.SessionState.IRequ
         if (Session["almetra_admin"] == null) {
             Response.Redirect("get_your_passport.aspx");
         }
+        if (Session["quanxian"] == null || Session["quanxian"].ToString() == "管理员") {
+            Response.Redirect("information.aspx?in=wrong&returnurl=admin_manage.aspx");
+        }
         string bh = Request.QueryString["bh"];
-        if (bh == "1") {
+        if (System.Convert.ToInt32(bh) == 1) {
             Response.Redirect("information.aspx?in=wrong&returnurl=admin_manage.aspx");
             return;
         }
