@@ -87,12 +87,14 @@ public class Admin_bar_topic_manage : System.Web.UI.Page
         {
             return ss;
         }
-        ss = Regex.Replace(ss, "<iframe", "iframe", RegexOptions.IgnoreCase);
-        ss = Regex.Replace(ss, "<script", "script", RegexOptions.IgnoreCase);
-        ss = Regex.Replace(ss, "/iframe>", "iframe", RegexOptions.IgnoreCase);
-        ss = Regex.Replace(ss, "/script>", "script", RegexOptions.IgnoreCase);
-        ss = Regex.Replace(ss, "javascript:", "javascript", RegexOptions.IgnoreCase);
-        ss = Regex.Replace(ss, @"(?<=<[^>]*[\s/])on(\w+\s*=)", "no$1", RegexOptions.IgnoreCase);
+        // 不区分大小写;连续的 < 一并去掉,免得替换后又拼出 <script
+        ss = Regex.Replace(ss, "<+iframe", "iframe", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "<+script", "script", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "<*/iframe>", "iframe", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, "<*/script>", "script", RegexOptions.IgnoreCase);
+        // javascript: 去掉冒号(浏览器会忽略地址里的制表符和换行),标签里的 onxxx= 事件属性改成 noxxx=
+        ss = Regex.Replace(ss, @"(j[\t\r\n]*a[\t\r\n]*v[\t\r\n]*a[\t\r\n]*s[\t\r\n]*c[\t\r\n]*r[\t\r\n]*i[\t\r\n]*p[\t\r\n]*t)([\t\r\n]*:)+", "$1", RegexOptions.IgnoreCase);
+        ss = Regex.Replace(ss, @"(?<=<[^>]*[\s/""'])on(\w+\s*=)", "no$1", RegexOptions.IgnoreCase);
         ss = ss.Replace("'", "'");
         return ss;
     }
