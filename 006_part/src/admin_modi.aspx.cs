@@ -13,6 +13,10 @@ public partial class admin_admin_modi : System.Web.UI.Page
         {
             Response.Redirect("get_your_passport.aspx");
         }
+        else if (Session["quanxian"] == null || Session["quanxian"].ToString() == "管理员")
+        {
+            Response.Redirect("information.aspx?in=wrong&returnurl=admin_manage.aspx");
+        }
         else if (!IsPostBack)
         {
             almetra_cms_admin innershang_cms_admin = new almetra_cms_admin();

@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using Privirix.SystemBlogBll;
 using Privirix.SystemBlogModel;
 using System.Data.OleDb;
+using System.Text.RegularExpressions;
 using Privirix.SystemCmsModel;
 using Privirix.SystemCms;
 
@@ -45,7 +46,7 @@ public class cydavel_admin_articles_add : System.Web.UI.Page
         }
         else
         {
-            if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+            if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
             {
                 Response.Redirect("default.aspx");
             }
@@ -188,10 +189,12 @@ almetra_cms_usertete usertete = new almetra_cms_usertete();
 
     public string delhtml(string tem)
     {
-        tem = tem.Replace("<iframe", "");
-        tem = tem.Replace("</iframe>", "");
-        tem = tem.Replace("<script", "");
-        tem = tem.Replace("</script>", "");
+        tem = Regex.Replace(tem, "<iframe", "", RegexOptions.IgnoreCase);
+        tem = Regex.Replace(tem, "</iframe>", "", RegexOptions.IgnoreCase);
+        tem = Regex.Replace(tem, "<script", "", RegexOptions.IgnoreCase);
+        tem = Regex.Replace(tem, "</script>", "", RegexOptions.IgnoreCase);
+        tem = Regex.Replace(tem, "javascript:", "", RegexOptions.IgnoreCase);
+        tem = Regex.Replace(tem, @"(<[^>]*\s)on(\w+\s*=)", "$1no$2", RegexOptions.IgnoreCase);
         return tem;
     }
 }

@@ -32,22 +32,21 @@ public partial class zhidao_askmore:System.Web.UI.Page
 				aba += "<div style=\"padding:5px 5px 5px 5px\">"+HttpUtility.HtmlEncode(sd.Tables["bb"].Rows[i]["title"].ToString())+" &nbsp; <img src=\"images/reply.gif\"><span style=\"color:red\">"+sd.Tables["bb"].Rows[i]["money"].ToString()+"</span> &nbsp; <span style=\"color:gray;font-size:10px\">["+HttpUtility.HtmlEncode(sd.Tables["bb"].Rows[i]["username"].ToString())+"]</span></div>";
 			}
 			Label1.Text=aba;
-			if (Request.Cookies["bh"]!=null)
-			{
-				string sqlcmd="select money from almetra_cms_usertete where bh=@bh";
-				DataSet sq=SQLHelper.DataAdapter(sqlcmd, SQLHelper.SDACmd.Text, "aa", new SqlParameter[] { new SqlParameter("@bh", Server.UrlDecode(Request.Cookies["bh"].Value)) });
-				Label2.Text="您现在拥有的积分:<span style=\"color:red\">"+sq.Tables["aa"].Rows[0]["money"].ToString()+"</span>";
-				TextBox4.Text=sq.Tables["aa"].Rows[0]["money"].ToString();
-				
-			}
-			else
-			{
-			Label2.Text="您未<a href=\"../login.aspx\" target=\"_blank\">登陆</a>或<a href=\"../resign.aspx\" target=\"_blank\">注册</a>!";
-			}
-			if (Request.Cookies["username"]!=null)
-			{
-				TextBox3.Text=Server.UrlDecode(Request.Cookies["username"].Value);
-			}
+		}
+		//积分与提问者每次都从数据库和已验证的会员cookies读取,回发时也不用表单里的旧值
+		if (Request.Cookies["bh"]!=null && Request.Cookies["username"]!=null && new Privirix.SystemCmsBLL.System_user().check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"].Value))
+		{
+			string sqlcmd="select money from almetra_cms_usertete where bh=@bh";
+			DataSet sq=SQLHelper.DataAdapter(sqlcmd, SQLHelper.SDACmd.Text, "aa", new SqlParameter[] { new SqlParameter("@bh", Server.UrlDecode(Request.Cookies["bh"].Value)) });
+			Label2.Text="您现在拥有的积分:<span style=\"color:red\">"+sq.Tables["aa"].Rows[0]["money"].ToString()+"</span>";
+			TextBox4.Text=sq.Tables["aa"].Rows[0]["money"].ToString();
+			TextBox3.Text=Server.UrlDecode(Request.Cookies["username"].Value);
+		}
+		else
+		{
+		Label2.Text="您未<a href=\"../login.aspx\" target=\"_blank\">登陆</a>或<a href=\"../resign.aspx\" target=\"_blank\">注册</a>!";
+			TextBox4.Text="0";
+			TextBox3.Text="";
 		}
 	}
 

@@ -13,12 +13,12 @@ public partial class Admin_bar_manage : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["almetra_admin"] == null)
-            {
-                Response.Redirect("get_your_passport.aspx");
-            }
             Div1.Visible = false;
             almetra_bar_information model = new almetra_bar_information();
             bar_system_api bll = new bar_system_api();
@@ -34,7 +34,7 @@ public partial class Admin_bar_manage : System.Web.UI.Page
                 this.TextBox1.Text = model.barname;
                 this.TextBox2.Text = model.barinfor;
                 this.TextBox3.Text = model.barpic.ToString();
-                this.Label1.Text = Request.QueryString["bh"];
+                this.Label1.Text = Server.HtmlEncode(Request.QueryString["bh"]);
                 this.Div1.Visible = true;
             }
         }

@@ -26,6 +26,10 @@ public class Admin_blog_add : System.Web.UI.Page, System.Web.SessionState.IRequi
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         // Only on first load, so a postback keeps the user's edited time and owner.
         if (!IsPostBack)
         {

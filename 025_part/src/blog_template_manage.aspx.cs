@@ -17,6 +17,10 @@ public partial class admin_blog_template_manage : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         if (Request.QueryString["add"] == "class")
         {
             this.add_template.Visible = false;

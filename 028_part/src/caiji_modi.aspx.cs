@@ -11,12 +11,12 @@ public partial class admin_get_feed : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
         if (!this.IsPostBack)
         {
-            if (Session["almetra_admin"] == null)
-            {
-                Response.Redirect("get_your_passport.aspx");
-            }
             caiji_system_api s = new caiji_system_api();
             s.caiji_get(Request.QueryString["bh"]);
             TextBox12.Text = s.cj_name;
@@ -41,7 +41,7 @@ public partial class admin_get_feed : System.Web.UI.Page
             TextBox7.Text = s.cj_body_start;
             TextBox8.Text = s.cj_body_end;
             TextBox20.Text = s.cj_url_title;
-            Label1.Text = Request.QueryString["bh"];
+            Label1.Text = Server.HtmlEncode(Request.QueryString["bh"]);
         }
     }
     private static string SqlText(string value)

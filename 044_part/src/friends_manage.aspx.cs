@@ -26,9 +26,9 @@ public class admin_friends_manage : System.Web.UI.Page, IRequiresSessionState
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null) { Response.Redirect("get_your_passport.aspx"); }
         if (IsPostBack==false)
         {
-            if (Session["almetra_admin"] == null) { Response.Redirect("get_your_passport.aspx"); }
             Label1.Text = "";
             if (Request.QueryString["add"] == "addfriend") {
                 add.Visible = true;

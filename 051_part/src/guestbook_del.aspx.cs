@@ -17,7 +17,7 @@ public partial class cydavel_admin_guestbook_del : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");
         }
-        if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+        if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             Response.Redirect("default.aspx");
         }

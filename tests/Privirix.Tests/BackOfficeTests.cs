@@ -39,6 +39,7 @@ public class BackOfficeTests
         Assert.EndsWith("/admin/admin.aspx", Login(other, name, "pw1").Url.AbsolutePath);
         // an ordinary administrator may not manage administrators
         Assert.Contains("information.aspx?in=wrong", other.Get("admin/admin_manage.aspx").Url.PathAndQuery);
+        Assert.Contains("information.aspx?in=wrong", other.Get("admin/admin_modi.aspx?bh=1").Url.PathAndQuery);
 
         var page = b.Get("admin/admin_manage.aspx?add=addadmin");
         Assert.Equal("管理员用户名不能为空", b.Post(page, "Button1", ("TextBox1", ""), ("TextBox2", "x")).Text("Label1"));

@@ -142,7 +142,7 @@ public class BlogAdminTests
     [Fact]
     public void Admin_lists_searches_edits_and_deletes_any_post()
     {
-        foreach (var url in new[] { "admin/blog_manage.aspx", "admin/articles_modi.aspx?bh=1", "admin/admin_news_del.aspx?bh=1", "admin/search_blog.aspx?like=a", "admin/blog_guestbook_manage.aspx" })
+        foreach (var url in new[] { "admin/blog_manage.aspx", "admin/articles_modi.aspx?bh=1", "admin/admin_news_del.aspx?bh=1", "admin/search_blog.aspx?like=a", "admin/blog_guestbook_manage.aspx", "admin/blog_add.aspx", "admin/blog_template_manage.aspx?add=template" })
             Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get(url).Url.AbsolutePath);
         string bh = BlogTests.Write(BlogTests.Owner(site, "baany"), "Admin target", "needle inside");
         var a = site.AdminBrowser();

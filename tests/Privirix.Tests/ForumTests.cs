@@ -118,6 +118,12 @@ public class ForumTests
         admin.Post(page, "Buttonsave", ("TextBox1", name + "改"), ("TextBox2", "新介绍"));
         Assert.Equal(name + "改", m.Get($"post/vb{bh}p0.aspx").Text("Label1"));
         Assert.Equal("新介绍", m.Get($"post/vb{bh}p0.aspx").Text("Label2"));
+        // a form left open after logging out changes nothing
+        var gone = site.AdminBrowser();
+        page = gone.Get($"admin/bar_manage.aspx?act=modi&bh={bh}");
+        gone.Get("admin/admin.aspx?action=logout");
+        Assert.EndsWith("/admin/get_your_passport.aspx", gone.Post(page, "Buttonsave", ("TextBox1", name + "旧")).Url.AbsolutePath);
+        Assert.Equal(name + "改", m.Get($"post/vb{bh}p0.aspx").Text("Label1"));
         page = admin.Get($"admin/bar_manage.aspx?act=del&bh={bh}");
         Assert.DoesNotContain(name, page.Html);
         Assert.DoesNotContain(name, m.Get("post/group.aspx").Html);

@@ -77,6 +77,11 @@ public class KnowTests
 
         var c = NewCategory(site.AdminBrowser());
         string id = Ask(m, c, Unique("空答"), "5");
+        // two questions sent from one form page each pay from the points left
+        page = m.PostBack(m.Get("zhidao/askmore.aspx?like=x"), "DropDownList2", "", ("DropDownList2", c.big));
+        m.Post(page, "Button1", ("TextBox1", Unique("再问")), ("TextBox2", "c"), ("DropDownList1", "5"), ("DropDownList3", c.small));
+        m.Post(page, "Button1", ("TextBox1", Unique("再问")), ("TextBox2", "c"), ("DropDownList1", "5"), ("DropDownList3", c.small));
+        Assert.Equal(85, Points(m));
         var question = m.Get($"question/{c.big}/{c.small}/{id}.aspx");
         question = m.Post(question, null, ("Text1", "someone"), ("TextArea1", ""));
         Assert.EndsWith($"/{id}.aspx", question.Url.AbsolutePath);

@@ -31,6 +31,12 @@ public class LinksNoticesPollsTests
         Assert.EndsWith("/admin/friends_manage.aspx", page.Url.AbsolutePath);
         Assert.DoesNotContain(renamed, page.Html);
         Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Get("admin/friends_del.aspx?bh=" + bh).Url.AbsolutePath);
+
+        // a form left open after logging out adds nothing
+        page = b.Get("admin/friends_manage.aspx?add=addfriend");
+        b.Get("admin/admin.aspx?action=logout");
+        Assert.EndsWith("/admin/get_your_passport.aspx", b.Post(page, "Button1", ("TextBox1", name)).Url.AbsolutePath);
+        Assert.DoesNotContain(name, site.AdminBrowser().Get("admin/friends_manage.aspx").Html);
     }
 
     [Fact]
