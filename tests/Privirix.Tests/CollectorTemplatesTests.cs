@@ -101,6 +101,12 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         var page = b.Get("admin/caiji_modi.aspx?bh=" + bh);
         Assert.Equal(name, page.Value("TextBox12"));
         Assert.Equal("2", page.Value("DropDownList5"));
+        // a form left open after logging out changes nothing
+        var gone = site.AdminBrowser();
+        var open = gone.Get("admin/caiji_modi.aspx?bh=" + bh);
+        gone.Get("admin/admin.aspx?action=logout");
+        gone.Post(open, "Button1", ("TextBox12", name + "old"));
+        Assert.Equal(name, b.Get("admin/caiji_modi.aspx?bh=" + bh).Value("TextBox12"));
         page = b.Post(page, "Button6");
         Assert.Equal("<a href=\"a1.html\">1</a><a href=\"a2.html\">2</a>", page.Value("TextBox19"));
         page = b.Post(page, "Button7");
