@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using FredCK.FCKeditorV2;
 using Privirix.SystemBlogBll;
 using Privirix.SystemBlogModel;
@@ -40,7 +41,8 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");//如果判断Cookie不存在，则跳转登录页
         }
-        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString())
+            || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             tester = 1;
         }
@@ -108,6 +110,14 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
                 my_blog.tag = TextBox6.Text;
                 my_blog.bh = Convert.ToInt32(TextBox4.Text);
                 blog_system_api a = new blog_system_api();
+                //只能修改自己的博文
+                almetra_blog_news old_blog = new almetra_blog_news();
+                old_blog.bh = my_blog.bh;
+                a.get_blog(old_blog);
+                if (old_blog.author != Request.Cookies["almetra_blog_admin"].Value.ToString())
+                {
+                    Response.Redirect("default.aspx");
+                }
                 a.update_blog(my_blog);
                 if (TextBox5.Text != "")
                 {
@@ -137,10 +147,17 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
 
     public string delhtml(string tem)
     {
-        tem = tem.Replace("<iframe", "");
-        tem = tem.Replace("</iframe>", "");
-        tem = tem.Replace("<script", "");
-        tem = tem.Replace("</script>", "");
+        string old;
+        do
+        {
+            old = tem;
+            tem = Regex.Replace(tem, "<iframe", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "</iframe>", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "<script", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "</script>", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "javascript:", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, @"(<[^>]*[\s/])on(\w+\s*=)", "$1no$2", RegexOptions.IgnoreCase);
+        } while (tem != old);//去掉后拼出的新片段也要去掉
         return tem;
     }
  
