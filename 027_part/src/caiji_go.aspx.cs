@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Privirix.SystemCms;
 using System.IO;
+using System.Text.RegularExpressions;
 
 public class admin_caiji_go : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
@@ -56,6 +57,11 @@ public class admin_caiji_go : System.Web.UI.Page, System.Web.SessionState.IRequi
                     string 发布时间 = cjapi.title;
                     cjapi.get_title(cjapi.cj_body_start, cjapi.cj_body_end, cjapi.pagestr);
                     string 内容 = cjapi.title;
+                    //外站内容写入.aspx文件,先使其中的服务器端标记失效
+                    标题 = NoServerCode(标题);
+                    作者 = NoServerCode(作者);
+                    发布时间 = NoServerCode(发布时间);
+                    内容 = NoServerCode(内容);
                     
                     if (标题 != "false" && 内容 != "false")
                     {
@@ -91,5 +97,14 @@ public class admin_caiji_go : System.Web.UI.Page, System.Web.SessionState.IRequi
                 Label1.Text = "采集出错" + err.ToString();
             }
         }
+    }
+
+    //使服务器端代码标记(<% %>、runat=、#include)失效,外来代码不在本站执行
+    private static string NoServerCode(string text)
+    {
+        text = text.Replace("<%", "&lt;%").Replace("%>", "%&gt;");
+        text = Regex.Replace(text, @"\brunat(\s*=)", "data-runat$1", RegexOptions.IgnoreCase);
+        text = Regex.Replace(text, "#include", "&#35;include", RegexOptions.IgnoreCase);
+        return text;
     }
 }
