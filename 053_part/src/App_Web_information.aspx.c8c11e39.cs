@@ -29,8 +29,8 @@ public class cydavel_information : System.Web.UI.Page, System.Web.SessionState.I
             template = (template + "</div><div class=\"clearfloat\"></div><div class=\"copyright\">copyright @ privirix NT almetra-blog System 1.0 beta</div></body></html>");
             Response.Write(template);
         }
-        catch (System.Exception ex) {
-            Response.Write(ex);
+        catch (System.Exception) {
+            Response.Write("读取博客信息出错");
         }
     }
 }
