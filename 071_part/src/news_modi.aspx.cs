@@ -21,6 +21,12 @@ using Privirix.SystemCmsModel;
                 Response.Redirect("get_your_passport.aspx");
             }
 
+            quanxian_system_api quanxian = new quanxian_system_api();
+            if (quanxian.check_page("news_modi.aspx", Session["pageset"].ToString()))
+            {
+                Response.Redirect("information.aspx?in=wrong&returnurl=news_manage.aspx");
+            }
+
             if (!IsPostBack)
             {
                 almetra_cms_news modi_editnews = new almetra_cms_news();
@@ -99,6 +105,18 @@ using Privirix.SystemCmsModel;
                 modi_updatenews.usertete = "";
 
                 news_system_api nsapi_modi_updatenews = new news_system_api();
+
+                if (Session["quanxian"].ToString() == "管理员")
+                {
+                    //普通管理员只能修改自己发布的
+                    almetra_cms_news modi_oldnews = new almetra_cms_news();
+                    modi_oldnews.bh = modi_updatenews.bh;
+                    nsapi_modi_updatenews.get_news(modi_oldnews);
+                    if (Session["almetra_admin"].ToString() != modi_oldnews.author)
+                    {
+                        Response.Redirect("information.aspx?in=wrong&returnurl=news_manage.aspx");
+                    }
+                }
 
 
                 //执行大小分类的操作
@@ -226,7 +244,7 @@ using Privirix.SystemCmsModel;
         {
             string output = input.ToString();
             output = output.Replace("&amp;", "&");
-            output = output.Replace("&quot;", "/");
+            output = output.Replace("&quot;", "\"");
             output = output.Replace("&qapos;", "'");
             output = output.Replace("&lt;", "<");
             output = output.Replace("&gt;", ">");
