@@ -94,15 +94,16 @@ public class admin_guestbook : System.Web.UI.Page
                     UserImage);
                 //更新用户表
 
-                if (Request.Cookies["username"] != null)
+                if (Request.Cookies["username"] != null
+                    && new Privirix.SystemCmsBLL.System_user().check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"] == null ? null : Request.Cookies["bh"].Value))
                 {
                     System_user my_user = new System_user();
-                    my_user.resign_money_update(Server.HtmlDecode(Request.Cookies["username"].Value),
+                    my_user.resign_money_update(HttpUtility.UrlDecode(Request.Cookies["username"].Value),
                         1,
                         "type");
                     //获取
                     my_user.resign_get("1",
-                        Server.HtmlDecode(Request.Cookies["username"].Value));
+                        HttpUtility.UrlDecode(Request.Cookies["username"].Value));
                     //创建cookie对象
                     HttpCookie cookie_money = new HttpCookie("money");
                     //设置Cookie的值
@@ -128,8 +129,8 @@ public class admin_guestbook : System.Web.UI.Page
         string output = input.ToString();
 
         output = output.Replace("&", "&amp;");
-        output = output.Replace("/", "&quot;");
-        output = output.Replace("'", "&qapos;");
+        output = output.Replace("\"", "&quot;");
+        output = output.Replace("'", "&#39;");
         output = output.Replace("<", "&lt;");
         output = output.Replace(">", "&gt;");
         output = output.Replace("共产党", "xx");
