@@ -16,7 +16,7 @@ public partial class Control_modis :System.Web.UI.UserControl
       if (IsPostBack == false)
       {
         //验证是否已经登录
-        if (Request.Cookies["username"] == null)
+        if (Request.Cookies["username"] == null || !new Privirix.SystemCmsBLL.System_user().check_login(Server.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"] == null ? null : Request.Cookies["bh"].Value))
         {
           Response.Redirect("login.aspx");
         }
@@ -40,7 +40,6 @@ public partial class Control_modis :System.Web.UI.UserControl
           {
             TextBox6.Text = "";
           }
-          Label2.Text = user.password;
         }
       }
     }
@@ -51,7 +50,7 @@ public partial class Control_modis :System.Web.UI.UserControl
   }
   protected void Button1_Click(object sender, EventArgs e)
   {
-    if (Request.Cookies["username"] == null)
+    if (Request.Cookies["username"] == null || !new Privirix.SystemCmsBLL.System_user().check_login(Server.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"] == null ? null : Request.Cookies["bh"].Value))
     {
       Response.Redirect("http://www.privirix.example");
     }
@@ -65,17 +64,25 @@ public partial class Control_modis :System.Web.UI.UserControl
         }
         else
         {
-          if (FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text, "MD5") == Label2.Text && TextBox2.Text != "" && TextBox2.Text != null && TextBox8.Text != "" && TextBox8.Text != null)
+          //原密码与库中存的散列比较
+          System_user user = new System_user();
+          user.resign_get("0", Server.UrlDecode(Request.Cookies["username"].Value));
+          if (FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text, "MD5") == user.password && TextBox2.Text != "" && TextBox2.Text != null && TextBox8.Text != "" && TextBox8.Text != null)
           {
-            string pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox7.Text, "MD5");
+            //新密码不填则保留原密码
+            string pwd = TextBox7.Text == "" ? user.password : FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox7.Text, "MD5");
             //更新个人信息
-            System_user user = new System_user();
             if (string.IsNullOrEmpty(TextBox6.Text))
             {
               TextBox6.Text = "/userimages/" + DropDownList2.Text;
             }
             user.resign_update(pwd, TextBox3.Text, TextBox4.Text, TextBox5.Text, System.DateTime.Now.ToString(), DropDownList1.Text, DropDownList2.Text, TextBox6.Text, Server.UrlDecode(Request.Cookies["username"].Value), TextBox8.Text);
             Label1.Text = "修改成功!";
+            //密码改了,cookie中的密码散列也跟着换,保持登录
+            HttpCookie htpw = new HttpCookie("userpw");
+            htpw.Value = pwd;
+            htpw.Expires = DateTime.Now.AddDays(10);
+            Response.AppendCookie(htpw);
             //刷新修改后的头像
             Response.Redirect("login.aspx?returl=/default.aspx");
           }
