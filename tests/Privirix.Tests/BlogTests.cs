@@ -103,6 +103,7 @@ public class BlogTests
         var refused = v.Post(post, null, ("TextArea1", ""));
         Assert.EndsWith("/blog/information.aspx", refused.Url.AbsolutePath);
         Assert.Contains("你操作失败", refused.Html);
+        Assert.DoesNotContain("Exception", v.Get("blog/information.aspx?in=wrong&belong=nosuch" + bh).Html);
         var tooLong = v.Post(post, null, ("TextArea1", new string('x', 501)));
         Assert.Contains("诊断模式:字符串过长", tooLong.Html);
         Assert.Contains("该文章被删除或不存在", v.Get("blog/999999.aspx").Html);

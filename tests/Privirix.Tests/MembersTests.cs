@@ -74,12 +74,23 @@ public class MembersTests
         var page = b.Get("space.aspx");
         Assert.Equal("mbprofile", page.Value("TextBox1"));
         Assert.Equal("mbprofilenick", page.Value("TextBox8"));
+        // the stored password hash is not sent with the page
+        string hash = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("pass123")));
+        Assert.DoesNotContain(hash, System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(page.Value("__VIEWSTATE"))), StringComparison.OrdinalIgnoreCase);
+        // no new password: the old one stays
+        b.Post(page, "Button1", ("TextBox2", "pass123"), ("TextBox4", "mbp@mail.example"));
+        var same = site.NewBrowser();
+        same.Post(same.Get("login.aspx"), "Button1", ("TextBox1", "mbprofile"), ("TextBox2", "pass123"));
+        Assert.Equal("mbprofile", same.Cookie("username"));
+        page = b.Get("space.aspx");
         page = b.Post(page, "Button1", ("TextBox2", "wrong99"), ("TextBox7", "newpass1"));
         Assert.Equal("请正确输入原密码!", page.Text("modis1_Label1"));
         page = b.Post(page, "Button1", ("TextBox2", "pass123"), ("TextBox4", "nomail"));
         Assert.Equal("请输入正确的电子邮件地址", page.Text("modis1_Label1"));
         page = b.Post(page, "Button1", ("TextBox2", "pass123"), ("TextBox7", "newpass1"), ("TextBox4", "mbp@mail.example"), ("TextBox3", "55555"), ("DropDownList2", "7.gif"));
         Assert.Equal("/login.aspx?returl=/default.aspx", page.Url.PathAndQuery);
+        // the member who changed the password stays signed in
+        Assert.Equal("mbprofile", b.Get("space.aspx").Value("TextBox1"));
 
         var other = site.NewBrowser();
         page = other.Post(other.Get("login.aspx"), "Button1", ("TextBox1", "mbprofile"), ("TextBox2", "pass123"));

@@ -110,6 +110,9 @@ public class NewsTests
         Assert.Equal("New " + u, edit.Value("TextBox1"));
         Assert.Equal("it's changed " + u, edit.Value("FCKeditor1"));
         Assert.Equal($"/articls/{big}/{sub}/{bh}.aspx", edit.Value("TextBox2"));
+        // the editor's &quot; reads back as a double quote
+        b.Post(edit, "Button1", ("FCKeditor1", "<p>&quot;" + u + "&quot;</p>"));
+        Assert.Equal("<p>\"" + u + "\"</p>", b.Get("admin/news_modi.aspx?bh=" + bh).Value("FCKeditor1"));
     }
 
     [Fact]
@@ -218,6 +221,13 @@ public class NewsTests
         var back = visitor.Post(article, null, ("Text1", "Guest" + u), ("TextArea1", "Well said " + u));
         Assert.Equal($"/articls/{big}/{bh}.aspx", back.Url.AbsolutePath);
         visitor.Post(article, null, ("Text1", "Guest" + u), ("TextArea1", "Second " + u));
+        visitor.Post(article, null, ("Text1", "Guest" + u), ("TextArea1", "On 1/2 \"it's\" " + u));
+        Assert.Contains("On 1/2 \"it's\" " + u, System.Net.WebUtility.HtmlDecode(b.Get("admin/guestbook_manage.aspx").Html));
+        // a member whose name is not ASCII gets the point for the comment
+        var member = site.Member("评" + u);
+        int money = int.Parse(member.Cookie("money"));
+        Assert.Equal($"/articls/{big}/{bh}.aspx", member.Post(article, null, ("Text1", "评" + u), ("TextArea1", "Member " + u)).Url.AbsolutePath);
+        Assert.Equal(money + 1, int.Parse(member.Cookie("money")));
 
         var check = b.Get("admin/news_check.aspx?bh=" + bh);
         Assert.Contains("Talk " + u, check.Html);
