@@ -125,9 +125,9 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
                 }
                 Response.Redirect("news_manage.aspx?if=博文修改成功!");
             }
-            catch (Exception ea)
+            catch (Exception)
             {
-                Response.Write("Some thing Error happend->NEWS SYSTEM INSERT ERROR:you can enter <a href='http://www.cmsvendor.example'>cmsvendor.example</a> to find more information." + ea.ToString());
+                Response.Write("Some thing Error happend->NEWS SYSTEM INSERT ERROR:you can enter <a href='http://www.cmsvendor.example'>cmsvendor.example</a> to find more information.");
             }
         }
     }

@@ -116,9 +116,9 @@ public class admin_guestbook : System.Web.UI.Page
 
                 Response.Redirect(url + "#pinglun");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Response.Write(ex.ToString());
+                Response.Write("评论出错");
             }
         }
 

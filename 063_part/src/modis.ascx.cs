@@ -43,9 +43,9 @@ public partial class Control_modis :System.Web.UI.UserControl
         }
       }
     }
-    catch (Exception ex)
+    catch (Exception)
     {
-      Response.Write(ex.ToString());
+      Response.Write("读取个人信息出错");
     }
   }
   protected void Button1_Click(object sender, EventArgs e)
