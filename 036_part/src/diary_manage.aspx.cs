@@ -19,11 +19,13 @@ public partial class admin_diary_manage : System.Web.UI.Page
                 Response.Redirect("get_your_passport.aspx");
             }
 
-            if (Session["quanxian"].ToString() != "超级管理员")
+            if (Session["quanxian"] == null || Session["quanxian"].ToString() != "超级管理员")
             {
                 Response.Redirect("information.aspx?in=wrong&returnurl=diary_manage.aspx");
             }
-            if (Request.QueryString["type"] == "del")
+            // 删除只接受从本站页面点来的链接(Referer 与本站同主机同端口),别站的链接只显示列表
+            bool fromsite = Request.UrlReferrer != null && Request.UrlReferrer.Authority == Request.Url.Authority;
+            if (Request.QueryString["type"] == "del" && fromsite)
             {
                 int diaryid = Convert.ToInt32(Request.QueryString["bh"]);
                 Privirix.SystemCmsModel.almetra_cms_diary diary = new Privirix.SystemCmsModel.almetra_cms_diary();
@@ -33,7 +35,7 @@ public partial class admin_diary_manage : System.Web.UI.Page
                 diary_api.diary_del(diary);
                 Response.Redirect("diary_manage.aspx");
             }
-            if (Request.QueryString["type"] == "delall")
+            if (Request.QueryString["type"] == "delall" && fromsite)
             {
                 Privirix.SystemCmsBLL.diary_system_api diary_api = new Privirix.SystemCmsBLL.diary_system_api();
                 diary_api.diary_del();
@@ -43,7 +45,7 @@ public partial class admin_diary_manage : System.Web.UI.Page
         }
         catch (Exception err)
         {
-            Response.Write(err.ToString());
+            Response.Write(Server.HtmlEncode(err.Message));
         }
     }
     protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)

@@ -30,7 +30,7 @@ public partial class admin_downloads_modi : System.Web.UI.Page
     {
         string s = input.ToString();
         s = s.Replace("&amp;", "&");
-        s = s.Replace("&quot;", "/");
+        s = s.Replace("&quot;", "\"");
         s = s.Replace("&qapos;", "'");
         s = s.Replace("&lt;", "<");
         s = s.Replace("&gt;", ">");

@@ -17,6 +17,11 @@ public partial class admin_gonggao_modi : System.Web.UI.Page
             // Redirect ends the response, so nothing below runs.
             Response.Redirect("get_your_passport.aspx");
         }
+        quanxian_system_api qs = new quanxian_system_api();
+        if (qs.check_page("gonggao_modi.aspx", Session["pageset"].ToString()))
+        {
+            Response.Redirect("information.aspx?in=wrong&returnurl=gonggao_manage.aspx");
+        }
         // Fill only on first load, because on postback the boxes hold the posted edits and
         // refilling would discard them before Button1_Click reads them.
         if (!this.IsPostBack)

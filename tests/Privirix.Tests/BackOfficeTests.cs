@@ -108,7 +108,7 @@ public class BackOfficeTests
         Assert.Contains(name + "尝试登陆,无法登陆", page.Html);
         Assert.Contains(SiteFixture.Admin + "尝试添加管理员,并操作成功", page.Html);
         string bh = RowBh(page, name + "尝试登陆,无法登陆", "type=del&amp;");
-        page = b.Get("admin/diary_manage.aspx?type=del&bh=" + bh);
+        page = b.Get("admin/diary_manage.aspx?type=del&bh=" + bh, page);
         Assert.DoesNotContain(name + "尝试登陆,无法登陆", page.Html);
         Assert.Contains(SiteFixture.Admin + "尝试添加管理员,并操作成功", page.Html);
 
@@ -116,7 +116,7 @@ public class BackOfficeTests
         Login(other, name, "pw1");
         Assert.Contains("information.aspx?in=wrong", other.Get("admin/diary_manage.aspx").Url.PathAndQuery);
 
-        page = b.Get("admin/diary_manage.aspx?type=delall");
+        page = b.Get("admin/diary_manage.aspx?type=delall", page);
         Assert.DoesNotContain("type=del&amp;bh=", page.Html);
     }
 

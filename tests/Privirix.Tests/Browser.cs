@@ -47,6 +47,10 @@ public sealed class Browser
 
     public Page Get(string url) => Read(http.GetAsync(url).Result);
 
+    /// <summary>Follows a link on a page: the browser sends that page's address as the Referer.</summary>
+    public Page Get(string url, Page from) =>
+        Read(http.SendAsync(new HttpRequestMessage(HttpMethod.Get, url) { Headers = { Referrer = from.Url } }).Result);
+
     /// <summary>Posts the page's form with the button pressed (null: none) and the fields set by control ID.</summary>
     public Page Post(Page page, string button, params (string id, string value)[] fields) =>
         Submit(page, button, fields, Array.Empty<(string, string, byte[])>());

@@ -116,13 +116,15 @@ public class DownloadsTests
         var page = b.Get("admin/downloads_modi.aspx?bh=" + bh);
         Assert.Equal("此下载不包含二级分类", page.Text("Label1"));
         Assert.Equal(("ToolD", "Dev Co", file), (page.Value("TextBox1"), page.Value("TextBox4"), page.Value("TextBox8")));
-        page = b.Post(page, "Button1", ("TextBox1", "ToolD2"), ("DropDownList3", "1"), ("DropDownList2", sub));
+        page = b.Post(page, "Button1", ("TextBox1", "ToolD2"), ("DropDownList3", "1"), ("DropDownList2", sub), ("FCKeditor1", "<p>say &quot;hi&quot;</p>"));
         Assert.EndsWith("/admin/downloads_manage.aspx", page.Url.AbsolutePath);
         Assert.Contains($"<td>{bh}</td><td>ToolD2</td>", page.Html);
         Assert.False(File.Exists(Dir(cat, bh + ".aspx")));
         Assert.True(File.Exists(Dir(cat, sub, bh + ".aspx")));
         Assert.Contains("ToolD2", site.NewBrowser().Get($"dssm{sub}p1.aspx").Html);
-        Assert.Contains("原分类:" + sub, b.Get("admin/downloads_modi.aspx?bh=" + bh).Text("Label1"));
+        var modi = b.Get("admin/downloads_modi.aspx?bh=" + bh);
+        Assert.Contains("原分类:" + sub, modi.Text("Label1"));
+        Assert.Equal("<p>say \"hi\"</p>", modi.Value("FCKeditor1"));
 
         string del = System.Net.WebUtility.HtmlDecode(Regex.Match(page.Html, $"href=\"(downloads_del.aspx\\?bh={bh}&[^\"]*)\"").Groups[1].Value);
         page = b.Get("admin/" + del);
