@@ -15,7 +15,7 @@ public class almetra_class_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/c(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
 			// Case is ignored, so "/C4P2.aspx" matches too; only the final segment, found from the
 			// last slash, is searched.
@@ -26,11 +26,11 @@ public class almetra_class_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

@@ -4,7 +4,7 @@ using System.Web;
 
 /// <summary>
 /// Serves news items: "/ns15.aspx" runs the news page with bh=15, the digit run taken from the last
-/// path segment of the raw address.
+/// path segment of the address (the query string is not searched).
 /// </summary>
 public class almetra_news_urlrewrite : IHttpHandler
 {
@@ -15,10 +15,10 @@ public class almetra_news_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/ns(\d+)\..+",RegexOptions.IgnoreCase);
 			// At least one character must follow the dot after the digits, so an address ending in
-			// "/ns15" alone fails and is redirected.
+			// "/ns15" alone fails and answers 404.
 			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
 			if (m.Success)
 			{
@@ -26,11 +26,11 @@ public class almetra_news_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

@@ -4,7 +4,7 @@ using System.Web;
 
 /// <summary>
 /// Serves forum topic pages: "/reply42.aspx" runs the topic view with bh=42, the digit run taken
-/// from the last path segment of the raw address.
+/// from the last path segment of the address (the query string is not searched).
 /// </summary>
 public class almetra_reply_urlrewrite : IHttpHandler
 {
@@ -15,10 +15,10 @@ public class almetra_reply_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/reply(\d+)\..+", RegexOptions.IgnoreCase);
-			// A miss or any thrown error redirects to the very same address; Redirect aborts the
-			// response, so nothing after it runs.
+			// A miss answers 404; an error thrown by the topic page is passed on, so its cause
+			// shows instead of a redirect to the same address.
 			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
 			if (m.Success)
 			{
@@ -26,11 +26,11 @@ public class almetra_reply_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

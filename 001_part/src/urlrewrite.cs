@@ -15,7 +15,7 @@ public class urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/default-(\w+)\..+",RegexOptions.IgnoreCase);
 			// Matching starts at the last slash, so only the final segment counts; the leading
 			// slash in the pattern anchors the prefix to the segment's start.
@@ -26,11 +26,11 @@ public class urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

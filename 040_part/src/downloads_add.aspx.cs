@@ -128,9 +128,10 @@ public partial class admin_downloads_add : System.Web.UI.Page
             }
             else
             {            
-                // The stored name is month, day, year and second run together with no separators.
-                // For example, March 5, 2024 at second 7 with ".zip" gives "3520247.zip".
-                String filestr=System.DateTime.Now.Month.ToString()+System.DateTime.Now.Day.ToString()+System.DateTime.Now.Year.ToString()+System.DateTime.Now.Second.ToString()+ suffix;
+                // The stored name is the date and time down to the millisecond, so uploads do not
+                // overwrite each other. For example, March 5, 2024 at 10:20:07.123 with ".zip" gives
+                // "20240305102007123.zip".
+                String filestr=System.DateTime.Now.ToString("yyyyMMddHHmmssfff")+ suffix;
                 myfile.PostedFile.SaveAs(Server.MapPath("/upload/downloads/" + filestr));
                 Label1.Text = "文件上传成功";
                 TextBox8.Text = "/upload/downloads/" + filestr;

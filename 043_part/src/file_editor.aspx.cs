@@ -23,7 +23,11 @@ public partial class Admin_file_editor : System.Web.UI.Page
         {
             Response.Redirect("information.aspx?in=wrong&returnurl=file_editor.aspx");
         }
-        forFileLength(Server.MapPath("../"));
+        // 只在首次打开时列出根目录;回发时列表和计数由视图状态保留,各按钮自行重新列出
+        if (!IsPostBack)
+        {
+            forFileLength(Server.MapPath("../"));
+        }
         if (Label4.Text != "../")
         {
             Button2.Visible = true;

@@ -180,16 +180,11 @@ public class admin_gonggao_manage : global::System.Web.UI.Page, global::System.W
                 return;
             }
             string newFileName;
-            // There are no separators and no zero padding. Month 11, day 2 and second 9 give
-            // "112", then the year, then "9", then the extension. The name skips hour and minute,
-            // so uploads in different minutes can produce the same name and overwrite an earlier
-            // file.
-            string[] nameParts = new string[5];
-            nameParts[0] = global::System.DateTime.Now.Month.ToString();
-            nameParts[1] = global::System.DateTime.Now.Day.ToString();
-            nameParts[2] = global::System.DateTime.Now.Year.ToString();
-            nameParts[3] = global::System.DateTime.Now.Second.ToString();
-            nameParts[4] = extension;
+            // The date and time down to the millisecond, then the extension, so uploads do not
+            // overwrite an earlier file.
+            string[] nameParts = new string[2];
+            nameParts[0] = global::System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            nameParts[1] = extension;
             newFileName = string.Concat(nameParts);
             // The path is rooted at the application's site root, and the folder must already
             // exist.

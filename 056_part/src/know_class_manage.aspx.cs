@@ -98,10 +98,10 @@ public class admin_know_class_manage : System.Web.UI.Page
             {
 
                 System.IO.Directory.Delete(physicalfilePath, true);
-                // Questions are matched by sub-category name only, so same-named sub-categories
-                // under other parents lose their questions too.
-                string sql1 = "delete from almetra_ask_news where smallclassname=@smallclassname";
-                SQLHelper.ExecNonQuery(sql1, new SqlParameter[] { new SqlParameter("@smallclassname", (object)smallclassname ?? string.Empty) });
+                // Questions are matched by parent and sub-category name, so a same-named
+                // sub-category under another parent keeps its questions.
+                string sql1 = "delete from almetra_ask_news where bigclassname=@bigclassname and smallclassname=@smallclassname";
+                SQLHelper.ExecNonQuery(sql1, new SqlParameter[] { new SqlParameter("@bigclassname", (object)bigclassname ?? string.Empty), new SqlParameter("@smallclassname", (object)smallclassname ?? string.Empty) });
 
                 string sql = "delete from almetra_ask_smallclassname where bh=@bh";
                 SQLHelper.ExecNonQuery(sql, new SqlParameter[] { new SqlParameter("@bh", (object)bh ?? string.Empty) });

@@ -82,8 +82,8 @@ public partial class know_reply : System.Web.UI.Page
         Temp_input = input.ToString();
 
         Temp_input = Temp_input.Replace("&", "&amp;");
-        Temp_input = Temp_input.Replace("/", "&quot;");
-        Temp_input = Temp_input.Replace("'", "&qapos;");
+        Temp_input = Temp_input.Replace("\"", "&quot;");
+        Temp_input = Temp_input.Replace("'", "&#39;");
 
         Temp_input = Temp_input.Replace("<", "&lt;");
         Temp_input = Temp_input.Replace(">", "&gt;");

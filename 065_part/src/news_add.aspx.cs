@@ -188,8 +188,8 @@ public partial class admin_news_add : System.Web.UI.Page
             {
                 //下面是构造上传文件路径及名称
 
-                string random_name = System.DateTime.Now.Month + System.DateTime.Now.Day.ToString() + System.DateTime.Now.Year + System.DateTime.Now.Second.ToString() + lastname;
-                //以月+日+年+s为名生成文件名称
+                string random_name = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + lastname;
+                //以年月日时分秒毫秒为名生成文件名称
 
                 myfile.PostedFile.SaveAs(Server.MapPath("/upload/news/" + random_name));
                 Label1.Text = "文件上传成功";

@@ -15,7 +15,12 @@ public class cydavel_admin_list : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         // The cookie value is URL-encoded before being placed in the href, so it cannot break the
-        // address. A missing cookie fails here before any link is built.
+        // address. A missing or empty cookie sends the visitor to the login notice, as the other
+        // blog admin pages do.
+        if (Request.Cookies["almetra_blog_bh"] == null || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value))
+        {
+            Response.Redirect("default.aspx");
+        }
         string uid = HttpUtility.UrlEncode(Request.Cookies["almetra_blog_bh"].Value.ToString());
         // Only the exact setting ".html" selects the static page form; any other value falls back
         // to the query-string address.

@@ -166,6 +166,7 @@ public class BackOfficeTests
         Assert.Equal("old text", page.Value("TextBox1"));
         page = b.Post(page, "Button3", ("TextBox1", "new text"));
         Assert.Equal("../bo_note.html", page.Text("Label6"));
+        Assert.Single(Regex.Matches(page.Html, "<option value=\"bo_note.html\">"));
         Assert.Equal("new text", site.NewBrowser().Get("bo_note.html").Html);
 
         page = b.Post(b.Post(page, "Button6"), "Button8", ("TextBox2", "bo_dir"));

@@ -21,6 +21,7 @@ public class BlogAdminTests
         Assert.EndsWith("/blog/admin/default.aspx", page.Url.AbsolutePath);
         Assert.Contains("get_your_passport.aspx", page.Html);
         Assert.EndsWith("/blog/admin/default.aspx", owner.Get("blog/admin/news_manage.aspx").Url.AbsolutePath);
+        Assert.EndsWith("/blog/admin/default.aspx", owner.Get("blog/admin/list.aspx").Url.AbsolutePath);
 
         var b = site.NewBrowser();
         page = b.Get("blog/admin/get_your_passport.aspx");

@@ -185,6 +185,10 @@ public class DownloadsTests
         page = b.Upload(page, "Button2", new (string, string)[0], ("myfile", "bad.exe", new byte[] { 1 }));
         Assert.Equal("上传文件出错,请查看是否有上传相关后缀名文件的权限", page.Text("Label1"));
         Assert.Equal("", page.Value("TextBox8"));
+        string f1 = b.Upload(page, "Button2", new (string, string)[0], ("myfile", "one.zip", new byte[] { 1 })).Value("TextBox8");
+        string f2 = b.Upload(page, "Button2", new (string, string)[0], ("myfile", "two.zip", new byte[] { 2 })).Value("TextBox8");
+        Assert.NotEqual(f1, f2);
+        Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(site.SiteDir + f1));
         page = b.Post(page, "Button1", ("TextBox1", ""));
         Assert.EndsWith("/admin/downloads_manage.aspx", page.Url.AbsolutePath);
     }

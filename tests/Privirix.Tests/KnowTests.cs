@@ -15,9 +15,10 @@ public class KnowTests
         int.Parse(Regex.Match(member.Get("zhidao/askmore.aspx?like=x").Html, "积分:<span style=\"color:red\">(-?\\d+)").Groups[1].Value);
 
     /// <summary>Adds a top category and a sub category through the back office; gives their folder names and numbers.</summary>
-    (string big, string small, string bid, string cid) NewCategory(Browser admin)
+    (string big, string small, string bid, string cid) NewCategory(Browser admin, string small = null)
     {
-        string big = Unique("kb"), small = Unique("ks");
+        string big = Unique("kb");
+        small ??= Unique("ks");
         var page = admin.Post(admin.Get("admin/know_class_manage.aspx"), "Button1", ("TextBox1", big), ("TextBox3", big + "名"));
         page = admin.Post(page, "Button2", ("DropDownList1", big), ("TextBox2", small), ("TextBox4", small + "名"));
         string bid = Regex.Match(page.Html, $"type=bigclassname&amp;bh=(\\d+)&amp;bigclassname={big}\"").Groups[1].Value;
@@ -50,9 +51,9 @@ public class KnowTests
         var r = site.Member(answerer);
         var question = r.Get($"question/{c.big}/{c.small}/{id}.aspx");
         Assert.Contains("<h2>" + title + "</h2>", question.Html);
-        question = r.Post(question, null, ("Text1", answerer), ("TextArea1", "我的回答"));
+        question = r.Post(question, null, ("Text1", answerer), ("TextArea1", "我的回答 1/2 it's"));
         Assert.EndsWith($"/question/{c.big}/{c.small}/{id}.aspx", question.Url.AbsolutePath);
-        Assert.Contains("我的回答", question.Html);
+        Assert.Contains("我的回答 1/2 it's", System.Net.WebUtility.HtmlDecode(question.Html));
 
         string over = System.Net.WebUtility.HtmlDecode(Regex.Match(question.Html, "href=\"/(zhidao/over\\.aspx[^\"]*)\"").Groups[1].Value);
         Assert.Equal($"zhidao/over.aspx?id={id}&username={answerer}&money=20", over);
@@ -143,8 +144,12 @@ public class KnowTests
         Assert.Contains(c.big + "改", page.Html);
         Assert.Contains(c.small + "改", page.Html);
 
+        var c2 = NewCategory(admin, c.small);
+        string title = Unique("问题");
+        Ask(site.Member(Unique("ka")), c2, title, "20");
         page = admin.Get($"admin/know_class_manage.aspx?type=smallclassname&bh={c.cid}&bigclassname={c.big}&smallclassname={c.small}");
         Assert.False(Directory.Exists(Path.Combine(bigDir, c.small)));
+        Assert.Contains(title, site.NewBrowser().Get($"kb{c2.bid}c{c2.cid}p0.aspx").Html);
         Assert.DoesNotContain(c.small + "改", page.Html);
         page = admin.Get($"admin/know_class_manage.aspx?type=bigclassname&bh={c.bid}&bigclassname={c.big}");
         Assert.False(Directory.Exists(bigDir));

@@ -46,6 +46,7 @@ public class LinksNoticesPollsTests
         Assert.Equal("文件上传成功", page.Text("Label1"));
         string pic = page.Value("TextBox4");
         Assert.StartsWith("/upload/photos/", pic);
+        Assert.NotEqual(pic, b.Upload(page, "Button2", Array.Empty<(string, string)>(), ("myfile", "pic2.gif", new byte[] { 1 })).Value("TextBox4"));
         Assert.Equal(gif, File.ReadAllBytes(site.SiteDir + pic));
 
         page = b.Post(page, "Button1", ("TextBox1", title), ("TextBox5", "http://notice.example/"), ("TextBox3", "first text"));

@@ -91,6 +91,9 @@ public class NewsTests
         Assert.Equal("文件上传成功", done.Text("Label1"));
         Assert.StartsWith("/upload/news/", done.Value("TextBox8"));
         Assert.True(File.Exists(site.SiteDir + done.Value("TextBox8")));
+        var again = b.Upload(page, "Button3", Array.Empty<(string, string)>(), ("myfile", "b.gif", Encoding.ASCII.GetBytes("GIF89b")));
+        Assert.NotEqual(done.Value("TextBox8"), again.Value("TextBox8"));
+        Assert.Equal("GIF89a", File.ReadAllText(site.SiteDir + done.Value("TextBox8")));
     }
 
     [Fact]
@@ -294,6 +297,9 @@ public class NewsTests
             Assert.DoesNotContain($"P02 {u}", page.Html);
         }
         Assert.Contains("暂时没有相关分类内容", b.Get("c999999p0.aspx").Html);
+        Assert.Contains("暂时没有相关分类内容", b.Get("c999999p0.aspx?from=a/b").Html);
+        foreach (var miss in new[] { "cxp0.aspx", "nsx.aspx", "post/replyx.aspx", "default-.aspx" })
+            Assert.Equal(404, b.Get(miss).Status);
         var news = site.NewBrowser().Get($"articls/{big}/ns{first}.aspx");
         Assert.Equal(200, news.Status);
         Assert.Equal(b.Get("articls/news.aspx?bh=" + first).Html, news.Html);
