@@ -130,6 +130,13 @@ public class NewsTests
         Assert.False(File.Exists(Articles($"{big}/{sub}/{two}.aspx")));
         Assert.Null(Row(b.Get("admin/news_manage.aspx?bigclassname=" + big), "Gone " + u));
         Assert.Contains(Removed, b.Get("articls/news.aspx?bh=" + one).Html);
+
+        var own = site.NewBrowser();
+        b.Post(b.Get("admin/admin_manage.aspx?add=addadmin"), "Button1", ("TextBox1", "nd" + u), ("TextBox2", "pw1"), ("DropDownList1", "管理员"));
+        own.Post(own.Get("admin/get_your_passport.aspx"), "Button1", ("TextBox1", "nd" + u), ("TextBox2", "pw1"));
+        string mine = AddNews(own, big, null, "Mine " + u);
+        own.Get($"admin/news_del.aspx?bh={mine}&bigclassname={big}");
+        Assert.Null(Row(b.Get("admin/news_manage.aspx?bigclassname=" + big), "Mine " + u));
     }
 
     [Fact]
