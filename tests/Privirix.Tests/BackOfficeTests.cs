@@ -110,7 +110,7 @@ public class BackOfficeTests
         Assert.Contains(name + "尝试登陆,无法登陆", page.Html);
         Assert.Contains(SiteFixture.Admin + "尝试添加管理员,并操作成功", page.Html);
         string bh = RowBh(page, name + "尝试登陆,无法登陆", "type=del&amp;");
-        page = b.Get("admin/diary_manage.aspx?type=del&bh=" + bh);
+        page = b.Get("admin/diary_manage.aspx?type=del&bh=" + bh, page);
         Assert.DoesNotContain(name + "尝试登陆,无法登陆", page.Html);
         Assert.Contains(SiteFixture.Admin + "尝试添加管理员,并操作成功", page.Html);
 
@@ -118,7 +118,7 @@ public class BackOfficeTests
         Login(other, name, "pw1");
         Assert.Contains("information.aspx?in=wrong", other.Get("admin/diary_manage.aspx").Url.PathAndQuery);
 
-        page = b.Get("admin/diary_manage.aspx?type=delall");
+        page = b.Get("admin/diary_manage.aspx?type=delall", page);
         Assert.DoesNotContain("type=del&amp;bh=", page.Html);
     }
 
@@ -168,6 +168,7 @@ public class BackOfficeTests
         Assert.Equal("old text", page.Value("TextBox1"));
         page = b.Post(page, "Button3", ("TextBox1", "new text"));
         Assert.Equal("../bo_note.html", page.Text("Label6"));
+        Assert.Single(Regex.Matches(page.Html, "<option value=\"bo_note.html\">"));
         Assert.Equal("new text", site.NewBrowser().Get("bo_note.html").Html);
 
         page = b.Post(b.Post(page, "Button6"), "Button8", ("TextBox2", "bo_dir"));

@@ -91,6 +91,9 @@ public class NewsTests
         Assert.Equal("文件上传成功", done.Text("Label1"));
         Assert.StartsWith("/upload/news/", done.Value("TextBox8"));
         Assert.True(File.Exists(site.SiteDir + done.Value("TextBox8")));
+        var again = b.Upload(page, "Button3", Array.Empty<(string, string)>(), ("myfile", "b.gif", Encoding.ASCII.GetBytes("GIF89b")));
+        Assert.NotEqual(done.Value("TextBox8"), again.Value("TextBox8"));
+        Assert.Equal("GIF89a", File.ReadAllText(site.SiteDir + done.Value("TextBox8")));
     }
 
     [Fact]
@@ -130,6 +133,13 @@ public class NewsTests
         Assert.False(File.Exists(Articles($"{big}/{sub}/{two}.aspx")));
         Assert.Null(Row(b.Get("admin/news_manage.aspx?bigclassname=" + big), "Gone " + u));
         Assert.Contains(Removed, b.Get("articls/news.aspx?bh=" + one).Html);
+
+        var own = site.NewBrowser();
+        b.Post(b.Get("admin/admin_manage.aspx?add=addadmin"), "Button1", ("TextBox1", "nd" + u), ("TextBox2", "pw1"), ("DropDownList1", "管理员"));
+        own.Post(own.Get("admin/get_your_passport.aspx"), "Button1", ("TextBox1", "nd" + u), ("TextBox2", "pw1"));
+        string mine = AddNews(own, big, null, "Mine " + u);
+        own.Get($"admin/news_del.aspx?bh={mine}&bigclassname={big}");
+        Assert.Null(Row(b.Get("admin/news_manage.aspx?bigclassname=" + big), "Mine " + u));
     }
 
     [Fact]
@@ -304,6 +314,9 @@ public class NewsTests
             Assert.DoesNotContain($"P02 {u}", page.Html);
         }
         Assert.Contains("暂时没有相关分类内容", b.Get("c999999p0.aspx").Html);
+        Assert.Contains("暂时没有相关分类内容", b.Get("c999999p0.aspx?from=a/b").Html);
+        foreach (var miss in new[] { "cxp0.aspx", "nsx.aspx", "post/replyx.aspx", "default-.aspx" })
+            Assert.Equal(404, b.Get(miss).Status);
         var news = site.NewBrowser().Get($"articls/{big}/ns{first}.aspx");
         Assert.Equal(200, news.Status);
         Assert.Equal(b.Get("articls/news.aspx?bh=" + first).Html, news.Html);
