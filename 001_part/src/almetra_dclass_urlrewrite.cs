@@ -15,10 +15,10 @@ public class almetra_dclass_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/dsbg(\d+)p(\d+)\..+", RegexOptions.IgnoreCase);
-			// Matching from the last slash limits the search to the final segment; a miss or error
-			// redirects to the unchanged address.
+			// Matching from the last slash limits the search to the final segment; a miss answers 404
+			// and an error is shown.
 			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
 			if (m.Success)
 			{
@@ -26,11 +26,11 @@ public class almetra_dclass_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

@@ -15,7 +15,7 @@ public class almetra_downloads_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/ds(\d+)\..+",RegexOptions.IgnoreCase);
 			// Only the last path segment is searched, so folder names earlier in the address
 			// cannot supply the number.
@@ -26,11 +26,11 @@ public class almetra_downloads_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

@@ -15,7 +15,7 @@ public class almetra_dsclass_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/dssm(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
 			// The pattern needs digits right after "dssm", so a plain "/ds" download address does
 			// not match this handler's pattern.
@@ -26,11 +26,11 @@ public class almetra_dsclass_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

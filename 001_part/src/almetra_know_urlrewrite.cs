@@ -15,10 +15,9 @@ public class almetra_know_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/kb(\d+)c(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// All three numbers are required; leaving any one out fails the match and sends the
-			// visitor back to the same address.
+			// All three numbers are required; leaving any one out fails the match and answers 404.
 			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
 			if (m.Success)
 			{
@@ -27,11 +26,11 @@ public class almetra_know_urlrewrite : IHttpHandler
 			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

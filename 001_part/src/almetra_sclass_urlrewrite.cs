@@ -15,7 +15,7 @@ public class almetra_sclass_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/sm(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
 			// Starting at the last slash keeps earlier folders from matching; a path with no slash
 			// starts at -1 and throws, which lands in the catch.
@@ -26,11 +26,11 @@ public class almetra_sclass_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-				Context.Response.Redirect(Context.Request.Url.ToString());
+				throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable

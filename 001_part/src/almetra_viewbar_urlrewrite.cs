@@ -15,10 +15,9 @@ public class almetra_viewbar_urlrewrite : IHttpHandler
 	{
 		try
 		{
-			string RawFilePath = Context.Request.RawUrl;
+			string RawFilePath = Context.Request.Path;
 			Regex r = new Regex(@"/vb(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// Only the final segment is searched; any failure, including the search itself, falls
-			// through to the redirect back to the same address.
+			// Only the final segment is searched; a miss answers 404 and a failure is shown.
 			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
 			if (m.Success)
 			{
@@ -26,11 +25,11 @@ public class almetra_viewbar_urlrewrite : IHttpHandler
 				Context.Server.Execute(TargetPath);			
 			}
 			else
-			    Context.Response.Redirect(Context.Request.Url.ToString());
+			    throw new HttpException(404, "Not Found");
 		}
 		catch
 		{
-			Context.Response.Redirect(Context.Request.Url.ToString());
+			throw;
 		}
 	}
 	public bool IsReusable
