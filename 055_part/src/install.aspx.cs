@@ -88,6 +88,11 @@ public class install_install : System.Web.UI.Page
                     Label1.Text = "管理员密码不能为空";
                     return;
                 }
+                if (installed())
+                {
+                    Label1.Text = "系统已经安装,不能重复安装";
+                    return;
+                }
                 try
                 {
                     cms_install();
@@ -196,29 +201,29 @@ public class install_install : System.Web.UI.Page
     }
     protected void cms_uninstall()
     {
-        string drop_almetra_cms_admin = "drop table almetra_cms_admin";
-        string drop_almetra_cms_bigclass = "drop table almetra_cms_bigclass";
-        string drop_almetra_cms_download_class = "drop table almetra_cms_download_class ";
-        string drop_almetra_cms_download_small_class = "drop table almetra_cms_download_small_class ";
-        string drop_almetra_cms_downloads = "drop table almetra_cms_downloads ";
-        string drop_almetra_cms_example = "drop table almetra_cms_example";
-        string drop_almetra_cms_zhuanti = "drop table almetra_cms_zhuanti";
-        string drop_almetra_cms_friends = "drop table almetra_cms_friends ";
-        string drop_almetra_cms_gbook = "drop table almetra_cms_gbook ";
-        string drop_almetra_cms_gonggao = "drop table almetra_cms_gonggao ";
-        string drop_almetra_cms_news = "drop table almetra_cms_news ";
-        string drop_almetra_cms_shop_class = "drop table almetra_cms_shop_class ";
-        string drop_almetra_cms_shops = "drop table almetra_cms_shops ";
-        string drop_almetra_cms_tag = "drop table almetra_cms_tag ";
-        string drop_almetra_cms_usertete = "drop table almetra_cms_usertete ";
-        string drop_almetra_cms_trackbacks = "drop table almetra_cms_trackbacks ";
-        string drop_almetra_cms_smallclass = "drop table almetra_cms_smallclass ";
-        string drop_almetra_cms_vote = "drop table almetra_cms_vote ";
-        string drop_almetra_cms_votecontent = "drop table almetra_cms_votecontent ";
-        string drop_almetra_cms_caiji = "drop table almetra_cms_caiji ";
-        string drop_almetra_cms_system = "drop table almetra_cms_system ";
-        string drop_almetra_cms_diary = "drop table almetra_cms_diary";
-        string drop_almetra_cms_template = "drop table almetra_cms_template";
+        string drop_almetra_cms_admin = "drop table if exists almetra_cms_admin";
+        string drop_almetra_cms_bigclass = "drop table if exists almetra_cms_bigclass";
+        string drop_almetra_cms_download_class = "drop table if exists almetra_cms_download_class ";
+        string drop_almetra_cms_download_small_class = "drop table if exists almetra_cms_download_small_class ";
+        string drop_almetra_cms_downloads = "drop table if exists almetra_cms_downloads ";
+        string drop_almetra_cms_example = "drop table if exists almetra_cms_example";
+        string drop_almetra_cms_zhuanti = "drop table if exists almetra_cms_zhuanti";
+        string drop_almetra_cms_friends = "drop table if exists almetra_cms_friends ";
+        string drop_almetra_cms_gbook = "drop table if exists almetra_cms_gbook ";
+        string drop_almetra_cms_gonggao = "drop table if exists almetra_cms_gonggao ";
+        string drop_almetra_cms_news = "drop table if exists almetra_cms_news ";
+        string drop_almetra_cms_shop_class = "drop table if exists almetra_cms_shop_class ";
+        string drop_almetra_cms_shops = "drop table if exists almetra_cms_shops ";
+        string drop_almetra_cms_tag = "drop table if exists almetra_cms_tag ";
+        string drop_almetra_cms_usertete = "drop table if exists almetra_cms_usertete ";
+        string drop_almetra_cms_trackbacks = "drop table if exists almetra_cms_trackbacks ";
+        string drop_almetra_cms_smallclass = "drop table if exists almetra_cms_smallclass ";
+        string drop_almetra_cms_vote = "drop table if exists almetra_cms_vote ";
+        string drop_almetra_cms_votecontent = "drop table if exists almetra_cms_votecontent ";
+        string drop_almetra_cms_caiji = "drop table if exists almetra_cms_caiji ";
+        string drop_almetra_cms_system = "drop table if exists almetra_cms_system ";
+        string drop_almetra_cms_diary = "drop table if exists almetra_cms_diary";
+        string drop_almetra_cms_template = "drop table if exists almetra_cms_template";
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_cms_admin);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_cms_bigclass);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_cms_download_class);
@@ -269,13 +274,13 @@ public class install_install : System.Web.UI.Page
     }
     protected void blog_uninstall()
     {
-        string drop_almetra_blog_bigclassname = "drop table almetra_blog_bigclassname";
-        string drop_almetra_blog_gbook = "drop table almetra_blog_gbook";
-        string drop_almetra_blog_guestbook = "drop table almetra_blog_guestbook";
-        string drop_almetra_blog_information = "drop table almetra_blog_information";
-        string drop_almetra_blog_news = "drop table almetra_blog_news";
-        string drop_almetra_blog_template = "drop table almetra_blog_template";
-        string drop_almetra_blog_mini = "drop table almetra_blog_mini";
+        string drop_almetra_blog_bigclassname = "drop table if exists almetra_blog_bigclassname";
+        string drop_almetra_blog_gbook = "drop table if exists almetra_blog_gbook";
+        string drop_almetra_blog_guestbook = "drop table if exists almetra_blog_guestbook";
+        string drop_almetra_blog_information = "drop table if exists almetra_blog_information";
+        string drop_almetra_blog_news = "drop table if exists almetra_blog_news";
+        string drop_almetra_blog_template = "drop table if exists almetra_blog_template";
+        string drop_almetra_blog_mini = "drop table if exists almetra_blog_mini";
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_blog_bigclassname);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_blog_gbook);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_blog_guestbook);
@@ -310,13 +315,13 @@ public class install_install : System.Web.UI.Page
     }
     protected void bar_uninstall()
     {
-        string drop_almetra_bar_bigclass = "drop table almetra_bar_bigclass ";
-        string drop_almetra_bar_information = "drop table almetra_bar_information ";
-        string drop_almetra_bar_reply = "drop table almetra_bar_reply ";
-        string drop_almetra_bar_smallclass = "drop table almetra_bar_smallclass ";
-        string drop_almetra_bar_topic = "drop table almetra_bar_topic";
-        string drop_almetra_bar_friends = "drop table almetra_bar_friends ";
-        string drop_almetra_bar_mybar = "drop table almetra_bar_mybar ";
+        string drop_almetra_bar_bigclass = "drop table if exists almetra_bar_bigclass ";
+        string drop_almetra_bar_information = "drop table if exists almetra_bar_information ";
+        string drop_almetra_bar_reply = "drop table if exists almetra_bar_reply ";
+        string drop_almetra_bar_smallclass = "drop table if exists almetra_bar_smallclass ";
+        string drop_almetra_bar_topic = "drop table if exists almetra_bar_topic";
+        string drop_almetra_bar_friends = "drop table if exists almetra_bar_friends ";
+        string drop_almetra_bar_mybar = "drop table if exists almetra_bar_mybar ";
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_bar_friends);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_bar_mybar);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_bar_bigclass);
@@ -342,10 +347,10 @@ public class install_install : System.Web.UI.Page
     }
     protected void know_uninstall()
     {
-        string drop_almetra_ask_bigclassname = "drop table almetra_ask_bigclassname";
-        string drop_almetra_ask_news = "drop table almetra_ask_news";
-        string drop_almetra_ask_reply = "drop table almetra_ask_reply";
-        string drop_almetra_ask_smallclassname = "drop table almetra_ask_smallclassname";
+        string drop_almetra_ask_bigclassname = "drop table if exists almetra_ask_bigclassname";
+        string drop_almetra_ask_news = "drop table if exists almetra_ask_news";
+        string drop_almetra_ask_reply = "drop table if exists almetra_ask_reply";
+        string drop_almetra_ask_smallclassname = "drop table if exists almetra_ask_smallclassname";
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_ask_bigclassname);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_ask_news);
         Privirix.SystemBase.SQLHelper.ExecNonQuery(drop_almetra_ask_reply);
@@ -365,11 +370,31 @@ public class install_install : System.Web.UI.Page
     }
     protected void Button4_Click(object sender, EventArgs e)
     {
+        if (installed())
+        {
+            Label1.Text = "系统已经安装,不能卸载";
+            return;
+        }
         cms_uninstall();
         blog_uninstall();
         bar_uninstall();
         know_uninstall();
         Label1.Text = "卸载成功";
+    }
+    /// <summary>
+    /// 贴吧表最后创建,它存在说明安装已经完成
+    /// </summary>
+    protected bool installed()
+    {
+        try
+        {
+            Privirix.SystemBase.SQLHelper.DataAdapter("select count(*) from almetra_bar_mybar");
+            return true;
+        }
+        catch (SqlException)
+        {
+            return false;
+        }
     }
     protected void Button5_Click(object sender, EventArgs e)
     {

@@ -16,7 +16,7 @@ public class InstallTests
     }
 
     [Fact]
-    public void Installer_refuses_empty_or_forbidden_admin_name_and_password()
+    public void Installer_refuses_empty_or_forbidden_admin_name_and_password_and_a_second_install()
     {
         var b = site.NewBrowser();
         var page = b.Post(AdminStep(b), "FinishButton", ("TextBox1", ""), ("TextBox2", "pw"));
@@ -25,6 +25,9 @@ public class InstallTests
         Assert.Contains("管理员密码不能为空", page.Html);
         page = b.Post(AdminStep(b), "FinishButton", ("TextBox1", "bo@ss"), ("TextBox2", "pw"));
         Assert.Contains("包含特殊字符", page.Html);
+        page = b.Post(AdminStep(b), "FinishButton", ("TextBox1", "boss"), ("TextBox2", "pw"));
+        Assert.Contains("系统已经安装", page.Html);
+        Assert.DoesNotContain("Button4", page.Html);
     }
 
     [Fact]
