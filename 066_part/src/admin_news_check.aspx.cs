@@ -20,6 +20,15 @@ public class admin_news_check : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
+        quanxian_system_api s = new quanxian_system_api();
+        if (s.check_page("news_manage.aspx", Session["pageset"].ToString()))
+        {
+            Response.Redirect("information.aspx?in=wrong&returnurl=news_manage.aspx");
+        }
         TextBox1.Text = Request.QueryString["bh"];
         if (Request.QueryString["action"] == "del")
         {

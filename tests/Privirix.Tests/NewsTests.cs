@@ -319,7 +319,7 @@ public class NewsTests
     {
         var b = site.NewBrowser();
         foreach (var p in new[] { "news_manage", "news_add", "news_modi", "news_del", "search", "class_manage", "news_class_modi",
-                     "news_class_del", "news_second_classdel", "class_fresh", "news_second_class_fresh", "guestbook_del", "guestbook_manage", "check_user_news" })
+                     "news_class_del", "news_second_classdel", "class_fresh", "news_second_class_fresh", "guestbook_del", "guestbook_manage", "check_user_news", "news_check" })
             Assert.EndsWith("/admin/get_your_passport.aspx", b.Get("admin/" + p + ".aspx?bh=1").Url.AbsolutePath);
     }
 }
