@@ -37,7 +37,7 @@ public class KnowTests
     }
 
     [Fact]
-    public void Member_asks_another_answers_and_the_asker_closes_crediting_the_answerer()
+    public void Member_asks_another_answers_and_the_asker_closes_crediting_the_answerer_once()
     {
         var c = NewCategory(site.AdminBrowser());
         string asker = Unique("ka"), answerer = Unique("kr"), title = Unique("问题");
@@ -56,7 +56,11 @@ public class KnowTests
 
         string over = System.Net.WebUtility.HtmlDecode(Regex.Match(question.Html, "href=\"/(zhidao/over\\.aspx[^\"]*)\"").Groups[1].Value);
         Assert.Equal($"zhidao/over.aspx?id={id}&username={answerer}&money=20", over);
+        Assert.EndsWith($"/{id}.aspx", r.Get(over).Url.AbsolutePath);
+        Assert.Equal(100, Points(r));
         Assert.EndsWith($"/{id}.aspx", a.Get(over).Url.AbsolutePath);
+        Assert.Equal(120, Points(r));
+        a.Get(over);
         Assert.Equal(120, Points(r));
     }
 
