@@ -23,11 +23,14 @@ public partial class admin_self_del : System.Web.UI.Page
         string id = Request.QueryString["bh"];
         string filename = Request.QueryString["filename"];
 
-        string s = "delete from almetra_cms_example where bh=@bh";
-        SQLHelper.ExecNonQuery(s, new SqlParameter("@bh", (object)id ?? string.Empty));
+        string s = "delete from almetra_cms_example where bh=@bh and place=@place";
+        int deleted = SQLHelper.ExecNonQuery(s, new SqlParameter("@bh", (object)id ?? string.Empty), new SqlParameter("@place", (object)filename ?? string.Empty));
 
-        //删除文件
-        File.Delete(Server.MapPath("../" + filename));
+        //删除文件,只删除这条自定义页面记录自己的文件
+        if (deleted > 0)
+        {
+            File.Delete(Server.MapPath("../" + filename));
+        }
 
          //写日记
         almetra_cms_diary diary = new almetra_cms_diary();
