@@ -35,7 +35,7 @@ public class cydavel_admin_system_manage : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");//添加上后,未登录用户将被引导到登录界面.
         }
-        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString())||string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString())||string.IsNullOrEmpty (Request.Cookies["almetra_blog_bh"].Value.ToString()))
+        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString())||string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString())||string.IsNullOrEmpty (Request.Cookies["almetra_blog_bh"].Value.ToString()) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             Response.Redirect("default.aspx");//添加上后,值为空的用户将被引导到登录界面.
         }
