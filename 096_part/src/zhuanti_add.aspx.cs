@@ -22,6 +22,14 @@ public partial class admin_zhuanti_add : System.Web.UI.Page
  
     protected void Button1_Click(object sender, EventArgs e)
     {
+        // 专题页面只能写在网站目录内,且只能是.aspx/.htm/.html页面
+        string baseDir = Path.GetFullPath(Server.MapPath("../")).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+        string targetPath = Path.GetFullPath(Server.MapPath("../" + TextBox2.Text));
+        string ext = Path.GetExtension(targetPath).ToLower();
+        if (!targetPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase) || (ext != ".aspx" && ext != ".htm" && ext != ".html"))
+        {
+            throw new HttpException(400, "Invalid template file name.");
+        }
         string sql = "insert into almetra_cms_zhuanti (example,name,place) values (@example,@name,@place)";
         SqlParameter[] parameters = new SqlParameter[]
         {
@@ -36,7 +44,7 @@ public partial class admin_zhuanti_add : System.Web.UI.Page
         {
             kpl= fun.gettag(kpl);
         }
-        StreamWriter sw = File.CreateText(Server.MapPath("../" + TextBox2.Text));
+        StreamWriter sw = File.CreateText(targetPath);
         sw.Write(kpl);
         sw.Close();
         Response.Redirect("self_manage.aspx");
