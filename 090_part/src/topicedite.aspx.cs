@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using System.Text.RegularExpressions;
 using FredCK.FCKeditorV2;
 using Privirix.SystemBarBll;
 using Privirix.SystemBarModel;
@@ -12,6 +13,10 @@ public partial class Post_TopicEdite : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Request.Cookies["username"] == null || !new Privirix.SystemCmsBLL.System_user().check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"] == null ? null : Request.Cookies["bh"].Value))
+        {
+            Response.Redirect("/login.aspx");
+        }
         if (!IsPostBack)
         {
             string bh = Request.QueryString["topicbh"];
@@ -22,6 +27,11 @@ public partial class Post_TopicEdite : System.Web.UI.Page
             bar.get_topic(mymodel);
 
             string barmain = "mybar.aspx?bh=" + mymodel.barid.ToString();
+            //只能编辑自己发表的话题
+            if (mymodel.author != HttpUtility.UrlDecode(Request.Cookies["username"].Value))
+            {
+                Response.Redirect(barmain);
+            }
 
             TextBox1.Text = mymodel.title;
             FCKeditor1.Value = mymodel.content;
@@ -41,10 +51,12 @@ public partial class Post_TopicEdite : System.Web.UI.Page
         {
             return srr;
         }
-        srr = srr.Replace("<iframe", "iframe");
-        srr = srr.Replace("<script", "script");
-        srr = srr.Replace("/iframe>", "iframe");
-        srr = srr.Replace("/script>", "script");
+        srr = Regex.Replace(srr, "<iframe", "iframe", RegexOptions.IgnoreCase);
+        srr = Regex.Replace(srr, "<script", "script", RegexOptions.IgnoreCase);
+        srr = Regex.Replace(srr, "/iframe>", "iframe", RegexOptions.IgnoreCase);
+        srr = Regex.Replace(srr, "/script>", "script", RegexOptions.IgnoreCase);
+        srr = Regex.Replace(srr, @"(?<=<[^>]*[\s/""'])on(?=\w+\s*=)", "no", RegexOptions.IgnoreCase);
+        srr = Regex.Replace(srr, "javascript:", "javascript", RegexOptions.IgnoreCase);
         srr = srr.Replace("'", "’");
         return srr;
 
@@ -60,9 +72,16 @@ public partial class Post_TopicEdite : System.Web.UI.Page
 
         bar_system_api bar = new bar_system_api();
         almetra_bar_topic mymodel = new almetra_bar_topic();
+        mymodel.bh = Convert.ToInt32(Label1.Text);
+        //只能修改自己发表的话题
+        bar.get_topic(mymodel);
+        if (mymodel.author != HttpUtility.UrlDecode(Request.Cookies["username"].Value))
+        {
+            Response.Redirect(Label2.Text);
+            return;
+        }
         mymodel.title = TextBox1.Text;
         mymodel.content = format(FCKeditor1.Value);
-        mymodel.bh = Convert.ToInt32(Label1.Text);
 
         bar.user_update(mymodel);
 

@@ -15,7 +15,8 @@ public class Post_delete : System.Web.UI.Page, IRequiresSessionState
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null ||
-                    Request.Cookies["money"] == null)
+                    Request.Cookies["money"] == null ||
+                    !new Privirix.SystemCmsBLL.System_user().check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"].Value))
         {
             Response.Redirect("vb" + Request.QueryString["ret"] + "p0.aspx");
         }
@@ -26,7 +27,12 @@ public class Post_delete : System.Web.UI.Page, IRequiresSessionState
                 almetra_bar_topic model = new almetra_bar_topic();
                 model.bh = Convert.ToInt32(Request.QueryString["bh"]);
                 bar_system_api manage = new bar_system_api();
-                manage.del_topic(model);
+                //只能删除自己发表的话题
+                manage.get_topic(model);
+                if (model.author == HttpUtility.UrlDecode(Request.Cookies["username"].Value))
+                {
+                    manage.del_topic(model);
+                }
                 Response.Redirect("vb" + Request.QueryString["ret"] + "p0.aspx");
             }
             catch

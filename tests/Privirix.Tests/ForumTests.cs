@@ -81,6 +81,9 @@ public class ForumTests
         page = m.Post(page, "Button2", ("TextBox1", title + "改"));
         Assert.EndsWith("/post/mybar.aspx", page.Url.AbsolutePath);
         Assert.Equal(topic, Bh(m.Get($"post/vb{bh}p0.aspx"), "reply(\\d+)\\.aspx", title + "改"));
+        var other = site.Member(Unique("fo"));
+        Assert.EndsWith("/post/mybar.aspx", other.Get("post/topicedite.aspx?topicbh=" + topic).Url.AbsolutePath);
+        Assert.Contains(title + "改", other.Get($"post/delete.aspx?bh={topic}&ret={bh}").Html);
 
         page = m.Get($"post/delete.aspx?bh={topic}&ret={bh}");
         Assert.EndsWith($"/post/vb{bh}p0.aspx", page.Url.AbsolutePath);
