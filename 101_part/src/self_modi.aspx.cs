@@ -25,6 +25,14 @@ public class admin_self_modi : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["almetra_admin"] == null)
+        {
+            Response.Redirect("get_your_passport.aspx");
+        }
+        if (Session["quanxian"].ToString() == "管理员")
+        {
+            Response.Redirect("information.aspx?in=wrong&returnurl=self_manage.aspx");
+        }
         if (!this.IsPostBack)
         {
             string sql = "select * from almetra_cms_example where bh=@bh";

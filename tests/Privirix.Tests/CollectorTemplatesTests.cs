@@ -125,7 +125,7 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
 
         var guest = site.NewBrowser();
         foreach (var url in new[] { "caiji_manage.aspx?", "caiji_modi.aspx?bh=", "caiji_go.aspx?bh=", "caiji/del.aspx?bh=", "template_manage.aspx?", "self_manage.aspx?",
-            "admin_self_add.aspx?", "self_del.aspx?bh=", "zhuanti_add.aspx?", "zhuanti_modi.aspx?bh=", "zhuanti_del.aspx?bh=",
+            "admin_self_add.aspx?", "self_modi.aspx?bh=", "self_del.aspx?bh=", "zhuanti_add.aspx?", "zhuanti_modi.aspx?bh=", "zhuanti_del.aspx?bh=",
             "template_self.aspx?", "template_self_add.aspx?", "template_self_modi.aspx?bh=", "template_self_del.aspx?bh=" })
             Assert.EndsWith("/admin/get_your_passport.aspx", guest.Get("admin/" + url + bh).Url.AbsolutePath);
         Assert.Contains(bh, b.Get("admin/caiji_manage.aspx").Html);
