@@ -122,9 +122,13 @@ public class MembersTests
         Assert.Contains("今天天气好", page.Html);
         Assert.DoesNotContain("今天天气好", site.Member("mbmini2").Get("Users/mini.aspx").Html);
         string del = WebUtility.HtmlDecode(Regex.Match(page.Html, "href=\"(mini\\.aspx\\?ac=del[^\"]*)\"").Groups[1].Value);
+        site.Member("mbmini2").Get("Users/" + del);
+        Assert.Contains("今天天气好", b.Get("Users/mini.aspx").Html);
         page = b.Get("Users/" + del);
         Assert.EndsWith("/Users/mini.aspx", page.Url.AbsolutePath);
         Assert.DoesNotContain("今天天气好", page.Html);
+        var c = site.Member("mb迷你");
+        Assert.Contains("下雨了", c.Post(c.Get("Users/mini.aspx"), "Button1", ("TextBox1", "下雨了")).Html);
     }
 
     [Fact]
