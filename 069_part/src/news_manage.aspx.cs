@@ -18,7 +18,8 @@ public partial class cydavel_admin_news_manage : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");
         }
-        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString())
+            || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             Response.Redirect("default.aspx");
         }
@@ -36,14 +37,14 @@ public partial class cydavel_admin_news_manage : System.Web.UI.Page
         }
         if (Request.QueryString["if"] != "" && Request.QueryString["if"] != null)
         {
-            Label1.Text = Request.QueryString["if"];
+            Label1.Text = Server.HtmlEncode(Request.QueryString["if"]);
         }
         if (Request.QueryString["show"] == "1")
         {
             help.Visible = true;
-            Label2.Text = Request.QueryString["bh"];
-            Label3.Text = Request.QueryString["filename"];
-            Label4.Text = Request.QueryString["type"];
+            Label2.Text = Server.HtmlEncode(Request.QueryString["bh"]);
+            Label3.Text = Server.HtmlEncode(Request.QueryString["filename"]);
+            Label4.Text = Server.HtmlEncode(Request.QueryString["type"]);
             if (Label4.Text == "system")
             {
                 help.Visible = false;
