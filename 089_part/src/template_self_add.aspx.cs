@@ -13,15 +13,13 @@ public partial class Admin_template_self_modi : System.Web.UI.Page
 {
 protected void Page_Load(object sender, EventArgs e)
 {
-try
-{
-if (!IsPostBack)
-{
 if (Session["almetra_admin"] == null)
 {
 Response.Redirect("get_your_passport.aspx");
 }
-else
+try
+{
+if (!IsPostBack)
 {
 almetra_cms_template model = new almetra_cms_template();
 model.bh = Convert.ToInt32(Request.QueryString["bh"]);
@@ -37,7 +35,6 @@ DropDownList2.Text = Convert.ToString(model.htmltimes);
 Label2.Text = Convert.ToString(model.bh);
 TextBox4.Text = model.table.Replace("&qapos;", "'");
 
-}
 }
 }
 catch (Exception q)

@@ -242,6 +242,8 @@ public class CollectorTemplatesTests : IClassFixture<SamplePages>
         Assert.Equal("10", page.Value("DropDownList2"));
         Assert.StartsWith("<table style=\"width:auto\">", b.Post(page, "Button2").Html);
         Assert.Equal("必填项不能为空", b.Post(page, "Button1", ("TextBox2", "")).Text("Label1"));
+        Assert.EndsWith("/admin/get_your_passport.aspx", site.NewBrowser().Post(page, "Button1", ("TextBox1", name + "外")).Url.AbsolutePath);
+        Assert.DoesNotContain(name + "外", b.Get("admin/template_self.aspx").Html);
         page = b.Post(page, "Button1", ("TextBox1", name + "改"));
         Assert.Contains("<td>" + name + "改</td>", page.Html);
 
