@@ -33,6 +33,13 @@ public partial class admin_zhuanti_modi : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        // 生成的页面只能写在网站目录之内
+        string baseDir = Path.GetFullPath(Server.MapPath("../")).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+        string targetPath = Path.GetFullPath(Server.MapPath("../" + TextBox2.Text));
+        if (!targetPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+        {
+            throw new HttpException(400, "Invalid template file name.");
+        }
         string sql = "update almetra_cms_zhuanti set example=@example where bh=@bh";
         SqlParameter[] updateParameters = new SqlParameter[]
         {
@@ -46,7 +53,7 @@ public partial class admin_zhuanti_modi : System.Web.UI.Page
         {//连续替换
             result = functions.gettag(result);
         }
-        StreamWriter genzhi = System.IO.File.CreateText(Server.MapPath("../" + TextBox2.Text));  //写入新页面
+        StreamWriter genzhi = System.IO.File.CreateText(targetPath);  //写入新页面
         genzhi.Write(result);
         genzhi.Close();
         Response.Redirect("self_manage.aspx");//返回
