@@ -73,7 +73,10 @@ public partial class cydavel_artgbook : System.Web.UI.Page
             user.name = p_username;
             System_user sys_user_bll = new System_user();
             bool tf_username = sys_user_bll.check_user_by_username(user);
-            if (!tf_username || (Request.Cookies["usernamehz"] == null))
+            //只有以该注册用户登录(用户名、编号与密码相符)时才不加未注册标记
+            if (!tf_username || (Request.Cookies["usernamehz"] == null) || Request.Cookies["username"] == null
+                || HttpUtility.UrlDecode(Request.Cookies["username"].Value) != p_username
+                || !sys_user_bll.check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"] == null ? null : Request.Cookies["bh"].Value))
             {
                 p_username = p_username + "(*未注册用户)";
                 blog_arg.username = p_username;
@@ -140,7 +143,7 @@ public partial class cydavel_artgbook : System.Web.UI.Page
         string str = input.ToString();
         str = str.Replace("&", "&amp;");
         str = str.Replace("/", "&quot;");
-        str = str.Replace("'", "&#39;");
+        str = str.Replace("'", "&qapos;");
         str = str.Replace("<", "&lt;");
         str = str.Replace(">", "&gt;");
         str = str.Replace("共产党", "xx");
