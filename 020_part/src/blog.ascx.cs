@@ -15,7 +15,8 @@ public partial class Control_blog : System.Web.UI.UserControl
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["username"] == null)
+        if (Request.Cookies["username"] == null
+            || !new System_user().check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"] == null ? null : Request.Cookies["bh"].Value))
         {
             Response.Redirect("/login.aspx");
         }
