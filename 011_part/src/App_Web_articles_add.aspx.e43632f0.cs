@@ -189,12 +189,17 @@ almetra_cms_usertete usertete = new almetra_cms_usertete();
 
     public string delhtml(string tem)
     {
-        tem = Regex.Replace(tem, "<iframe", "", RegexOptions.IgnoreCase);
-        tem = Regex.Replace(tem, "</iframe>", "", RegexOptions.IgnoreCase);
-        tem = Regex.Replace(tem, "<script", "", RegexOptions.IgnoreCase);
-        tem = Regex.Replace(tem, "</script>", "", RegexOptions.IgnoreCase);
-        tem = Regex.Replace(tem, "javascript:", "", RegexOptions.IgnoreCase);
-        tem = Regex.Replace(tem, @"(<[^>]*\s)on(\w+\s*=)", "$1no$2", RegexOptions.IgnoreCase);
+        string old;
+        do
+        {
+            old = tem;
+            tem = Regex.Replace(tem, "<iframe", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "</iframe>", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "<script", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "</script>", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, "javascript:", "", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, @"(<[^>]*[\s/])on(\w+\s*=)", "$1no$2", RegexOptions.IgnoreCase);
+        } while (tem != old);//去掉后拼出的新片段也要去掉
         return tem;
     }
 }

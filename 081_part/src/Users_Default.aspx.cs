@@ -71,7 +71,8 @@ public partial class Users_Default : System.Web.UI.Page
         {
             if ((Request.Cookies["username"] == null)
                 || (Request.Cookies["bh"] == null)
-                || (Request.Cookies["money"] == null))
+                || (Request.Cookies["money"] == null)
+                || !new System_user().check_login(HttpUtility.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"].Value))
             {
 
                 Response.Redirect("default.aspx");

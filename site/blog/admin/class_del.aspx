@@ -7,6 +7,10 @@
         {
             Response.Redirect("default.aspx");
         }
+        if (!new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
+        {
+            Response.Redirect("default.aspx");
+        }
         if (Request.QueryString["type"] == "'system'")
         {
             Response.Redirect("news_manage.aspx?type=wrong");
