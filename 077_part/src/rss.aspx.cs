@@ -45,7 +45,8 @@ public class RssFeed : System.Web.UI.Page
                 // The "html" app setting is appended straight after the id, and ToString throws if
                 // the key is absent.
                 sb.Append("<link>http://www.blog.example/blog/" + o.id + "" + System.Configuration.ConfigurationManager.AppSettings["html"].ToString() + "</link>");
-                sb.Append("<description><![CDATA[" + CData(o.content.Replace("&nbsp;", "")) + "]]></description>");
+                // 留言写入时"/"存为&quot;,"'"存为&qapos;,这里还原
+                sb.Append("<description><![CDATA[" + CData(o.content.Replace("&nbsp;", "").Replace("&quot;", "/").Replace("&qapos;", "'")) + "]]></description>");
                 sb.Append("<PubDate>" + o.time + "</PubDate>");
                 sb.Append("</item>");
             }

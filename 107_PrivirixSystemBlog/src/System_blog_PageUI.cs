@@ -379,7 +379,7 @@ namespace Privirix.SystemBlog
 
             for (i = 0; i < sbi.gbook_number && i < gblist.Count; i++)
             {
-                builder.Append("<div><a href=\"s" + gblist[i].id.ToString() + ".aspx#" + gblist[i].bh.ToString() + "\"><span class=\"sidebar_title_font\">" + WebUtility.HtmlEncode(opFormat(gblist[i].username)) + ":</span><span class=\"sidebar_title\">" + Regex.Replace(gblist[i].content, "<[^>]+>", "") + "</span></a></div>");
+                builder.Append("<div><a href=\"s" + gblist[i].id.ToString() + ".aspx#" + gblist[i].bh.ToString() + "\"><span class=\"sidebar_title_font\">" + WebUtility.HtmlEncode(opFormat(gblist[i].username)) + ":</span><span class=\"sidebar_title\">" + WebUtility.HtmlEncode(opFormat(Regex.Replace(gblist[i].content, "<[^>]+>", ""))) + "</span></a></div>");
             }
 
 
@@ -600,7 +600,7 @@ namespace Privirix.SystemBlog
 
             for (int i = 0; i < gbook_number && i < gblist.Count; i++)
             {
-                builder.Append("<div><a href=\"s" + gblist[i].id.ToString() + ".aspx#" + gblist[i].bh.ToString() + "\"><span class=\"sidebar_title_font\">" + WebUtility.HtmlEncode(opFormat(gblist[i].username)) + ":</span><span class=\"sidebar_title\">" + Regex.Replace(gblist[i].content, "<[^>]+>", "") + "</span></a></div>");
+                builder.Append("<div><a href=\"s" + gblist[i].id.ToString() + ".aspx#" + gblist[i].bh.ToString() + "\"><span class=\"sidebar_title_font\">" + WebUtility.HtmlEncode(opFormat(gblist[i].username)) + ":</span><span class=\"sidebar_title\">" + WebUtility.HtmlEncode(opFormat(Regex.Replace(gblist[i].content, "<[^>]+>", ""))) + "</span></a></div>");
 
             }
 

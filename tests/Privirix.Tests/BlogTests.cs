@@ -102,9 +102,10 @@ public class BlogTests
         Assert.Contains("Holiday", post.Html);
         Assert.Contains("we went to the sea", post.Html);
         Assert.Contains("Holiday", v.Get("blog/s" + bh + ".aspx").Html);
-        post = v.Post(post, null, ("Text1", "Visitor"), ("TextArea1", "Nice sea, isn't it"));
+        post = v.Post(post, null, ("Text1", "Visitor"), ("TextArea1", "Nice sea 1/2, isn't it"));
         Assert.EndsWith("/blog/" + bh + ".aspx", post.Url.AbsolutePath);
-        Assert.Contains("<div class=\"gbook_content\">Nice sea, isn&#39;t it</div>", post.Html);
+        Assert.Contains("<div class=\"gbook_content\">Nice sea 1/2, isn&#39;t it</div>", post.Html);
+        Assert.Contains("<span class=\"sidebar_title\">Nice sea 1/2, isn&#39;t it</span>", post.Html);
         Assert.Contains("Visitor(*未注册用户)", WebUtility.HtmlDecode(post.Html));
         string own = owner.Post(owner.Get("blog/" + bh + ".aspx"), null, ("TextArea1", "Thanks")).Html;
         Assert.Contains(">blpost</a>", own);
