@@ -24,11 +24,19 @@ namespace Privirix.UserControl
             string returl = Request.QueryString["returl"];
             Label4.Text = IsLocalUrl(returl) ? HttpUtility.HtmlEncode(returl) : string.Empty;
         }
-        private static bool IsLocalUrl(string url)
+        // 只接受本站的相对地址;浏览器会忽略地址中的空白和控制字符(如 java\tscript:),含有它们的一律不接受
+        internal static bool IsLocalUrl(string url)
         {
-            if (string.IsNullOrEmpty(url) || char.IsWhiteSpace(url[0]) || char.IsControl(url[0]))
+            if (string.IsNullOrEmpty(url))
             {
                 return false;
+            }
+            foreach (char c in url)
+            {
+                if (char.IsWhiteSpace(c) || char.IsControl(c))
+                {
+                    return false;
+                }
             }
             if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
             {
