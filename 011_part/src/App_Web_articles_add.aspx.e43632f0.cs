@@ -198,7 +198,7 @@ almetra_cms_usertete usertete = new almetra_cms_usertete();
             tem = Regex.Replace(tem, "<script", "", RegexOptions.IgnoreCase);
             tem = Regex.Replace(tem, "</script>", "", RegexOptions.IgnoreCase);
             tem = Regex.Replace(tem, "javascript:", "", RegexOptions.IgnoreCase);
-            tem = Regex.Replace(tem, @"(<[^>]*[\s/])on(\w+\s*=)", "$1no$2", RegexOptions.IgnoreCase);
+            tem = Regex.Replace(tem, @"(<[^>]*[\s/""';])on(\w+\s*=)", "$1no$2", RegexOptions.IgnoreCase);//引号已写成&qapos;,故也认分号
         } while (tem != old);//去掉后拼出的新片段也要去掉
         return tem;
     }
