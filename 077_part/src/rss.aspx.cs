@@ -39,9 +39,9 @@ public class RssFeed : System.Web.UI.Page
             foreach (almetra_blog_gbook o in gbook)
             {
                 sb.Append("<item>");
-                // Every "&" is stripped before Format runs, so the title never carries an escaped
-                // ampersand.
-                sb.Append("<title>" + Format(o.username.Replace("&", "")) + "</title>");
+                // The slash and apostrophe markers are read back first; every other "&" is
+                // stripped before Format runs, so the title never carries an escaped ampersand.
+                sb.Append("<title>" + Format(o.username.Replace("&quot;", "/").Replace("&qapos;", "'").Replace("&", "")) + "</title>");
                 // The "html" app setting is appended straight after the id, and ToString throws if
                 // the key is absent.
                 sb.Append("<link>http://www.blog.example/blog/" + o.id + "" + System.Configuration.ConfigurationManager.AppSettings["html"].ToString() + "</link>");

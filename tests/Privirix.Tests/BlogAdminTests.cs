@@ -122,9 +122,10 @@ public class BlogAdminTests
         var owner = BlogTests.Owner(site, "bagbook");
         string bh = BlogTests.Write(owner, "Talk", "talk to me");
         var v = site.NewBrowser();
-        v.Post(v.Get("blog/" + bh + ".aspx"), null, ("Text1", "Guest"), ("TextArea1", "Hello bagbook"));
+        v.Post(v.Get("blog/" + bh + ".aspx"), null, ("Text1", "Guest/2"), ("TextArea1", "Hello bagbook, it's 1/2"));
         var page = owner.Get("blog/admin/guestbook_manage.aspx");
-        Assert.Contains("Hello bagbook", page.Html);
+        Assert.Contains("Hello bagbook, it's 1/2", page.Html);
+        Assert.Contains("Guest/2(*未注册用户)", page.Html);
         page = owner.Get("blog/admin/" + Regex.Match(page.Html, "guestbook_del\\.aspx\\?bh=\\d+").Value);
         Assert.EndsWith("/blog/admin/guestbook_manage.aspx", page.Url.AbsolutePath);
         Assert.DoesNotContain("Hello bagbook", page.Html);

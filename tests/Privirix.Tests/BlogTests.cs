@@ -144,12 +144,12 @@ public class BlogTests
         var owner = Owner(site, "blrss");
         string bh = Write(owner, "Feed & Co", "feed <b>body</b>");
         var v = site.NewBrowser();
-        v.Post(v.Get("blog/" + bh + ".aspx"), null, ("Text1", "Reader"), ("TextArea1", "Good feed"));
+        v.Post(v.Get("blog/" + bh + ".aspx"), null, ("Text1", "Reader/1"), ("TextArea1", "Good feed"));
         string cls = Regex.Match(v.Get("blog/" + bh + ".aspx").Html, @"rss\.aspx\?bid=(\d+)").Groups[1].Value;
 
         string[] Items(string url) => XDocument.Parse(v.Get(url).Html).Descendants("item").Select(i => i.Element("title").Value + "|" + i.Element("description").Value).ToArray();
         Assert.Contains("Feed  Co|feed <b>body</b>", Items("blog/rss.aspx"));
         Assert.Equal(new[] { "Feed  Co|feed <b>body</b>" }, Items("blog/rss.aspx?bid=" + cls));
-        Assert.Contains("Reader(*未注册用户)|Good feed", Items("blog/rss.aspx?type=gbook"));
+        Assert.Contains("Reader/1(*未注册用户)|Good feed", Items("blog/rss.aspx?type=gbook"));
     }
 }

@@ -6,8 +6,8 @@
 <form id="form1" runat="server">
   <asp:GridView ID="GridView1" runat="server" DataSourceID="SqlDataSource1" AutoGenerateColumns="False">
     <Columns>
-      <asp:BoundField DataField="username" HeaderText="评论人" />
-      <asp:BoundField DataField="content" HeaderText="内容" HtmlEncode="false" />
+      <asp:TemplateField HeaderText="评论人"><ItemTemplate><%# Eval("username").ToString().Replace("&quot;", "/").Replace("&qapos;", "'") %></ItemTemplate></asp:TemplateField>
+      <asp:TemplateField HeaderText="内容"><ItemTemplate><%# Eval("content").ToString().Replace("&quot;", "/").Replace("&qapos;", "'") %></ItemTemplate></asp:TemplateField>
       <asp:HyperLinkField Text="文章" DataNavigateUrlFields="id" DataNavigateUrlFormatString="../{0}.aspx" />
       <asp:HyperLinkField Text="删除" DataNavigateUrlFields="bh" DataNavigateUrlFormatString="guestbook_del.aspx?bh={0}" />
     </Columns>
