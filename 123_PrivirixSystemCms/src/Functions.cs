@@ -1459,7 +1459,7 @@ namespace Privirix.SystemCms
                     news = news + "";
                     for (int i = 0; i < Convert.ToInt16(p[0]) && i < ds.Tables["aa"].Rows.Count; i++)
                     {
-                        news = news + "<tr><td style=\"width:200px\"><div style=\"border-bottom:1px dashed #ccc;\"><a href=\"/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx\" target=\"_blank\"><span style=\"color:gray\">" + Regex.Replace(ds.Tables["aa"].Rows[i]["content"].ToString(), "<[^>]+>", "") + "</span></a></div></td></tr>";
+                        news = news + "<tr><td style=\"width:200px\"><div style=\"border-bottom:1px dashed #ccc;\"><a href=\"/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx\" target=\"_blank\"><span style=\"color:gray\">" + Regex.Replace(ds.Tables["aa"].Rows[i]["content"].ToString(), "<[^>]+>", "").Replace("&quot;", "/").Replace("&qapos;", "'") + "</span></a></div></td></tr>";
                     }
                     news = news + "</table>";
                     }

@@ -106,6 +106,10 @@ public class BlogTests
         Assert.EndsWith("/blog/" + bh + ".aspx", post.Url.AbsolutePath);
         Assert.Contains("<div class=\"gbook_content\">Nice sea 1/2, isn&#39;t it</div>", post.Html);
         Assert.Contains("<span class=\"sidebar_title\">Nice sea 1/2, isn&#39;t it</span>", post.Html);
+        var a = site.AdminBrowser();
+        a.Post(a.Get("admin/admin_self_add.aspx"), "Button1", ("TextBox1", "blgbook.aspx"), ("TextBox2", "blgbook.aspx"),
+            ("TextArea1", "<%@ Page Language=\"C#\" %>{$(1000,0,30,blog_hot_guestbook,black)$}"), ("DropDownList1", "0"));
+        Assert.Contains("Nice sea 1/2, isn't it", File.ReadAllText(Path.Combine(site.SiteDir, "blgbook.aspx")));
         Assert.Contains("Visitor(*未注册用户)", WebUtility.HtmlDecode(post.Html));
         string own = owner.Post(owner.Get("blog/" + bh + ".aspx"), null, ("TextArea1", "Thanks")).Html;
         Assert.Contains(">blpost</a>", own);
