@@ -126,6 +126,7 @@ public class BlogAdminTests
         var page = owner.Get("blog/admin/guestbook_manage.aspx");
         Assert.Contains("Hello bagbook, it's 1/2", page.Html);
         Assert.Contains("Guest/2(*未注册用户)", page.Html);
+        Assert.Contains("Hello bagbook, it's 1/2", site.AdminBrowser().Get("admin/blog_guestbook_manage.aspx").Html);
         page = owner.Get("blog/admin/" + Regex.Match(page.Html, "guestbook_del\\.aspx\\?bh=\\d+").Value);
         Assert.EndsWith("/blog/admin/guestbook_manage.aspx", page.Url.AbsolutePath);
         Assert.DoesNotContain("Hello bagbook", page.Html);
