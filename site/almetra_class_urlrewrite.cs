@@ -13,25 +13,18 @@ public class almetra_class_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/c(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
+		// Case is ignored, so "/C4P2.aspx" matches too; only the final segment, found from the
+		// last slash, is searched.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/c(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// Case is ignored, so "/C4P2.aspx" matches too; only the final segment, found from the
-			// last slash, is searched.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/articls/index.aspx?id=" + m.Groups[1] + "&page=" + m.Groups[2];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/articls/index.aspx?id=" + m.Groups[1] + "&page=" + m.Groups[2];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,25 +13,18 @@ public class almetra_dclass_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/dsbg(\d+)p(\d+)\..+", RegexOptions.IgnoreCase);
+		// Matching from the last slash limits the search to the final segment; a miss answers 404
+		// and an error is shown.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/dsbg(\d+)p(\d+)\..+", RegexOptions.IgnoreCase);
-			// Matching from the last slash limits the search to the final segment; a miss answers 404
-			// and an error is shown.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/downloads/index.aspx?id=" + m.Groups[1] + "&page=" + m.Groups[2];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/downloads/index.aspx?id=" + m.Groups[1] + "&page=" + m.Groups[2];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,25 +13,18 @@ public class almetra_downloads_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/ds(\d+)\..+",RegexOptions.IgnoreCase);
+		// Only the last path segment is searched, so folder names earlier in the address
+		// cannot supply the number.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/ds(\d+)\..+",RegexOptions.IgnoreCase);
-			// Only the last path segment is searched, so folder names earlier in the address
-			// cannot supply the number.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/downloads/downloads.aspx?bh=" + m.Groups[1];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/downloads/downloads.aspx?bh=" + m.Groups[1];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,25 +13,18 @@ public class almetra_dsclass_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/dssm(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
+		// The pattern needs digits right after "dssm", so a plain "/ds" download address does
+		// not match this handler's pattern.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/dssm(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// The pattern needs digits right after "dssm", so a plain "/ds" download address does
-			// not match this handler's pattern.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/downloads/sindex.aspx?id=" + m.Groups[1] + "&page=" + m.Groups[2];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/downloads/sindex.aspx?id=" + m.Groups[1] + "&page=" + m.Groups[2];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

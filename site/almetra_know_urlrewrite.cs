@@ -13,25 +13,18 @@ public class almetra_know_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/kb(\d+)c(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
+		// All three numbers are required; leaving any one out fails the match and answers 404.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/kb(\d+)c(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// All three numbers are required; leaving any one out fails the match and answers 404.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/zhidao/asklist.aspx?bid=" + m.Groups[1] + "&cid=" + m.Groups[2] + "&page=" + m.Groups[3];
-				Context.Server.Execute(TargetPath);			
-			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/zhidao/asklist.aspx?bid=" + m.Groups[1] + "&cid=" + m.Groups[2] + "&page=" + m.Groups[3];
+			Context.Server.Execute(TargetPath);			
+		
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,25 +13,18 @@ public class almetra_news_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/ns(\d+)\..+",RegexOptions.IgnoreCase);
+		// At least one character must follow the dot after the digits, so an address ending in
+		// "/ns15" alone fails and answers 404.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/ns(\d+)\..+",RegexOptions.IgnoreCase);
-			// At least one character must follow the dot after the digits, so an address ending in
-			// "/ns15" alone fails and answers 404.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/articls/news.aspx?bh=" + m.Groups[1];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/articls/news.aspx?bh=" + m.Groups[1];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

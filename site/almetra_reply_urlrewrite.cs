@@ -13,25 +13,18 @@ public class almetra_reply_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/reply(\d+)\..+", RegexOptions.IgnoreCase);
+		// A miss answers 404; an error thrown by the topic page is passed on, so its cause
+		// shows instead of a redirect to the same address.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/reply(\d+)\..+", RegexOptions.IgnoreCase);
-			// A miss answers 404; an error thrown by the topic page is passed on, so its cause
-			// shows instead of a redirect to the same address.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/post/show-topic.aspx?bh=" + m.Groups[1];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/post/show-topic.aspx?bh=" + m.Groups[1];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,25 +13,18 @@ public class almetra_sclass_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/sm(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
+		// Starting at the last slash keeps earlier folders from matching; a path with no slash
+		// starts at -1 and throws.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/sm(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// Starting at the last slash keeps earlier folders from matching; a path with no slash
-			// starts at -1 and throws, which lands in the catch.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/articls/sindex.aspx?id=" + m.Groups[1]+"&page="+m.Groups[2];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/articls/sindex.aspx?id=" + m.Groups[1]+"&page="+m.Groups[2];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,24 +13,17 @@ public class almetra_viewbar_urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/vb(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
+		// Only the final segment is searched; a miss answers 404 and a failure is shown.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/vb(\d+)p(\d+)\..+",RegexOptions.IgnoreCase);
-			// Only the final segment is searched; a miss answers 404 and a failure is shown.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/post/viewbar.aspx?bh=" + m.Groups[1] + "&page=" + m.Groups[2];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-			    throw new HttpException(404, "Not Found");
+            string TargetPath = "~/post/viewbar.aspx?bh=" + m.Groups[1] + "&page=" + m.Groups[2];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+		    throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{

@@ -13,25 +13,18 @@ public class urlrewrite : IHttpHandler
 	}
 	public void ProcessRequest(HttpContext Context)
 	{
-		try
+		string RequestPath = Context.Request.Path;
+		Regex r = new Regex(@"/default-(\w+)\..+",RegexOptions.IgnoreCase);
+		// Matching starts at the last slash, so only the final segment counts; the leading
+		// slash in the pattern anchors the prefix to the segment's start.
+		Match m = r.Match(RequestPath, RequestPath.LastIndexOf("/"));
+		if (m.Success)
 		{
-			string RawFilePath = Context.Request.Path;
-			Regex r = new Regex(@"/default-(\w+)\..+",RegexOptions.IgnoreCase);
-			// Matching starts at the last slash, so only the final segment counts; the leading
-			// slash in the pattern anchors the prefix to the segment's start.
-			Match m = r.Match(RawFilePath, RawFilePath.LastIndexOf("/"));
-			if (m.Success)
-			{
-                string TargetPath = "~/blog/default.aspx?username=" + m.Groups[1];
-				Context.Server.Execute(TargetPath);			
-			}
-			else
-				throw new HttpException(404, "Not Found");
+            string TargetPath = "~/blog/default.aspx?username=" + m.Groups[1];
+			Context.Server.Execute(TargetPath);			
 		}
-		catch
-		{
-			throw;
-		}
+		else
+			throw new HttpException(404, "Not Found");
 	}
 	public bool IsReusable
 	{
