@@ -13,14 +13,14 @@ public partial class cydavel_admin_admin_center : System.Web.UI.Page
     {
         if (Request.Cookies["almetra_blog_admin"] != null && Request.Cookies["almetra_blog_pw"] != null && Request.Cookies["almetra_blog_bh"] != null)
         {
-            if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) && String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) && String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+            if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) && String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value) && String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value))
             {
                 Label1.Text = "博客用户";
                
             }
             else
             {
-                Label1.Text = Server.HtmlEncode(Server.UrlDecode(Request.Cookies["almetra_blog_admin"].Value.ToString()));
+                Label1.Text = Server.HtmlEncode(Server.UrlDecode(Request.Cookies["almetra_blog_admin"].Value));
                
             }
         }
