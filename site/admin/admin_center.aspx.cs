@@ -24,13 +24,13 @@ public partial class admin_admin_center : System.Web.UI.Page
 
         #region 服务器信息
 
-        string serevrName = Server.MachineName; //获取服务器名称
-        string scriptPath = Request.ServerVariables["SERVER_NAME"];//服务器域名
+        string serverName = Server.MachineName; //获取服务器名称
+        string serverDomain = Request.ServerVariables["SERVER_NAME"];//服务器域名
         string srcPath = Request.ServerVariables["APPL_PHYSICAL_PATH"];
 
         
         string os = System.Environment.OSVersion.ToString(); //操作系统类型
-        string memory = System.Environment.GetEnvironmentVariable("NUMBER_OF_PROCESSORS");
+        string processors = System.Environment.GetEnvironmentVariable("NUMBER_OF_PROCESSORS");
         string cpu = System.Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER"); //CPU
         string server = Request.ServerVariables["SERVER_SOFTWARE"]; //服务器软件
         string running = "";
@@ -56,12 +56,12 @@ public partial class admin_admin_center : System.Web.UI.Page
         #endregion
 
         //显示数据
-        Label2.Text = serevrName;   //服务器名
-        Label3.Text = scriptPath;   //服务器域名 
+        Label2.Text = serverName;   //服务器名
+        Label3.Text = serverDomain;   //服务器域名 
         Label4.Text = srcPath;
         Label5.Text = dotnet;
         Label6.Text = application;
-        Label8.Text = memory;
+        Label8.Text = processors;
         Label9.Text = running;
         Label10.Text = cache;
     }
