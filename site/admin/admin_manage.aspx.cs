@@ -56,11 +56,11 @@ public partial class admin_admin_manage : System.Web.UI.Page
             return;
         } 
         almetra_cms_admin admin_admin = new almetra_cms_admin();
-        admin_admin.name = this.TextBox1.Text.ToString();
-        admin_admin.password = this.TextBox2.Text.ToString();
-        admin_admin.quanxian = this.DropDownList1.Text.ToString();//获取下拉框的值,PS:没有选择的话值为""
+        admin_admin.name = this.TextBox1.Text;
+        admin_admin.password = this.TextBox2.Text;
+        admin_admin.quanxian = this.DropDownList1.Text;//获取下拉框的值,PS:没有选择的话值为""
         admin_system_api admin_user = new admin_system_api();//调用实现类
-        int ii=admin_user.insert_admin(admin_admin);
+        admin_user.insert_admin(admin_admin);
 
 
         //写入操作日志  
@@ -68,9 +68,9 @@ public partial class admin_admin_manage : System.Web.UI.Page
         privirix_diary.name = Session["almetra_admin"].ToString();
         privirix_diary.actiontime = System.DateTime.Now;//操作时间,这里指当前时间
         privirix_diary.action = Session["almetra_admin"].ToString()+ "尝试添加管理员,并操作成功";//产生了什么操作
-        privirix_diary.ip = Page.Request.UserHostAddress.ToString();
+        privirix_diary.ip = Page.Request.UserHostAddress;
         diary_system_api diary = new diary_system_api();
-        int ii2 = diary.diary_insert(privirix_diary);
+        diary.diary_insert(privirix_diary);
 
         Response.Redirect("admin_manage.aspx");
     }
