@@ -57,7 +57,7 @@ public partial class admin_admin_modi : System.Web.UI.Page
             innershang_cms_diary.name = Session["almetra_admin"].ToString();
             innershang_cms_diary.actiontime = DateTime.Now;
             innershang_cms_diary.action = Session["almetra_admin"].ToString() + "尝试修改管理员" + TextBox4.Text + "成为" + DropDownList2.Text + ",并成功操作";
-            innershang_cms_diary.ip = this.Page.Request.UserHostAddress.ToString();
+            innershang_cms_diary.ip = this.Page.Request.UserHostAddress;
             diary_system_api apis = new diary_system_api();
             apis.diary_insert(innershang_cms_diary);
             //返回管理员面板
