@@ -54,44 +54,44 @@ public class admin_admin_quanxian_manage : System.Web.UI.Page
 
                 Label2.Text = HttpUtility.HtmlEncode(Request.QueryString["bh"]);
 
-                string bb = quanxian_system_api.allstring;
-                if (bb.Contains("news_manage.aspx"))
+                string allstring = quanxian_system_api.allstring;
+                if (allstring.Contains("news_manage.aspx"))
                 {
                     DropDownList1.Text = "1";
                 }
-                if (bb.Contains("downloads_manage.aspx"))
+                if (allstring.Contains("downloads_manage.aspx"))
                 {
                     DropDownList2.Text = "1";
                 }
-                if (bb.Contains("shops_manage.aspx"))
+                if (allstring.Contains("shops_manage.aspx"))
                 {
                     DropDownList3.Text = "1";
                 }
-                if (bb.Contains("know_manage.aspx"))
+                if (allstring.Contains("know_manage.aspx"))
                 {
                     DropDownList4.Text = "1";
                 }
-                if (bb.Contains("blog_manage.aspx"))
+                if (allstring.Contains("blog_manage.aspx"))
                 {
                     DropDownList5.Text = "1";
                 }
-                if (bb.Contains("class_manage.aspx"))
+                if (allstring.Contains("class_manage.aspx"))
                 {
                     DropDownList6.Text = "1";
                 }
-                if (bb.Contains("guestbook_manage.aspx"))
+                if (allstring.Contains("guestbook_manage.aspx"))
                 {
                     DropDownList7.Text = "1";
                 }
-                if (bb.Contains("gonggao_manage.aspx"))
+                if (allstring.Contains("gonggao_manage.aspx"))
                 {
                     DropDownList8.Text = "1";
                 }
-                if (bb.Contains("vote_manage.aspx"))
+                if (allstring.Contains("vote_manage.aspx"))
                 {
                     DropDownList9.Text = "1";
                 }
-                if (bb.Contains("file_editor.aspx"))
+                if (allstring.Contains("file_editor.aspx"))
                 {
                     DropDownList10.Text = "1";
                 }
@@ -131,7 +131,7 @@ public class admin_admin_quanxian_manage : System.Web.UI.Page
                 almetra_cms_diary.name = Session["almetra_admin"].ToString();
                 almetra_cms_diary.actiontime = System.DateTime.Now;
                 almetra_cms_diary.action = Session["almetra_admin"].ToString() + "成功修改了" + Label1.Text + "的权限";
-                almetra_cms_diary.ip = this.Page.Request.UserHostAddress.ToString();
+                almetra_cms_diary.ip = this.Page.Request.UserHostAddress;
                 Privirix.SystemCms.diary_system_api diary_system_api = new diary_system_api();
                 diary_system_api.diary_insert(almetra_cms_diary);
 
