@@ -57,7 +57,7 @@ public class admin_admin_siderbar : System.Web.UI.Page
             // This is the server's local time, not UTC.
             model.actiontime = DateTime.Now;
             model.action = Session["almetra_admin"].ToString() + "成功更新了自己的任务日志";
-            model.ip = Page.Request.UserHostAddress.ToString();
+            model.ip = Page.Request.UserHostAddress;
             diary_system_api api = new diary_system_api();
             api.diary_insert(model);
             Label1.Text = "成功更新";
