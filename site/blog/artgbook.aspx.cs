@@ -160,10 +160,10 @@ public partial class cydavel_artgbook : System.Web.UI.Page
     }
 
 
-    private bool SendMail(string recevie, string content, string uurl, string url, string name)
+    private bool SendMail(string recipient, string content, string uurl, string url, string name)
     {
         almetra_cms_usertete user_guan = new almetra_cms_usertete();
-        user_guan.name =recevie;
+        user_guan.name =recipient;
         System_user user = new System_user();
         user.resign_getbyname(user_guan);
         almetra_blog_information blog_information = new almetra_blog_information();
@@ -171,7 +171,7 @@ public partial class cydavel_artgbook : System.Web.UI.Page
         System_blog blog = new System_blog();
         blog.get_blog_information(blog_information);
 
-        recevie = user_guan.email;
+        recipient = user_guan.email;
         try
         {
             if (user_guan.name != name && blog_information.mail != 0)
@@ -181,7 +181,7 @@ public partial class cydavel_artgbook : System.Web.UI.Page
                 mailClient.UseDefaultCredentials = false;
                 mailClient.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["mail"].ToString(), ConfigurationManager.AppSettings["mpwd"].ToString());
                 mailClient.DeliveryMethod = SmtpDeliveryMethod.Network;
-                MailMessage message = new MailMessage(ConfigurationManager.AppSettings["mail"].ToString(), recevie);
+                MailMessage message = new MailMessage(ConfigurationManager.AppSettings["mail"].ToString(), recipient);
                 message.Subject = "您的博客有新回复了";
                 message.Body = name + "说了:" + content;
                 message.Body += "<br/><hr/>";
