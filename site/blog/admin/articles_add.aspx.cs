@@ -46,7 +46,7 @@ public class cydavel_admin_articles_add : System.Web.UI.Page
         }
         else
         {
-            if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
+            if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
             {
                 Response.Redirect("default.aspx");
             }
@@ -55,7 +55,7 @@ public class cydavel_admin_articles_add : System.Web.UI.Page
                 //这个文件访问时间，是页面加载事件页面应该显示当前时间
                 TextBox2.Text = DateTime.Now.ToString();
                 //页面中心操作者显示为管理员
-                TextBox3.Text = Request.Cookies["almetra_blog_admin"].Value.ToString();
+                TextBox3.Text = Request.Cookies["almetra_blog_admin"].Value;
             }
         }
 
@@ -92,21 +92,21 @@ public class cydavel_admin_articles_add : System.Web.UI.Page
             string cons = FCKeditor1.Value;
 
             con = this.Format(con);
-            almetra_blog_news blocknews = new almetra_blog_news();
+            almetra_blog_news blognews = new almetra_blog_news();
            
-            blocknews.title = delhtml(Format(TextBox1.Text));
-            blocknews.time = Convert.ToDateTime(TextBox2.Text);
-            blocknews.bigclassname = Convert.ToInt32(DropDownList1.Text);
-            blocknews.content = delhtml(con);
-            blocknews.hits = 0;
-            blocknews.type = Convert.ToInt32(DropDownList2.Text);
-            blocknews.ordertype = Convert.ToInt32(DropDownList3.Text);
-            blocknews.author = TextBox3.Text;
-            blocknews.tag = TextBox6.Text;
-            blocknews.weather = Convert.ToInt32(DropDownList5.Text);
-            blocknews.level = Convert.ToInt32(DropDownList4.Text);
-            blog_system_api jungelblogexit = new blog_system_api();
-            jungelblogexit.blog_insert(blocknews);
+            blognews.title = delhtml(Format(TextBox1.Text));
+            blognews.time = Convert.ToDateTime(TextBox2.Text);
+            blognews.bigclassname = Convert.ToInt32(DropDownList1.Text);
+            blognews.content = delhtml(con);
+            blognews.hits = 0;
+            blognews.type = Convert.ToInt32(DropDownList2.Text);
+            blognews.ordertype = Convert.ToInt32(DropDownList3.Text);
+            blognews.author = TextBox3.Text;
+            blognews.tag = TextBox6.Text;
+            blognews.weather = Convert.ToInt32(DropDownList5.Text);
+            blognews.level = Convert.ToInt32(DropDownList4.Text);
+            blog_system_api api = new blog_system_api();
+            api.blog_insert(blognews);
 
             //开始用户操作
 
@@ -162,15 +162,15 @@ almetra_cms_usertete usertete = new almetra_cms_usertete();
 
             blog_system_api api = new blog_system_api();
 
-            bool tempexit = api.jungel_blog_class_exit(TextBox5.Text, TextBox5.Text);
-            if (tempexit)
+            bool classExists = api.jungel_blog_class_exit(TextBox5.Text, TextBox5.Text);
+            if (classExists)
             {
                 Label1.Text = "已存在该分类,或英文名称中输入了中文";
             }
             else
             {
                 //数据插入
-                api.blog_class_insert(TextBox5.Text, TextBox4.Text, Request.Cookies["almetra_blog_admin"].Value.ToString());
+                api.blog_class_insert(TextBox5.Text, TextBox4.Text, Request.Cookies["almetra_blog_admin"].Value);
                 DropDownList1.DataBind();
                 //默认分类面板不显示
                 help.Visible = false;
