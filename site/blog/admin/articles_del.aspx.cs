@@ -9,8 +9,8 @@ public class cydavel_admin_articles_del : System.Web.UI.Page, System.Web.Session
         {
             Response.Redirect("default.aspx");
         }
-        if ((((string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()))
-                    || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+        if ((((string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value))
+                    || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value))
                     || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value)))
         {
             Response.Redirect("default.aspx");
@@ -22,13 +22,13 @@ public class cydavel_admin_articles_del : System.Web.UI.Page, System.Web.Session
         bn.bh = System.Convert.ToInt32(bh);
         Privirix.SystemBlogBll.blog_system_api api = new Privirix.SystemBlogBll.blog_system_api();
         api.get_blog(bn);
-        if ((bn.author != Request.Cookies["almetra_blog_admin"].Value.ToString()))
+        if ((bn.author != Request.Cookies["almetra_blog_admin"].Value))
         {
             Response.Redirect("news_manage.aspx?if=无法删除他人文章");
         }
         else
         {
-            cs.name = Request.Cookies["almetra_blog_admin"].Value.ToString();
+            cs.name = Request.Cookies["almetra_blog_admin"].Value;
             cs.money = -10;
             br.resign_money_update(cs.name, cs.money, "blog");
             api.del_blog(bn);
