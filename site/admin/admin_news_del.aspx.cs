@@ -30,7 +30,7 @@ public partial class admin_admin_news_del : System.Web.UI.Page
         diary.name = Session["almetra_admin"].ToString();
         diary.actiontime = DateTime.Now;
         diary.action = Session["almetra_admin"].ToString() + "成功的删除了博客文章";
-        diary.ip = this.Page.Request.UserHostAddress.ToString();
+        diary.ip = this.Page.Request.UserHostAddress;
         diary_system_api diary_api = new diary_system_api();
         diary_api.diary_insert(diary);
 
