@@ -36,17 +36,17 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
     }
     protected void Page_Load(object sender, EventArgs e)
     {
-        int tester = 0;
+        int loginFailed = 0;
         if (Request.Cookies["almetra_blog_admin"] == null || Request.Cookies["almetra_blog_pw"] == null || Request.Cookies["almetra_blog_bh"] == null)
         {
             Response.Redirect("default.aspx");//如果判断Cookie不存在，则跳转登录页
         }
-        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString())
+        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value)
             || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
-            tester = 1;
+            loginFailed = 1;
         }
-        if (Convert.ToBoolean(tester))
+        if (Convert.ToBoolean(loginFailed))
         {
             Response.Redirect("default.aspx");
         }
@@ -56,11 +56,11 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
             {
                 almetra_blog_news my_blogs = new almetra_blog_news();
                 my_blogs.bh = Convert.ToInt32(Request.QueryString["bh"]);
-                blog_system_api a = new blog_system_api();
-                a.get_blog(my_blogs);
-                string ok = my_blogs.content;
-                ok = opFormat(ok);
-                FCKeditor1.Value = ok;
+                blog_system_api api = new blog_system_api();
+                api.get_blog(my_blogs);
+                string content = my_blogs.content;
+                content = opFormat(content);
+                FCKeditor1.Value = content;
                 TextBox1.Text = my_blogs.title;
                 TextBox2.Text = my_blogs.time.ToString();
                 TextBox3.Text = my_blogs.author;
@@ -73,7 +73,7 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
                 DropDownList5.Text = my_blogs.weather.ToString();
                 DropDownList4.Text = my_blogs.level.ToString();
                 TextBox3.ReadOnly = true;
-                if (my_blogs.author != Request.Cookies["almetra_blog_admin"].Value.ToString())
+                if (my_blogs.author != Request.Cookies["almetra_blog_admin"].Value)
                 {
                     Response.Redirect("default.aspx");
                 }
@@ -95,8 +95,8 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
         {
             try
             {
-                string asd = FCKeditor1.Value;
-                asd = Format(asd);
+                string content = FCKeditor1.Value;
+                content = Format(content);
                 almetra_blog_news my_blog = new almetra_blog_news();
                 my_blog.title = this.delhtml(Format(TextBox1.Text));
                 my_blog.time = Convert.ToDateTime(TextBox2.Text);
@@ -106,19 +106,19 @@ public class cydavel_admin_articles_modi : System.Web.UI.Page
                 my_blog.ordertype = Convert.ToInt32(DropDownList3.Text);
                 my_blog.weather = Convert.ToInt32(DropDownList5.Text);
                 my_blog.level = Convert.ToInt32(DropDownList4.Text);
-                my_blog.content = this.delhtml(asd);
+                my_blog.content = this.delhtml(content);
                 my_blog.tag = TextBox6.Text;
                 my_blog.bh = Convert.ToInt32(TextBox4.Text);
-                blog_system_api a = new blog_system_api();
+                blog_system_api api = new blog_system_api();
                 //只能修改自己的博文
                 almetra_blog_news old_blog = new almetra_blog_news();
                 old_blog.bh = my_blog.bh;
-                a.get_blog(old_blog);
-                if (old_blog.author != Request.Cookies["almetra_blog_admin"].Value.ToString())
+                api.get_blog(old_blog);
+                if (old_blog.author != Request.Cookies["almetra_blog_admin"].Value)
                 {
                     Response.Redirect("default.aspx");
                 }
-                a.update_blog(my_blog);
+                api.update_blog(my_blog);
                 if (TextBox5.Text != "")
                 {
                     Response.Redirect("../" + TextBox4.Text + ".aspx");
