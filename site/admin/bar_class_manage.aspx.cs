@@ -36,10 +36,10 @@ public class Admin_bar_class_manage : System.Web.UI.Page
     {
         if (!string.IsNullOrEmpty(TextBox1.Text))
         {
-            almetra_bar_bigclass bigclasss = new almetra_bar_bigclass();
+            almetra_bar_bigclass bigclass = new almetra_bar_bigclass();
             bar_system_api bar_api = new bar_system_api();
-            bigclasss.barclassname = TextBox1.Text;
-            bar_api.insert_bar_bigclass(bigclasss);
+            bigclass.barclassname = TextBox1.Text;
+            bar_api.insert_bar_bigclass(bigclass);
             // Redirecting after the insert reloads the page with a plain GET, so the grids rebind
             // and a browser refresh does not post the form again.
             Response.Redirect("bar_class_manage.aspx");
