@@ -60,9 +60,9 @@ public partial class Control_blog : System.Web.UI.UserControl
                    sblog.new_blog(sbm);
                    //判断文件夹是否存在
                    almetra_cms_usertete cmsm = new almetra_cms_usertete();
-                   System_user so = new System_user();
+                   System_user sys_user_bll = new System_user();
                    cmsm.name = TextBox2.Text;
-                   so.check_user_by_username(cmsm);
+                   sys_user_bll.check_user_by_username(cmsm);
                    if (!System.IO.Directory.Exists(Server.MapPath("../userfiles/" + cmsm.name)))
                    {
 
