@@ -23,19 +23,19 @@ public partial class admin_blog_guestbook_del : System.Web.UI.Page
         String bh = Request.QueryString["bh"];
         almetra_blog_gbook gbook = new almetra_blog_gbook();
         gbook.bh = Convert.ToInt32(bh);
-        blog_system_api dosome = new blog_system_api();
-        dosome.blog_guestbook_del(gbook);
+        blog_system_api api = new blog_system_api();
+        api.blog_guestbook_del(gbook);
 
 
 
-        almetra_cms_diary con = new almetra_cms_diary();
-        con.name = Session["almetra_admin"].ToString();
-        con.actiontime = System.DateTime.Now;
-        con.action = Session["almetra_admin"].ToString() + "成功删除了博客评论";
-        con.ip = this.Page.Request.UserHostAddress.ToString();
+        almetra_cms_diary diary = new almetra_cms_diary();
+        diary.name = Session["almetra_admin"].ToString();
+        diary.actiontime = System.DateTime.Now;
+        diary.action = Session["almetra_admin"].ToString() + "成功删除了博客评论";
+        diary.ip = this.Page.Request.UserHostAddress;
 
         diary_system_api bll = new diary_system_api();
-        bll.diary_insert(con);
+        bll.diary_insert(diary);
 
 
 
