@@ -228,7 +228,7 @@ namespace ASP {
                     failDiary.name = Session["almetra_admin"].ToString();
                     failDiary.actiontime = global::System.DateTime.Now;
                     failDiary.action = Session["almetra_admin"].ToString() + "尝试添加博客分类,但出错,存在" + blogClass.bigclassname + "的博客";
-                    failDiary.ip = this.Page.Request.UserHostAddress.ToString();
+                    failDiary.ip = this.Page.Request.UserHostAddress;
                     global::Privirix.SystemCmsBLL.diary_system_api failDiaryApi = new global::Privirix.SystemCmsBLL.diary_system_api();
                     failDiaryApi.diary_insert(failDiary);
                     Label1.Text = "已存在该分类,或英文名称中输入了中文";
@@ -239,7 +239,7 @@ namespace ASP {
                     okDiary.name = Session["almetra_admin"].ToString();
                     okDiary.actiontime = global::System.DateTime.Now;
                     okDiary.action = Session["almetra_admin"].ToString() + "尝试添加博客分类,成功添加";
-                    okDiary.ip = this.Page.Request.UserHostAddress.ToString();
+                    okDiary.ip = this.Page.Request.UserHostAddress;
                     global::Privirix.SystemCmsBLL.diary_system_api okDiaryApi = new global::Privirix.SystemCmsBLL.diary_system_api();
                     okDiaryApi.diary_insert(okDiary);
                     // Categories added from this page are always owned by "system", not by the
