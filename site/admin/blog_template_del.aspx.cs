@@ -25,15 +25,15 @@ public class admin_blog_template_del : System.Web.UI.Page
         almetra_blog_template m = new almetra_blog_template();
         m.bh = Convert.ToInt32(Request.QueryString["bh"]);
 
-        blog_system_api c = new blog_system_api();
-        c.blog_template_del(m);
+        blog_system_api api = new blog_system_api();
+        api.blog_template_del(m);
 
         //记录日志
         almetra_cms_diary mdiary = new almetra_cms_diary();
         mdiary.name = Session["almetra_admin"].ToString();
         mdiary.actiontime = DateTime.Now;
         mdiary.action = Session["almetra_admin"].ToString() + "成功删除了博客模板信息";
-        mdiary.ip = this.Page.Request.UserHostAddress.ToString();
+        mdiary.ip = this.Page.Request.UserHostAddress;
 
         diary_system_api bdiary = new diary_system_api();
         bdiary.diary_insert(mdiary);
