@@ -23,8 +23,8 @@ public partial class admin_caiji_go : Page
 			try
 				{
 				//采集列表
-				string hb_url = sf.cj_url;
-				sf.get_page(hb_url, sf.cj_code); //获取栏目前的源代码
+				string listUrl = sf.cj_url;
+				sf.get_page(listUrl, sf.cj_code); //获取栏目前的源代码
 				sf.get_title(sf.cj_class_page_start, sf.cj_class_page_end, sf.pagestr);//截取输入数据
 				string getPageNewsListStr = sf.title;//实际采集新闻说明列表
 				string ContentURLstr = "";
@@ -76,10 +76,10 @@ public partial class admin_caiji_go : Page
 					}
 				}
 			}
-			catch (Exception s)
+			catch (Exception ex)
 				{
 				Label1.Visible = true;
-				Label1.Text = "采集出错" + s.ToString();
+				Label1.Text = "采集出错" + ex.ToString();
 				}
 			}
 		}
