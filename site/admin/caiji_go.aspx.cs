@@ -27,27 +27,27 @@ public class admin_caiji_go : System.Web.UI.Page, System.Web.SessionState.IRequi
             cjapi.caiji_get(Request.QueryString["bh"]);
             try
             {
-                string urlcode;
+                string listUrl;
                 int caijicount=0;
                 int i;
-                urlcode = cjapi.cj_url;
-                cjapi.get_page(urlcode, cjapi.cj_code);
+                listUrl = cjapi.cj_url;
+                cjapi.get_page(listUrl, cjapi.cj_code);
                 cjapi.get_title(cjapi.cj_class_page_start, cjapi.cj_class_page_end, cjapi.pagestr);
-                string thestr = cjapi.pagestr;
-                string u = "";
+                string listHtml = cjapi.pagestr;
+                string contentUrl = "";
                 for (i = 0; i < Convert.ToInt32(cjapi.cj_num); i++)
                 {
-                    cjapi.get_title(cjapi.cj_class_url_start , cjapi.cj_class_url_end, thestr);
+                    cjapi.get_title(cjapi.cj_class_url_start , cjapi.cj_class_url_end, listHtml);
                     if (cjapi.cj_url_title == "")
                     {
-                        u = cjapi.title;
+                        contentUrl = cjapi.title;
                     }
                     else
                     {
-                        u = cjapi.cj_url_title + cjapi.title;
+                        contentUrl = cjapi.cj_url_title + cjapi.title;
                     }
-                    thestr = thestr.Replace(cjapi.cj_class_url_start + cjapi.title + cjapi.cj_class_url_end, "");
-                    cjapi.get_page(u, cjapi.cj_code);
+                    listHtml = listHtml.Replace(cjapi.cj_class_url_start + cjapi.title + cjapi.cj_class_url_end, "");
+                    cjapi.get_page(contentUrl, cjapi.cj_code);
                     cjapi.get_title(cjapi.cj_title_start, cjapi.cj_title_end, cjapi.pagestr);
                     
                     string 标题 = cjapi.title;
@@ -67,23 +67,23 @@ public class admin_caiji_go : System.Web.UI.Page, System.Web.SessionState.IRequi
                     {
                         Privirix.SystemCms.news_system_api myapi = new Privirix.SystemCms.news_system_api();
                         myapi.insert_news(标题,发布时间, cjapi.cj_bigclassname ,"",内容, 0, cjapi.cj_come, "", "", "", "","",cjapi.cj_smallclassname,"",0,0,"type","users");
-                        string caijii =myapi.newid;
-                        myapi.get_news_template(标题, 发布时间, cjapi.cj_bigclassname, "", 内容, 0, 作者, "", "", "", "", "", cjapi.cj_smallclassname, "", 0, 0, caijii);
-                        string caijiitemplat = myapi.template;
+                        string newid =myapi.newid;
+                        myapi.get_news_template(标题, 发布时间, cjapi.cj_bigclassname, "", 内容, 0, 作者, "", "", "", "", "", cjapi.cj_smallclassname, "", 0, 0, newid);
+                        string template = myapi.template;
 
                         /*这一步创建HTML文件*/
                         if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() == "1")
                         {
                             if (cjapi.cj_smallclassname == "" || cjapi.cj_type == "0")
                             {
-                                System.IO.StreamWriter oHTML = System.IO.File.CreateText(Server.MapPath("../articls/" + cjapi.cj_bigclassname + "/" + caijii + ".aspx"));
-                                oHTML.Write(caijiitemplat);
+                                System.IO.StreamWriter oHTML = System.IO.File.CreateText(Server.MapPath("../articls/" + cjapi.cj_bigclassname + "/" + newid + ".aspx"));
+                                oHTML.Write(template);
                                 oHTML.Close();
                             }
                             else
                             {
-                                System.IO.StreamWriter oHTML = System.IO.File.CreateText(Server.MapPath("../articls/" + cjapi.cj_bigclassname + "/" + cjapi.cj_smallclassname + "/" + caijii + ".aspx"));
-                                oHTML.Write(caijiitemplat);
+                                System.IO.StreamWriter oHTML = System.IO.File.CreateText(Server.MapPath("../articls/" + cjapi.cj_bigclassname + "/" + cjapi.cj_smallclassname + "/" + newid + ".aspx"));
+                                oHTML.Write(template);
                                 oHTML.Close();
                             }
                         }
