@@ -17,30 +17,30 @@ public partial class admin_get_feed : System.Web.UI.Page
         }
         if (!this.IsPostBack)
         {
-            caiji_system_api s = new caiji_system_api();
-            s.caiji_get(Request.QueryString["bh"]);
-            TextBox12.Text = s.cj_name;
-            DropDownList2.Text = s.cj_bigclassname;
+            caiji_system_api cjapi = new caiji_system_api();
+            cjapi.caiji_get(Request.QueryString["bh"]);
+            TextBox12.Text = cjapi.cj_name;
+            DropDownList2.Text = cjapi.cj_bigclassname;
 
-            DropDownList4.Text = s.cj_type;
-            TextBox13.Text = s.cj_come;
-            DropDownList5.Text = s.cj_num;
-            TextBox14.Text = s.cj_url;
-            TextBox15.Text = s.cj_class_page_start;
-            TextBox16.Text = s.cj_class_page_end;
-            TextBox17.Text = s.cj_class_url_start;
-            TextBox18.Text = s.cj_class_url_end;
+            DropDownList4.Text = cjapi.cj_type;
+            TextBox13.Text = cjapi.cj_come;
+            DropDownList5.Text = cjapi.cj_num;
+            TextBox14.Text = cjapi.cj_url;
+            TextBox15.Text = cjapi.cj_class_page_start;
+            TextBox16.Text = cjapi.cj_class_page_end;
+            TextBox17.Text = cjapi.cj_class_url_start;
+            TextBox18.Text = cjapi.cj_class_url_end;
 
-            DropDownList1.Text = s.cj_code;
-            TextBox1.Text = s.cj_title_start;
-            TextBox2.Text = s.cj_title_end;
-            TextBox3.Text = s.cj_author_start;
-            TextBox4.Text = s.cj_author_end;
-            TextBox5.Text = s.cj_time_start;
-            TextBox6.Text = s.cj_time_end;
-            TextBox7.Text = s.cj_body_start;
-            TextBox8.Text = s.cj_body_end;
-            TextBox20.Text = s.cj_url_title;
+            DropDownList1.Text = cjapi.cj_code;
+            TextBox1.Text = cjapi.cj_title_start;
+            TextBox2.Text = cjapi.cj_title_end;
+            TextBox3.Text = cjapi.cj_author_start;
+            TextBox4.Text = cjapi.cj_author_end;
+            TextBox5.Text = cjapi.cj_time_start;
+            TextBox6.Text = cjapi.cj_time_end;
+            TextBox7.Text = cjapi.cj_body_start;
+            TextBox8.Text = cjapi.cj_body_end;
+            TextBox20.Text = cjapi.cj_url_title;
             Label1.Text = Server.HtmlEncode(Request.QueryString["bh"]);
         }
     }
