@@ -25,50 +25,50 @@ public partial class admin_class_fresh : System.Web.UI.Page
 
         if (ConfigurationManager.AppSettings["active"].ToString() == "1")
         {
-            string sk;
+            string page;
             string Neirong;
             string Sql = "select * from almetra_cms_example";
             DataSet Ds = SQLHelper.DataAdapter(Sql, SQLHelper.SDACmd.Open, "bb");
             string Strsql = "select * from almetra_cms_news where bigclassname=@bigclassname";
-            DataSet kmc = SQLHelper.DataAdapter(Strsql, SQLHelper.SDACmd.Open, "cc", new SqlParameter("@bigclassname", Request.QueryString["bigclassname"] ?? ""));
-            for (int i = 0; i < kmc.Tables["cc"].Rows.Count; i++)//生成文章静态页面
+            DataSet news = SQLHelper.DataAdapter(Strsql, SQLHelper.SDACmd.Open, "cc", new SqlParameter("@bigclassname", Request.QueryString["bigclassname"] ?? ""));
+            for (int i = 0; i < news.Tables["cc"].Rows.Count; i++)//生成文章静态页面
             {
-                Neirong = kmc.Tables["cc"].Rows[i]["content"].ToString();
+                Neirong = news.Tables["cc"].Rows[i]["content"].ToString();
                 Neirong = Regex.Replace(Neirong, "sqlquotemark", "'");
                 // The template is read again for every article. Every E_ tag is replaced with that
                 // row's values, and the first row of almetra_cms_example is the only template used.
-                sk = Ds.Tables["bb"].Rows[0]["example"].ToString();
-                sk = Regex.Replace(sk, "E_title", kmc.Tables["cc"].Rows[i]["title"].ToString());
-                sk = Regex.Replace(sk, "E_now", kmc.Tables["cc"].Rows[i]["time"].ToString());
-                sk = Regex.Replace(sk, "E_fenlei", kmc.Tables["cc"].Rows[i]["bigclassname"].ToString());
+                page = Ds.Tables["bb"].Rows[0]["example"].ToString();
+                page = Regex.Replace(page, "E_title", news.Tables["cc"].Rows[i]["title"].ToString());
+                page = Regex.Replace(page, "E_now", news.Tables["cc"].Rows[i]["time"].ToString());
+                page = Regex.Replace(page, "E_fenlei", news.Tables["cc"].Rows[i]["bigclassname"].ToString());
                 // E_sfenlei is replaced before E_content. Text in the article body that looks like
                 // a tag is then left as it is, apart from E_num, E_author and E_zhaiyao, which are
                 // replaced later.
-                sk = Regex.Replace(sk, "E_sfenlei", kmc.Tables["cc"].Rows[i]["smallclass"].ToString());
-                sk = Regex.Replace(sk, "E_content", Neirong);
-                sk = Regex.Replace(sk, "E_num", kmc.Tables["cc"].Rows[i]["bh"].ToString());
-                sk = Regex.Replace(sk, "E_author", kmc.Tables["cc"].Rows[i]["author"].ToString());
-                sk = Regex.Replace(sk, "E_zhaiyao", kmc.Tables["cc"].Rows[i]["zhaiyao"].ToString());
+                page = Regex.Replace(page, "E_sfenlei", news.Tables["cc"].Rows[i]["smallclass"].ToString());
+                page = Regex.Replace(page, "E_content", Neirong);
+                page = Regex.Replace(page, "E_num", news.Tables["cc"].Rows[i]["bh"].ToString());
+                page = Regex.Replace(page, "E_author", news.Tables["cc"].Rows[i]["author"].ToString());
+                page = Regex.Replace(page, "E_zhaiyao", news.Tables["cc"].Rows[i]["zhaiyao"].ToString());
                 // A smallclass that is empty or "0" means there is no subfolder, so the page goes
                 // straight under the bigclassname folder.
-                if (!string.IsNullOrEmpty(kmc.Tables["cc"].Rows[i]["smallclass"].ToString()) && kmc.Tables["cc"].Rows[i]["smallclass"].ToString() != "0")
+                if (!string.IsNullOrEmpty(news.Tables["cc"].Rows[i]["smallclass"].ToString()) && news.Tables["cc"].Rows[i]["smallclass"].ToString() != "0")
                 {
-                    string filePath = ArticlePath(kmc.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + kmc.Tables["cc"].Rows[i]["smallclass"].ToString() + "/" + kmc.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
+                    string filePath = ArticlePath(news.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + news.Tables["cc"].Rows[i]["smallclass"].ToString() + "/" + news.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
                     if (filePath != null)
                     {
-                        StreamWriter k = File.CreateText(filePath);
-                        k.Write(sk);
-                        k.Close();
+                        StreamWriter writer = File.CreateText(filePath);
+                        writer.Write(page);
+                        writer.Close();
                     }
                 }
                 else
                 {
-                    string filePath = ArticlePath(kmc.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + kmc.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
+                    string filePath = ArticlePath(news.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + news.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
                     if (filePath != null)
                     {
-                        StreamWriter k = File.CreateText(filePath);
-                        k.Write(sk);
-                        k.Close();
+                        StreamWriter writer = File.CreateText(filePath);
+                        writer.Write(page);
+                        writer.Close();
                     }
                 }
             }
