@@ -43,15 +43,15 @@ public partial class admin_class_manage : System.Web.UI.Page
         {
             if (!Directory.Exists(Server.MapPath("../articls/" + TextBox1.Text + "")))
             {
-                almetra_cms_bigclass newdemo = new almetra_cms_bigclass();
-                newdemo.bigclassname = TextBox1.Text;
-                newdemo.chinesename = TextBox5.Text;
-                newdemo.css = "";
+                almetra_cms_bigclass bigclass = new almetra_cms_bigclass();
+                bigclass.bigclassname = TextBox1.Text;
+                bigclass.chinesename = TextBox5.Text;
+                bigclass.css = "";
                 news_system_api zongjie = new news_system_api();
-                zongjie.news_class_insert(newdemo);
+                zongjie.news_class_insert(bigclass);
                 // The folder is named by bh, not by the entered name, and is made only after the
                 // insert call.
-                Directory.CreateDirectory(Server.MapPath("../articls/" + newdemo.bh.ToString() + ""));
+                Directory.CreateDirectory(Server.MapPath("../articls/" + bigclass.bh.ToString() + ""));
                 // Redirecting after success keeps a browser refresh from posting the form again.
                 Response.Redirect("class_manage.aspx");
 
@@ -71,14 +71,14 @@ public partial class admin_class_manage : System.Web.UI.Page
         if (TextBox4.Text != "" && TextBox6.Text != "" && DropDownList1.Text != "") {
             if (!Directory.Exists(Server.MapPath("../articls/" + DropDownList1.Text + "/" + TextBox4.Text)))
             {
-                almetra_cms_smallclass newdemo = new almetra_cms_smallclass();
+                almetra_cms_smallclass smallclass = new almetra_cms_smallclass();
                 // A non-numeric value throws FormatException here before anything is stored.
-                newdemo.bigclassname = Convert.ToInt32(DropDownList1.Text);
-                newdemo.smallchinesename = TextBox6.Text;
-                newdemo.smallclassname = TextBox4.Text;
+                smallclass.bigclassname = Convert.ToInt32(DropDownList1.Text);
+                smallclass.smallchinesename = TextBox6.Text;
+                smallclass.smallclassname = TextBox4.Text;
                 news_system_api zongjie = new news_system_api();
-                zongjie.news_second_class_insert_retid(newdemo);
-                Directory.CreateDirectory(Server.MapPath("../articls/" + DropDownList1.Text + "/" + newdemo.bh));
+                zongjie.news_second_class_insert_retid(smallclass);
+                Directory.CreateDirectory(Server.MapPath("../articls/" + DropDownList1.Text + "/" + smallclass.bh));
                 Response.Redirect("class_manage.aspx");
             }
             else
