@@ -19,7 +19,7 @@ public partial class cydavel_admin_news_class_modi : System.Web.UI.Page
             Response.Redirect("default.aspx");
         }
 
-        if ((string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString())) || (string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString())) || (string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString())) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
+        if ((string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value)) || (string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value)) || (string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value)) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
 
             Response.Redirect("default.aspx");
