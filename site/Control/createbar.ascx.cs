@@ -25,7 +25,7 @@ public class Control_createbar : System.Web.UI.UserControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null || Request.Cookies["money"] == null || Request.Cookies["username"].Value.ToString() == "匿名"
+        if (Request.Cookies["username"] == null || Request.Cookies["bh"] == null || Request.Cookies["money"] == null || Request.Cookies["username"].Value == "匿名"
             || !new Privirix.SystemCmsBLL.System_user().check_login(Server.UrlDecode(Request.Cookies["username"].Value), Request.Cookies["userpw"] == null ? null : Request.Cookies["userpw"].Value, Request.Cookies["bh"].Value))
         {
             Response.Redirect("/login.aspx?returl=/post/creatbar.aspx");
@@ -46,13 +46,13 @@ public class Control_createbar : System.Web.UI.UserControl
         if (myfile.Value != "" && Label1.Text != "true")
         {
             String fullName = myfile.PostedFile.FileName;
-            int EndLenth = fullName.LastIndexOf(".");
-            if (EndLenth < 0)
+            int dotIndex = fullName.LastIndexOf(".");
+            if (dotIndex < 0)
             {
                 Label3.Text = "上传文件出错,并不是允许的图片文件类型";
                 return;
             }
-            string Ftype = fullName.Substring(EndLenth);
+            string Ftype = fullName.Substring(dotIndex);
             if (Ftype != ".jpg" && Ftype != ".gif" && Ftype != ".png")
             {
                 Label3.Text = "上传文件出错,并不是允许的图片文件类型";
