@@ -38,7 +38,7 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
         }
         else
         {
-            if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) &&  string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()))
+            if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) &&  string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value) && string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value))
             {
                 if (!IsPostBack)
                 {
@@ -80,10 +80,10 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
             {
                
                 System_user user = new System_user();
-                almetra_cms_usertete username = new almetra_cms_usertete();
-                username.name = TextBox1.Text;
-                username.password = TextBox2.Text;
-                if (user.login(username))
+                almetra_cms_usertete account = new almetra_cms_usertete();
+                account.name = TextBox1.Text;
+                account.password = TextBox2.Text;
+                if (user.login(account))
                 {
                     // 加入cookies
                     // admin
@@ -93,11 +93,11 @@ public class cydavel_admin_get_your_passport : System.Web.UI.Page
                     Response.AppendCookie(ha);
                     // pw: the stored hash, not the password itself
                     HttpCookie hap = new HttpCookie("almetra_blog_pw");
-                    hap.Value = FormsAuthentication.HashPasswordForStoringInConfigFile(username.password, "MD5");
+                    hap.Value = FormsAuthentication.HashPasswordForStoringInConfigFile(account.password, "MD5");
                     hap.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(hap);
                     HttpCookie hapz = new HttpCookie("almetra_blog_bh");
-                    hapz.Value = username.bh.ToString();
+                    hapz.Value = account.bh.ToString();
                     hapz.Expires = DateTime.Now.AddDays(5);
                     Response.AppendCookie(hapz);
                     
