@@ -44,11 +44,11 @@ using Privirix.SystemCms;
                     if (Convert.ToInt32(user.money) > 0 && Convert.ToInt32(user.money) - 5 > 0)
                     {
                         user.resign_money_update(user.bh, -5);
-                        int newmency = Convert.ToInt32(user.money) - 5;
-                        HttpCookie oCookieZ1 = new HttpCookie("money");
-                        oCookieZ1.Value = newmency.ToString();
-                        oCookieZ1.Expires = DateTime.Now.AddDays(10);
-                        Response.AppendCookie(oCookieZ1);
+                        int newMoney = Convert.ToInt32(user.money) - 5;
+                        HttpCookie moneyCookie = new HttpCookie("money");
+                        moneyCookie.Value = newMoney.ToString();
+                        moneyCookie.Expires = DateTime.Now.AddDays(10);
+                        Response.AppendCookie(moneyCookie);
 
                         Response.Redirect(PlaceUrl);
                     }
