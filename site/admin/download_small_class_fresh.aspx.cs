@@ -28,7 +28,7 @@ public partial class admin_download_small_class_fresh : System.Web.UI.Page
         // must exist, or ToString throws.
         if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() == "1")
         {
-            string know, knows;
+            string pageText, infor;
             SqlConnection myconn3 = db.CreateConnection();
             myconn3.Open();
             string sql3 = "select * from almetra_cms_example";
@@ -46,32 +46,32 @@ public partial class admin_download_small_class_fresh : System.Web.UI.Page
             int toi = apt4.Fill(ds4, "cc");
             for (int j = 0; j < toi; j++)
             {
-                knows = ds4.Tables["cc"].Rows[j]["infor"].ToString();
-                knows = Regex.Replace(knows, @"dorbeno", "'");
+                infor = ds4.Tables["cc"].Rows[j]["infor"].ToString();
+                infor = Regex.Replace(infor, @"dorbeno", "'");
                 // The page template is read from the second row of almetra_cms_example, so that
                 // table needs at least two rows.
-                know = ds3.Tables["bb"].Rows[1]["example"].ToString();
-                know = Regex.Replace(know, @"E_name", ds4.Tables["cc"].Rows[j]["name"].ToString());
-                know = Regex.Replace(know, @"E_pic", ds4.Tables["cc"].Rows[j]["pic"].ToString());
+                pageText = ds3.Tables["bb"].Rows[1]["example"].ToString();
+                pageText = Regex.Replace(pageText, @"E_name", ds4.Tables["cc"].Rows[j]["name"].ToString());
+                pageText = Regex.Replace(pageText, @"E_pic", ds4.Tables["cc"].Rows[j]["pic"].ToString());
                 // Content goes in before the later tokens are replaced, so any E_place, E_now or
                 // E_num text inside the content is replaced too.
-                know = Regex.Replace(know, @"E_infor", knows);
-                know = Regex.Replace(know, @"E_bigclassname", ds4.Tables["cc"].Rows[j]["bigclassname"].ToString());
-                know = Regex.Replace(know, @"E_place", ds4.Tables["cc"].Rows[j]["place"].ToString());
-                know = Regex.Replace(know, @"E_now", ds4.Tables["cc"].Rows[j]["time"].ToString());
-                know = Regex.Replace(know, @"E_num", ds4.Tables["cc"].Rows[j]["bh"].ToString());
+                pageText = Regex.Replace(pageText, @"E_infor", infor);
+                pageText = Regex.Replace(pageText, @"E_bigclassname", ds4.Tables["cc"].Rows[j]["bigclassname"].ToString());
+                pageText = Regex.Replace(pageText, @"E_place", ds4.Tables["cc"].Rows[j]["place"].ToString());
+                pageText = Regex.Replace(pageText, @"E_now", ds4.Tables["cc"].Rows[j]["time"].ToString());
+                pageText = Regex.Replace(pageText, @"E_num", ds4.Tables["cc"].Rows[j]["bh"].ToString());
                 // With no subcategory the page goes straight under the main category folder. The
                 // folder must already exist, and File.CreateText overwrites any existing page.
                 if (ds4.Tables["cc"].Rows[j]["smallclassname"].ToString() != "")
                 {
                     StreamWriter sw1 = File.CreateText(Server.MapPath("../downloads/" + ds4.Tables["cc"].Rows[j]["bigclassname"].ToString() + "/" + ds4.Tables["cc"].Rows[j]["smallclassname"].ToString() + "/" + ds4.Tables["cc"].Rows[j]["bh"].ToString() + ".aspx"));
-                    sw1.Write(know);
+                    sw1.Write(pageText);
                     sw1.Close();
                 }
                 else
                 {
                     StreamWriter sw2 = File.CreateText(Server.MapPath("../downloads/" + ds4.Tables["cc"].Rows[j]["bigclassname"].ToString() + "/" + ds4.Tables["cc"].Rows[j]["bh"].ToString() + ".aspx"));
-                    sw2.Write(know);
+                    sw2.Write(pageText);
                     sw2.Close();
                 }
             }
