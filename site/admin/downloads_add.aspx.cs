@@ -35,10 +35,9 @@ public partial class admin_downloads_add : System.Web.UI.Page
         {
             try
             {
-                String TextBox11;
-                String TextBox10;
-                TextBox11 = FCKeditor1.Value;
-                TextBox10 = Format(FCKeditor1.Value);
+                String infor;
+                infor = FCKeditor1.Value;
+                Format(FCKeditor1.Value);
                 almetra_cms_downloads downloads_mod = new almetra_cms_downloads();
                 downloads_mod.name = Format(TextBox1.Text);
                 // A non-numeric big class throws here, which sends control to the catch that asks
@@ -60,7 +59,7 @@ public partial class admin_downloads_add : System.Web.UI.Page
                 downloads_mod.leixing = TextBox6.Text;
                 downloads_mod.dengji = TextBox7.Text;
                 downloads_mod.place = TextBox8.Text;
-                downloads_mod.infor = TextBox11;
+                downloads_mod.infor = infor;
                 downloads_mod.zhaiyao = TextBox9.Text;
                 download_system_api download_api = new download_system_api();
                 if (DropDownList2.Text == "" || DropDownList3.Text == "0")
@@ -75,7 +74,7 @@ public partial class admin_downloads_add : System.Web.UI.Page
                 // bh is read only after the insert call, and it becomes the static page's file
                 // name.
                 download_api.get_download_template(downloads_mod, example_mod);
-                String a = example_mod.example;
+                String pageText = example_mod.example;
                 String bh = downloads_mod.bh.ToString();
                 // If the "active" setting is absent, ToString on null throws and the outer catch
                 // shows the error label.
@@ -87,13 +86,13 @@ public partial class admin_downloads_add : System.Web.UI.Page
                     if (DropDownList2.Text == "" || DropDownList3.Text == "0")
                     {
                         StreamWriter sw = System.IO.File.CreateText(DownloadPagePath(DropDownList1.Text + "/" + bh + ".aspx"));
-                        sw.Write(a);
+                        sw.Write(pageText);
                         sw.Close();
                     }
                     else
                     {
                         StreamWriter sw1 = System.IO.File.CreateText(DownloadPagePath(DropDownList1.Text + "/" + DropDownList2.Text + "/" + bh + ".aspx"));
-                        sw1.Write(a);
+                        sw1.Write(pageText);
                         sw1.Close();
                     }
                 }
@@ -101,7 +100,7 @@ public partial class admin_downloads_add : System.Web.UI.Page
                 diary_mod.name = Session["almetra_admin"].ToString();
                 diary_mod.actiontime = System.DateTime.Now;
                 diary_mod.action = Session["almetra_admin"].ToString() + "成功的增加了下载新闻";
-                diary_mod.ip = Page.Request.UserHostAddress.ToString();
+                diary_mod.ip = Page.Request.UserHostAddress;
                 diary_system_api diary_api = new diary_system_api();
                 diary_api.diary_insert(diary_mod);
                 Response.Redirect("downloads_manage.aspx?bigclassname=" + DropDownList1.Text + "");
@@ -139,7 +138,7 @@ public partial class admin_downloads_add : System.Web.UI.Page
                 diary_mod.name = Session["almetra_admin"].ToString();
                 diary_mod.actiontime = System.DateTime.Now;
                 diary_mod.action = Session["almetra_admin"].ToString() + "上传了路径为" + TextBox4.Text + "的下载类文件";
-                diary_mod.ip = Page.Request.UserHostAddress.ToString();
+                diary_mod.ip = Page.Request.UserHostAddress;
                 diary_system_api diary_api = new diary_system_api();
                 diary_api.diary_insert(diary_mod);
             }
