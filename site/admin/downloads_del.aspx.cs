@@ -28,8 +28,8 @@ public partial class admin_downloads_del : System.Web.UI.Page
         // A missing bh converts to 0, and a non-numeric bh throws FormatException before anything
         // is deleted.
         m.bh = Convert.ToInt32(bh);
-        download_system_api a = new download_system_api();
-        a.del_download(m);
+        download_system_api download_api = new download_system_api();
+        download_api.del_download(m);
         //删除生成的页面
         if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() == "1")
         {
@@ -54,14 +54,14 @@ public partial class admin_downloads_del : System.Web.UI.Page
         }
         //写日记
 
-        almetra_cms_diary diarykk = new almetra_cms_diary();
-        diarykk.name = Session["almetra_admin"].ToString();
-        diarykk.actiontime = DateTime.Now;
-        diarykk.action = Session["almetra_admin"].ToString() + "成功的删除了下载新闻";
-        diarykk.ip = this.Page.Request.UserHostAddress.ToString();
+        almetra_cms_diary diary_mod = new almetra_cms_diary();
+        diary_mod.name = Session["almetra_admin"].ToString();
+        diary_mod.actiontime = DateTime.Now;
+        diary_mod.action = Session["almetra_admin"].ToString() + "成功的删除了下载新闻";
+        diary_mod.ip = this.Page.Request.UserHostAddress;
 
-        diary_system_api businesscc = new diary_system_api();
-        businesscc.diary_insert(diarykk);
+        diary_system_api diary_api = new diary_system_api();
+        diary_api.diary_insert(diary_mod);
         Response.Redirect("downloads_manage.aspx?bigclassname=" + bigclassname + "");
     }
 
