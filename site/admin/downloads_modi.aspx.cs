@@ -43,7 +43,7 @@ public partial class admin_downloads_modi : System.Web.UI.Page
     /// </summary>
     private string MapDownloadPath(string relative)
     {
-        // The trailing separator is needed for the prefix check at 46, so a sibling folder whose
+        // The trailing separator is needed for the prefix check below, so a sibling folder whose
         // name merely starts with "downloads" cannot pass.
         string baseDir = Path.GetFullPath(Server.MapPath("../downloads/"));
         if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
@@ -132,7 +132,7 @@ public partial class admin_downloads_modi : System.Web.UI.Page
             dow_ent.smallclassname = DropDownList2.Text == "" ? 0 : Convert.ToInt32(DropDownList2.Text);//小类
             dow_ent.bh = Convert.ToInt32(TextBox10.Text);
             // An empty second-level list or a "0" choice in DropDownList3 means no second-level
-            // class, overriding any value read at 119.
+            // class, overriding the value taken from DropDownList2 above.
             if (DropDownList2.Text == "" || DropDownList3.Text == "0")//判断是否有二级分类
             {
                 dow_ent.smallclassname = 0;
