@@ -18,15 +18,15 @@ public partial class Admin_file_editor : System.Web.UI.Page
             Response.Redirect("get_your_passport.aspx");
         }
 
-        quanxian_system_api aa = new quanxian_system_api();
-        if (aa.check_page("file_editor.aspx", Session["pageset"].ToString()))
+        quanxian_system_api quanxian = new quanxian_system_api();
+        if (quanxian.check_page("file_editor.aspx", Session["pageset"].ToString()))
         {
             Response.Redirect("information.aspx?in=wrong&returnurl=file_editor.aspx");
         }
         // 只在首次打开时列出根目录;回发时列表和计数由视图状态保留,各按钮自行重新列出
         if (!IsPostBack)
         {
-            forFileLength(Server.MapPath("../"));
+            ListFolder(Server.MapPath("../"));
         }
         if (Label4.Text != "../")
         {
@@ -40,7 +40,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
 
     #region 方法区
     //循环读出所有文件夹和文件
-    private void forFileLength(string path)
+    private void ListFolder(string path)
     {
         DirectoryInfo dir = new DirectoryInfo(path);
         int dic = 0; int fil = 0;
@@ -50,9 +50,9 @@ public partial class Admin_file_editor : System.Web.UI.Page
             dic = dic + 1;
         }
 
-        foreach (var dicinfo in dir.GetFiles())
+        foreach (var fileinfo in dir.GetFiles())
         {
-            ListBox1.Items.Add(dicinfo.Name);
+            ListBox1.Items.Add(fileinfo.Name);
             fil = fil + 1;
         }
 
@@ -67,12 +67,12 @@ public partial class Admin_file_editor : System.Web.UI.Page
         try
         {
             int i = filename.LastIndexOf(".");
-            string a = filename.Substring(i);
+            string suffix = filename.Substring(i);
 
-            if (a== ".txt" || a == ".html" || a == ".htm" || a == ".asp" || a== ".aspx" || a== ".php" || a== ".jsp" || a== ".cs" || a== ".config"
-                || a == ".ascx" || a == ".css" || a == ".shtm" || a == ".shtml" || a == ".hta" || a == ".htc" || a == ".ascx"
-                || a == ".as" || a == ".asc" || a == ".asr" || a == ".xml" || a == ".xsl" || a == ".ascx" || a == ".jsf" || a == ".jst"
-                || a == ".java" || a == ".c" || a == ".cpp" || a == ".wml"|| a == ".js")
+            if (suffix== ".txt" || suffix == ".html" || suffix == ".htm" || suffix == ".asp" || suffix== ".aspx" || suffix== ".php" || suffix== ".jsp" || suffix== ".cs" || suffix== ".config"
+                || suffix == ".ascx" || suffix == ".css" || suffix == ".shtm" || suffix == ".shtml" || suffix == ".hta" || suffix == ".htc" || suffix == ".ascx"
+                || suffix == ".as" || suffix == ".asc" || suffix == ".asr" || suffix == ".xml" || suffix == ".xsl" || suffix == ".ascx" || suffix == ".jsf" || suffix == ".jst"
+                || suffix == ".java" || suffix == ".c" || suffix == ".cpp" || suffix == ".wml"|| suffix == ".js")
                 return true;
             else
                 return false;
@@ -100,7 +100,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
     {
         try
         {
-            string type = ListBox1.SelectedValue.ToString();
+            string type = ListBox1.SelectedValue;
             Label5.Text = type;
             if (type != "" || type != null)
             {
@@ -111,7 +111,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
                         //获取选择相应的文件名
                         string MyFileName = Label4.Text + "/" + Label5.Text;
                         ListBox1.Items.Clear();
-                        forFileLength(Server.MapPath(Label4.Text));  //获取相关文件夹下的子文件夹
+                        ListFolder(Server.MapPath(Label4.Text));  //获取相关文件夹下的子文件夹
                         StreamReader yourstream = System.IO.File.OpenText(Server.MapPath(MyFileName));
                         TextBox1.Text = yourstream.ReadToEnd();
                         yourstream.Close();
@@ -122,7 +122,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
                     else
                     {
                         ListBox1.Items.Clear();
-                        forFileLength(Server.MapPath(Label4.Text));
+                        ListFolder(Server.MapPath(Label4.Text));
                         TextBox1.Text = "不能对未指定的文件后缀名文件进行读取,你可以尝试修改txt,html,htm,aspx,aspx.cs,java,cpp,jst脚本文件等文件";
                     }
 
@@ -147,15 +147,15 @@ public partial class Admin_file_editor : System.Web.UI.Page
                     }
 
                     Button2.Visible = true;
-                    forFileLength(Server.MapPath(MyFileName));  //获取相关文件夹下的子文件夹
+                    ListFolder(Server.MapPath(MyFileName));  //获取相关文件夹下的子文件夹
                     TextBox1.Text = "";
                 }
                 Label3.Text = type;
             }
         }
-        catch (Exception xxs)
+        catch (Exception ex)
         {
-            TextBox1.Text = xxs.ToString();
+            TextBox1.Text = ex.ToString();
         }
     }
 
@@ -165,10 +165,10 @@ public partial class Admin_file_editor : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int i = Label4.Text.LastIndexOf("/");
-        string xx = Label4.Text.Substring(0, i).ToString();
-        if (xx.Contains("/"))
+        string parentPath = Label4.Text.Substring(0, i);
+        if (parentPath.Contains("/"))
         {
-            Label4.Text = Label4.Text.Substring(0, i).ToString();
+            Label4.Text = Label4.Text.Substring(0, i);
         }
         else
         {
@@ -176,7 +176,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
         }
         ListBox1.Items.Clear();
         TextBox1.Text = "";
-        forFileLength(Server.MapPath(Label4.Text));  //获取相关文件夹下的子文件夹
+        ListFolder(Server.MapPath(Label4.Text));  //获取相关文件夹下的子文件夹
         Button3.Visible = false;
         Button4.Visible = false;
         Button5.Visible = false;
@@ -208,7 +208,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
         else
         {
             ListBox1.Items.Clear();
-            forFileLength(Server.MapPath(Label4.Text));
+            ListFolder(Server.MapPath(Label4.Text));
             TextBox1.Text = "不能对未指定的文件后缀名文件进行读取,你可以尝试修改txt,html,htm,aspx,aspx.cs,java,cpp,jst脚本文件等文件";
         }
 
@@ -241,7 +241,7 @@ public partial class Admin_file_editor : System.Web.UI.Page
         else
         {
             ListBox1.Items.Clear();
-            forFileLength(Server.MapPath(Label4.Text));
+            ListFolder(Server.MapPath(Label4.Text));
             TextBox1.Text = "不能对未指定的文件后缀名文件进行读取,你可以尝试修改txt,html,htm,aspx,aspx.cs,java,cpp,jst脚本文件等文件";
         }
 
@@ -254,14 +254,14 @@ public partial class Admin_file_editor : System.Web.UI.Page
         if (ifcan(Label5.Text))   //允许编辑管理的文件后缀名
         {
             ListBox1.Items.Clear();
-            forFileLength(Server.MapPath(Label4.Text));
+            ListFolder(Server.MapPath(Label4.Text));
             Div1.Visible = false;
             Div2.Visible = false;
         }
         else
         {
             ListBox1.Items.Clear();
-            forFileLength(Server.MapPath(Label4.Text));
+            ListFolder(Server.MapPath(Label4.Text));
             TextBox1.Text = "不能对未指定的文件后缀名文件进行读取,你可以尝试修改txt,html,htm,aspx,aspx.cs,java,cpp,jst脚本文件等文件";
         }
 
@@ -291,14 +291,14 @@ public partial class Admin_file_editor : System.Web.UI.Page
             {
                 Directory.CreateDirectory(Server.MapPath(MyFileName));
                 ListBox1.Items.Clear();
-                forFileLength(Server.MapPath(Label4.Text));
+                ListFolder(Server.MapPath(Label4.Text));
                 Div2.Visible = false;
             }
             catch
             {
                 Label7.Text = "有相同的文件或创建错误";
                 ListBox1.Items.Clear();
-                forFileLength(Server.MapPath(Label4.Text));
+                ListFolder(Server.MapPath(Label4.Text));
                 Div2.Visible = false;
             }
         }
@@ -322,20 +322,20 @@ public partial class Admin_file_editor : System.Web.UI.Page
     /// </summary>
     protected void Button9_Click(object sender, EventArgs e)
     {
-        if (ListBox1.SelectedValue.ToString() == "" || ListBox1.SelectedValue.ToString() == null)
+        if (ListBox1.SelectedValue == "" || ListBox1.SelectedValue == null)
         {
             Response.Redirect("system_check.aspx?infor=error&ee=" + Server.HtmlEncode("请选择文件夹名称") + "&returl=file_editor.aspx");
             return;
         }
 
-        if (ListBox1.SelectedValue.ToString().Contains("."))
+        if (ListBox1.SelectedValue.Contains("."))
         {
             Response.Redirect("system_check.aspx?infor=error&ee=" + Server.HtmlEncode("无法删除文件") + "&returl=file_editor.aspx");
             return;
         }
 
-        if (ListBox1.SelectedValue.ToString() == "admin" || ListBox1.SelectedValue.ToString() == "articls"
-            || ListBox1.SelectedValue.ToString() == "blog")
+        if (ListBox1.SelectedValue == "admin" || ListBox1.SelectedValue == "articls"
+            || ListBox1.SelectedValue == "blog")
         {
             Response.Redirect("system_check.aspx?infor=error&ee=" + Server.HtmlEncode("无法删除系统文件夹") + "&returl=file_editor.aspx");
             return;
@@ -344,11 +344,11 @@ public partial class Admin_file_editor : System.Web.UI.Page
         string MyFileName;
         if (Label4.Text != "../")
         {
-            MyFileName = Label4.Text + "/" + ListBox1.SelectedValue.ToString();
+            MyFileName = Label4.Text + "/" + ListBox1.SelectedValue;
         }
         else
         {
-            MyFileName = Label4.Text + ListBox1.SelectedValue.ToString();
+            MyFileName = Label4.Text + ListBox1.SelectedValue;
         }
 
         if (MyFileName == "../")
