@@ -48,8 +48,8 @@ public class admin_friends_manage : System.Web.UI.Page, IRequiresSessionState
         newfriend.lianjie_infor = TextBox2.Text;
         newfriend.lianjie_url = TextBox3.Text;
         newfriend.lianjie_pic = TextBox4.Text;
-        friend_system_api news = new friend_system_api();
-        news.friend_insert(newfriend);
+        friend_system_api friend_api = new friend_system_api();
+        friend_api.friend_insert(newfriend);
         Response.Redirect("friends_manage.aspx");
     }
     protected void Button7_Click(object sender, EventArgs e)
