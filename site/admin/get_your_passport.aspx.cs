@@ -72,7 +72,7 @@ public partial class admin_get_your_passport : System.Web.UI.Page
                 diary.actiontime = DateTime.Now;
                 diary.action = TextBox1.Text + "尝试登陆,并成功登陆";
 
-                diary.ip = this.Page.Request.UserHostAddress.ToString();
+                diary.ip = this.Page.Request.UserHostAddress;
 
                 diary_system_api diarybll = new diary_system_api();
                 diarybll.diary_insert(diary);
@@ -89,24 +89,24 @@ public partial class admin_get_your_passport : System.Web.UI.Page
                 diary2.actiontime = DateTime.Now;
                 diary2.action = TextBox1.Text + "尝试登陆,无法登陆";
 
-                diary2.ip = this.Page.Request.UserHostAddress.ToString();
+                diary2.ip = this.Page.Request.UserHostAddress;
 
                 diary_system_api diarybll2 = new diary_system_api();
                 diarybll2.diary_insert(diary2);
 
                 // The address and name are encoded because they come from the request.
-                Label1.Text = "来自" + HttpUtility.HtmlEncode(this.Page.Request.UserHostAddress.ToString()) + "的" + HttpUtility.HtmlEncode(TextBox1.Text) + " 您的用户名或密码必须填写或查看是否含有非法字符.";
+                Label1.Text = "来自" + HttpUtility.HtmlEncode(this.Page.Request.UserHostAddress) + "的" + HttpUtility.HtmlEncode(TextBox1.Text) + " 您的用户名或密码必须填写或查看是否含有非法字符.";
             }
         }
         else
         {
-            Label1.Text = "来自" + HttpUtility.HtmlEncode(this.Page.Request.UserHostAddress.ToString()) + "的" + HttpUtility.HtmlEncode(TextBox1.Text) + " 您的用户名或密码必须填写或查看是否含有非法字符@#.";
+            Label1.Text = "来自" + HttpUtility.HtmlEncode(this.Page.Request.UserHostAddress) + "的" + HttpUtility.HtmlEncode(TextBox1.Text) + " 您的用户名或密码必须填写或查看是否含有非法字符@#.";
             almetra_cms_diary diary1 = new almetra_cms_diary();
 
             diary1.name = TextBox1.Text;
             diary1.actiontime = DateTime.Now;
             diary1.action = TextBox1.Text + "尝试登陆,无法登陆";
-            diary1.ip = this.Page.Request.UserHostAddress.ToString();
+            diary1.ip = this.Page.Request.UserHostAddress;
 
             diary_system_api diarybll1 = new diary_system_api();
             diarybll1.diary_insert(diary1);
