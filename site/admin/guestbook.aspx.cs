@@ -8,7 +8,7 @@ public class admin_guestbook : System.Web.UI.Page
     {
         string UserImage;
 
-        string my_phone =
+        string my_name =
             Format(Request["Text1"]);
         string my_message =
              Format(Request["TextArea1"]);
@@ -88,7 +88,7 @@ public class admin_guestbook : System.Web.UI.Page
                         (my_news.bh + ".html"));
                 }
 
-                my_news.news_guestbook_insert(my_phone,
+                my_news.news_guestbook_insert(my_name,
                     my_message,
                     my_bh,
                     UserImage);
