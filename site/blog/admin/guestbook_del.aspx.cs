@@ -17,16 +17,16 @@ public partial class cydavel_admin_guestbook_del : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");
         }
-        if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString()) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
+        if (String.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value) || String.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             Response.Redirect("default.aspx");
         }
-        string new_bh = Request.QueryString["bh"];; //删除的编号
+        string bh = Request.QueryString["bh"];; //删除的编号
         almetra_blog_news modelnews = new almetra_blog_news();
-        modelnews.bh = Convert.ToInt32(new_bh);
+        modelnews.bh = Convert.ToInt32(bh);
         blog_system_api ap = new blog_system_api();
 
-        ap.blog_guestbook_del(new_bh);
+        ap.blog_guestbook_del(bh);
         Response.Redirect("guestbook_manage.aspx");
 
     }
