@@ -20,16 +20,16 @@ public partial class admin_guestbook_del : System.Web.UI.Page
         string bh = Request.QueryString["bh"];
         almetra_cms_gbook gbook=new almetra_cms_gbook();
         gbook.bh = Convert.ToInt32(bh);
-        news_system_api gbook1=new news_system_api();
-        gbook1.news_guestbook_del(gbook);
+        news_system_api news_api=new news_system_api();
+        news_api.news_guestbook_del(gbook);
 
         almetra_cms_diary diary=new almetra_cms_diary();
         diary.name = Session["almetra_admin"].ToString();
         diary.actiontime = DateTime.Now;
         diary.action = Session["almetra_admin"].ToString() + "删除了新闻评论";
-        diary.ip = Page.Request.UserHostAddress.ToString();
-        diary_system_api diary1=new diary_system_api();
-        diary1.diary_insert(diary);
+        diary.ip = Page.Request.UserHostAddress;
+        diary_system_api diary_api=new diary_system_api();
+        diary_api.diary_insert(diary);
 
         Response.Redirect("guestbook_manage.aspx");
     }
