@@ -103,9 +103,9 @@ public class install_install : System.Web.UI.Page
                     succesenow.Visible = true;
                     SendMail(TextBox1.Text,"Privirix Teamsuit!1.1.0", "", "http://" + Request.ServerVariables["SERVER_NAME"], TextBox1.Text);
                 }
-                catch (Exception s)
+                catch (Exception ex)
                 {
-                    Label1.Text = s.ToString();
+                    Label1.Text = ex.ToString();
                     Button4.Visible = true;
                 }
             }
@@ -403,7 +403,7 @@ public class install_install : System.Web.UI.Page
     /// <summary>
     /// 发送邮件
     /// </summary>
-    private bool SendMail(String recevie, String content, String uurl, string url,string name)
+    private bool SendMail(String recipient, String content, String uurl, string url,string name)
     {
         try
         {
