@@ -13,7 +13,7 @@ public partial class know_reply : System.Web.UI.Page
     {
         string image;
         string name = Format(Request["Text1"]);
-        string KeyIndexURL = LocalUrl(Request["Hidden1"]);
+        string returnUrl = LocalUrl(Request["Hidden1"]);
         
         string data = Format(Request["TextArea1"]);
         string id = Request.QueryString["bh"];
@@ -37,7 +37,7 @@ public partial class know_reply : System.Web.UI.Page
         //判断填写格式，防止恶意发回贴输入
         if (Request.QueryString["bh"] == "" || Request["Text1"] == "" || Request["TextArea1"] == "")
         {
-            Response.Redirect(KeyIndexURL);
+            Response.Redirect(returnUrl);
         }
         else
         {
@@ -53,7 +53,7 @@ public partial class know_reply : System.Web.UI.Page
                     new SqlParameter("@pic", image ?? "")
                 };
                 SQLHelper.ExecNonQuery(InsertSQLText, parameters);
-                Response.Redirect(KeyIndexURL);
+                Response.Redirect(returnUrl);
             }
             catch (Exception ex)
             {
