@@ -27,12 +27,12 @@ public partial class admin_know_template_fresh : System.Web.UI.Page
             Response.Redirect("get_your_passport.aspx");
         }
 
-        string s1;
-        string s2;
+        string pageText;
+        string template;
         StreamReader sr1 = File.OpenText(Server.MapPath("../zhidao/template.aspx"));
-        s1 = sr1.ReadToEnd();
-        // s2 keeps the untouched template so each question can start from a fresh copy.
-        s2 = s1;
+        pageText = sr1.ReadToEnd();
+        // template keeps the untouched text so each question can start from a fresh copy.
+        template = pageText;
         sr1.Close();
 
         SqlConnection conn = db.CreateConnection();
@@ -48,23 +48,23 @@ public partial class admin_know_template_fresh : System.Web.UI.Page
         {
             // Start from the clean template, because the previous row's replacements removed the
             // E_ markers.
-            s1 = s2;
+            pageText = template;
             // Values are HTML-encoded before insertion so stored text shows as text in the page.
-            s1 = Regex.Replace(s1, "E_title", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["title"].ToString())); 
-            s1 = Regex.Replace(s1, "E_money", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["money"].ToString())); 
-            s1 = Regex.Replace(s1, "E_bc", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["bigclassname"].ToString()));
-            s1 = Regex.Replace(s1, "E_sc", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["smallclassname"].ToString()));
-            s1 = Regex.Replace(s1, "E_now", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["time"].ToString()));
-            s1 = Regex.Replace(s1, "E_content", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["content"].ToString()));
-            s1 = Regex.Replace(s1, "E_num", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["bh"].ToString()));
-            s1 = Regex.Replace(s1, "E_user", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["username"].ToString()));
+            pageText = Regex.Replace(pageText, "E_title", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["title"].ToString())); 
+            pageText = Regex.Replace(pageText, "E_money", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["money"].ToString())); 
+            pageText = Regex.Replace(pageText, "E_bc", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["bigclassname"].ToString()));
+            pageText = Regex.Replace(pageText, "E_sc", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["smallclassname"].ToString()));
+            pageText = Regex.Replace(pageText, "E_now", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["time"].ToString()));
+            pageText = Regex.Replace(pageText, "E_content", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["content"].ToString()));
+            pageText = Regex.Replace(pageText, "E_num", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["bh"].ToString()));
+            pageText = Regex.Replace(pageText, "E_user", HttpUtility.HtmlEncode(ds.Tables["bb"].Rows[i]["username"].ToString()));
 
             // Writes to question/<bigclassname>/<smallclassname>/<bh>.aspx. CreateText overwrites
             // an existing page, and the folder must already exist.
             StreamWriter sw1 = File.CreateText(Server.MapPath("../question/" + ds.Tables["bb"].Rows[i]["bigclassname"].ToString() + "/"
                                                   + ds.Tables["bb"].Rows[i]["smallclassname"].ToString() + "/"
                                                   + ds.Tables["bb"].Rows[i]["bh"].ToString() + ".aspx"));
-           sw1.Write(s1);
+           sw1.Write(pageText);
             sw1.Close();
 
         }
