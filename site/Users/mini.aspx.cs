@@ -47,7 +47,7 @@ public partial class Users_mini : System.Web.UI.Page
         }
         Privirix.SystemBlogModel.almetra_blog_mini almetra_blog_mini = new Privirix.SystemBlogModel.almetra_blog_mini();
         Privirix.SystemBlogBll.blog_system_api blog_system_api = new Privirix.SystemBlogBll.blog_system_api();
-        almetra_blog_mini.username = HttpUtility.UrlDecode(Request.Cookies["username"].Value.ToString());
+        almetra_blog_mini.username = HttpUtility.UrlDecode(Request.Cookies["username"].Value);
         almetra_blog_mini.time = DateTime.Now;
         almetra_blog_mini.content = System.Text.RegularExpressions.Regex.Replace(TextBox1.Text, @"<(?!img)[\s\S]*?>", "");
         //保留的图片标签中去掉事件属性与 javascript: 地址
