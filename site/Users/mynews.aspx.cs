@@ -48,39 +48,39 @@ public partial class Users_mynews : System.Web.UI.Page
            
             
             TextBox9.Text.Replace(",", "");
-            almetra_cms_news brenewe = new almetra_cms_news();
-            brenewe.title = Format(TextBox1.Text);
-            brenewe.bigclassname = Convert.ToInt32(DropDownList1.Text);
-            brenewe.smallclass = DropDownList3.Text == "" ? 0 : Convert.ToInt32(DropDownList3.Text);
-            brenewe.url = TextBox2.Text;
-            brenewe.author = TextBox4.Text;
+            almetra_cms_news news = new almetra_cms_news();
+            news.title = Format(TextBox1.Text);
+            news.bigclassname = Convert.ToInt32(DropDownList1.Text);
+            news.smallclass = DropDownList3.Text == "" ? 0 : Convert.ToInt32(DropDownList3.Text);
+            news.url = TextBox2.Text;
+            news.author = TextBox4.Text;
 
-            brenewe.time = Convert.ToDateTime(TextBox3.Text);
-            brenewe.content = Format(strContent);
-            brenewe.color = DropDownList2.Text;
-            brenewe.ding = Convert.ToInt32(DropDownList5.Text);
+            news.time = Convert.ToDateTime(TextBox3.Text);
+            news.content = Format(strContent);
+            news.color = DropDownList2.Text;
+            news.ding = Convert.ToInt32(DropDownList5.Text);
 
-            brenewe.zhaiyao = TextBox9.Text;
-            brenewe.tag = "";
-            brenewe.xiangguan = "";
-            brenewe.smallclassname = "";
-            brenewe.usertete = "users";
+            news.zhaiyao = TextBox9.Text;
+            news.tag = "";
+            news.xiangguan = "";
+            news.smallclassname = "";
+            news.usertete = "users";
 
 
             news_system_api newsapi = new news_system_api();
             if(DropDownList3.Text=="" || DropDownList4.Text=="0")
             {
-               newsapi.insert_news_without_smallclass_returnid(brenewe);
+               newsapi.insert_news_without_smallclass_returnid(news);
             }
             else
             {
-               newsapi.insert_news_with_smallclass_returnid(brenewe);
+               newsapi.insert_news_with_smallclass_returnid(news);
             }
             
 
-            string revalue=brenewe.bh.ToString();
+            string newsId=news.bh.ToString();
             almetra_cms_example sn = new almetra_cms_example();
-            newsapi.get_news_template(brenewe, sn);
+            newsapi.get_news_template(news, sn);
             String newsexample = sn.example;
 
             if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() == "1")
@@ -88,11 +88,11 @@ public partial class Users_mynews : System.Web.UI.Page
                 StreamWriter sw;
                 if (DropDownList3.Text == "" || DropDownList4.Text == "0")
                 {
-                    sw = System.IO.File.CreateText(Server.MapPath("../articls/" + DropDownList1.Text + "/" + revalue + ".aspx"));
+                    sw = System.IO.File.CreateText(Server.MapPath("../articls/" + DropDownList1.Text + "/" + newsId + ".aspx"));
                 }
                 else
                 {
-                    sw = System.IO.File.CreateText(Server.MapPath("../articls/" + DropDownList1.Text + "/" + DropDownList3.Text + "/" + revalue + ".aspx"));
+                    sw = System.IO.File.CreateText(Server.MapPath("../articls/" + DropDownList1.Text + "/" + DropDownList3.Text + "/" + newsId + ".aspx"));
                 }
                 sw.Write(newsexample);
                 sw.Close();
