@@ -74,32 +74,32 @@ public partial class admin_news_add : System.Web.UI.Page
                 insert_content_string = Regex.Replace(insert_content_string, "'", "sqlquotemark");
 
 
-                almetra_cms_news insert_almetra_cms_blog = new almetra_cms_news();
-                insert_almetra_cms_blog.title = Format(TextBox1.Text);
-                insert_almetra_cms_blog.bigclassname = Convert.ToInt32(DropDownList1.Text);
+                almetra_cms_news insert_almetra_cms_news = new almetra_cms_news();
+                insert_almetra_cms_news.title = Format(TextBox1.Text);
+                insert_almetra_cms_news.bigclassname = Convert.ToInt32(DropDownList1.Text);
 
                 try
                 {
-                    insert_almetra_cms_blog.smallclass = Convert.ToInt32(DropDownList3.Text);  //添加这里注意一下，新闻小类可以为空
+                    insert_almetra_cms_news.smallclass = Convert.ToInt32(DropDownList3.Text);  //添加这里注意一下，新闻小类可以为空
                 }
                 catch
                 {
-                    insert_almetra_cms_blog.smallclass = 0;
+                    insert_almetra_cms_news.smallclass = 0;
                 }
 
-                insert_almetra_cms_blog.url = TextBox2.Text;
-                insert_almetra_cms_blog.author = TextBox4.Text;
-                insert_almetra_cms_blog.time = Convert.ToDateTime(TextBox3.Text);
-                insert_almetra_cms_blog.content = Format(insert_content_string);
-                insert_almetra_cms_blog.color = DropDownList2.Text;
+                insert_almetra_cms_news.url = TextBox2.Text;
+                insert_almetra_cms_news.author = TextBox4.Text;
+                insert_almetra_cms_news.time = Convert.ToDateTime(TextBox3.Text);
+                insert_almetra_cms_news.content = Format(insert_content_string);
+                insert_almetra_cms_news.color = DropDownList2.Text;
 
-                insert_almetra_cms_blog.ding = Convert.ToInt32(DropDownList5.Text);
-                insert_almetra_cms_blog.zhaiyao = TextBox9.Text;
-                insert_almetra_cms_blog.tag = TextBox5.Text;
-                insert_almetra_cms_blog.xiangguan = TextBox6.Text;
-                insert_almetra_cms_blog.smallclassname = TextBox8.Text;
+                insert_almetra_cms_news.ding = Convert.ToInt32(DropDownList5.Text);
+                insert_almetra_cms_news.zhaiyao = TextBox9.Text;
+                insert_almetra_cms_news.tag = TextBox5.Text;
+                insert_almetra_cms_news.xiangguan = TextBox6.Text;
+                insert_almetra_cms_news.smallclassname = TextBox8.Text;
 
-                insert_almetra_cms_blog.usertete = "";
+                insert_almetra_cms_news.usertete = "";
 
 
 
@@ -108,18 +108,18 @@ public partial class admin_news_add : System.Web.UI.Page
 
                 if ((DropDownList3.Text == "") || (DropDownList4.Text == "0"))
                 {
-                    newsapi.insert_news_without_smallclass_returnid(insert_almetra_cms_blog);
+                    newsapi.insert_news_without_smallclass_returnid(insert_almetra_cms_news);
                 }
                 else
                 {
-                    newsapi.insert_news_with_smallclass_returnid(insert_almetra_cms_blog);    //带小类的话
+                    newsapi.insert_news_with_smallclass_returnid(insert_almetra_cms_news);    //带小类的话
                 }
-                string news_id = insert_almetra_cms_blog.bh.ToString();
+                string news_id = insert_almetra_cms_news.bh.ToString();
 
                 //首先需要获取生成文件的格式
                 almetra_cms_example cons = new almetra_cms_example();
 
-                newsapi.get_news_template(insert_almetra_cms_blog, cons);
+                newsapi.get_news_template(insert_almetra_cms_news, cons);
                 string html = cons.example;   //得到模板
 
                 if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() == "1")
@@ -147,8 +147,8 @@ public partial class admin_news_add : System.Web.UI.Page
 
                 diaryadd.name = Session["almetra_admin"].ToString();
                 diaryadd.actiontime = System.DateTime.Now;
-                diaryadd.action = Session["almetra_admin"].ToString() + "成功的添加了名为" + insert_almetra_cms_blog.title + "的新闻";
-                diaryadd.ip = this.Page.Request.UserHostAddress.ToString();
+                diaryadd.action = Session["almetra_admin"].ToString() + "成功的添加了名为" + insert_almetra_cms_news.title + "的新闻";
+                diaryadd.ip = this.Page.Request.UserHostAddress;
 
                 diary_system_api diary = new diary_system_api();
                 diary.diary_insert(diaryadd);
@@ -158,9 +158,9 @@ public partial class admin_news_add : System.Web.UI.Page
                 Response.Redirect("news_manage.aspx?bigclassname=" + DropDownList1.Text + "");
 
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                Label1.Text = eee.ToString();
+                Label1.Text = ex.ToString();
             }
         }
     }
