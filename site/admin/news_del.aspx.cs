@@ -71,9 +71,9 @@ public partial class admin_news_del : System.Web.UI.Page
         diarymodel.name = Session["almetra_admin"].ToString();
         diarymodel.actiontime = System.DateTime.Now;
         diarymodel.action = Session["almetra_admin"].ToString() + "成功删除了新闻";
-        diarymodel.ip = this.Page.Request.UserHostAddress.ToString();
-        diary_system_api dbh = new diary_system_api();
-        dbh.diary_insert(diarymodel);
+        diarymodel.ip = this.Page.Request.UserHostAddress;
+        diary_system_api diary = new diary_system_api();
+        diary.diary_insert(diarymodel);
 
         Response.Redirect("news_manage.aspx?bigclassname=" + bigclassname + "");
     }
