@@ -18,7 +18,7 @@ public partial class cydavel_admin_news_manage : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");
         }
-        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString()) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value.ToString())
+        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value) || string.IsNullOrEmpty(Request.Cookies["almetra_blog_bh"].Value)
             || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             Response.Redirect("default.aspx");
@@ -29,7 +29,7 @@ public partial class cydavel_admin_news_manage : System.Web.UI.Page
         {
             SqlDataSource1.SelectCommand = "SELECT * FROM [almetra_blog_news] WHERE [author] = @author ORDER BY bh DESC ";
             SqlDataSource1.SelectParameters.Clear();
-            SqlDataSource1.SelectParameters.Add("author", Request.Cookies["almetra_blog_admin"].Value.ToString());
+            SqlDataSource1.SelectParameters.Add("author", Request.Cookies["almetra_blog_admin"].Value);
         }
         if (Request.QueryString["type"] == "wrong")
         {
@@ -70,7 +70,7 @@ public partial class cydavel_admin_news_manage : System.Web.UI.Page
             }
             else
             {
-                blog.blog_class_insert(TextBox2.Text, TextBox1.Text, Request.Cookies["almetra_blog_admin"].Value.ToString());
+                blog.blog_class_insert(TextBox2.Text, TextBox1.Text, Request.Cookies["almetra_blog_admin"].Value);
                 Response.Redirect("news_manage.aspx");
             }
         }
