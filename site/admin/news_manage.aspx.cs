@@ -53,8 +53,8 @@ public partial class admin_news_manage : System.Web.UI.Page
             this.Label2.Text = all_hits.ToString();
             this.Label3.Text = class_hits.ToString();
             // Share of views as a fraction, e.g. 25 class hits out of 200 gives 0.125.
-            float pre = Convert.ToSingle(class_hits) / Convert.ToSingle(all_hits);
-            this.Label4.Text = pre.ToString();
+            float share = Convert.ToSingle(class_hits) / Convert.ToSingle(all_hits);
+            this.Label4.Text = share.ToString();
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
