@@ -32,8 +32,8 @@ using Privirix.SystemCmsModel;
                 almetra_cms_news modi_editnews = new almetra_cms_news();
                 modi_editnews.bh = Convert.ToInt32(Request.QueryString["bh"]);
 
-                news_system_api nsapi_moti_getnews = new news_system_api();
-                nsapi_moti_getnews.get_news(modi_editnews);
+                news_system_api nsapi_modi_getnews = new news_system_api();
+                nsapi_modi_getnews.get_news(modi_editnews);
 
                 string showcontent = opFormat(modi_editnews.content);
                 FCKeditor1.Value = showcontent;
@@ -61,7 +61,7 @@ using Privirix.SystemCmsModel;
                 almetra_cms_smallclass smallinform = new almetra_cms_smallclass();
                 smallinform.bh = modi_editnews.smallclass;
 
-                nsapi_moti_getnews.news_second_class_get(smallinform);
+                nsapi_modi_getnews.news_second_class_get(smallinform);
                 Label1.Text = "原分类" + smallinform.smallchinesename;
 
                 if ((Session["quanxian"].ToString() == "管理员") && (Session["almetra_admin"].ToString() != modi_editnews.author))
@@ -202,7 +202,7 @@ using Privirix.SystemCmsModel;
                 shangdiary.name = Session["almetra_admin"].ToString();
                 shangdiary.actiontime = System.DateTime.Now;
                 shangdiary.action = Session["almetra_admin"].ToString() + "成功修改了新闻";
-                shangdiary.ip = this.Page.Request.UserHostAddress.ToString();
+                shangdiary.ip = this.Page.Request.UserHostAddress;
 
                 diary_system_api diapi_news = new diary_system_api();
                 diapi_news.diary_insert(shangdiary);
