@@ -34,10 +34,10 @@ public partial class admin_news_second_class_fresh : System.Web.UI.Page {
                 articleRoot += System.IO.Path.DirectorySeparatorChar;
             }
             for (int i = 0; i < sda2.Fill(ds2, "cc"); i++) {
-                string webpage = ds2.Tables["cc"].Rows[i]["content"].ToString();
+                string content = ds2.Tables["cc"].Rows[i]["content"].ToString();
                 // Stored article content carries this marker in place of apostrophes; it is turned
                 // back into an apostrophe before the content goes into the page.
-                webpage = Regex.Replace(webpage, "sqlquotemark", "'");
+                content = Regex.Replace(content, "sqlquotemark", "'");
                 // Only the first template row is used, and every article starts again from a fresh
                 // copy of it.
                 string page = ds.Tables["bb"].Rows[0]["example"].ToString();
@@ -45,7 +45,7 @@ public partial class admin_news_second_class_fresh : System.Web.UI.Page {
                 page = Regex.Replace(page, "E_now", ds2.Tables["cc"].Rows[i]["time"].ToString());
                 page = Regex.Replace(page, "E_fenlei", ds2.Tables["cc"].Rows[i]["bigclassname"].ToString());
                 page = Regex.Replace(page, "E_sfenlei", ds2.Tables["cc"].Rows[i]["smallclass"].ToString());
-                page = Regex.Replace(page, "E_content", webpage);
+                page = Regex.Replace(page, "E_content", content);
                 page = Regex.Replace(page, "E_num", ds2.Tables["cc"].Rows[i]["bh"].ToString());
                 page = Regex.Replace(page, "E_author", ds2.Tables["cc"].Rows[i]["author"].ToString());
                 page = Regex.Replace(page, "E_zhaiyao", ds2.Tables["cc"].Rows[i]["zhaiyao"].ToString());
