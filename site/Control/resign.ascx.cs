@@ -31,8 +31,8 @@ public class control_resign : System.Web.UI.UserControl
     {
         try
         {
-            bool ishangzi = Regex.IsMatch(TextBox1.Text, @"^[\u4e00-\u9fa5]+$");//汉字判断
-            if (TextBox7.Text == "" | TextBox7.Text.Contains("<") | TextBox1.Text.Contains("@") | TextBox7.Text.Contains("@") | TextBox7.Text.Contains(">") | TextBox7.Text.Contains("/") | TextBox1.Text == "" | TextBox2.Text == "" | TextBox1.Text.Contains(" ") | TextBox1.Text.Contains("/") | TextBox1.Text.Contains("<") | TextBox1.Text.Contains(">") | ishangzi)
+            bool ishanzi = Regex.IsMatch(TextBox1.Text, @"^[\u4e00-\u9fa5]+$");//汉字判断
+            if (TextBox7.Text == "" | TextBox7.Text.Contains("<") | TextBox1.Text.Contains("@") | TextBox7.Text.Contains("@") | TextBox7.Text.Contains(">") | TextBox7.Text.Contains("/") | TextBox1.Text == "" | TextBox2.Text == "" | TextBox1.Text.Contains(" ") | TextBox1.Text.Contains("/") | TextBox1.Text.Contains("<") | TextBox1.Text.Contains(">") | ishanzi)
             {
                 Label1.Text = "用户名或密码不能为空且用户名不能为汉字并不能包含空格,<,>等特殊字符!";
             }
@@ -57,9 +57,9 @@ public class control_resign : System.Web.UI.UserControl
                 }
                 else
                 {
-                    string str;
+                    string pic;
                     
-                    str = "/userimages/" + DropDownList2.Text;
+                    pic = "/userimages/" + DropDownList2.Text;
                     if (TextBox6.Text != "")
                     {
                         Uri picUri;
@@ -69,12 +69,12 @@ public class control_resign : System.Web.UI.UserControl
                             Label1.Text = "请正确填写头像图片的地址";
                             return;
                         }
-                        str = picUri.AbsoluteUri;
+                        pic = picUri.AbsoluteUri;
                     }
                  
                     user.password = TextBox2.Text;
                     user.sex = DropDownList1.Text;
-                    user.pic = str;
+                    user.pic = pic;
                     user.qq = TextBox3.Text;
                     user.email = TextBox4.Text;
                     user.age = TextBox5.Text;
