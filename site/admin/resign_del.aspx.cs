@@ -30,7 +30,7 @@ public partial class admin_resign_del : System.Web.UI.Page
         b.name = Session["almetra_admin"].ToString();
         b.actiontime = DateTime.Now;
         b.action = Session["almetra_admin"].ToString() + "对" + name + "执行了删除操作";
-        b.ip = this.Page.Request.UserHostAddress.ToString();
+        b.ip = this.Page.Request.UserHostAddress;
         diary_system_api d = new diary_system_api();
         d.diary_insert(b);
         if (!string.IsNullOrEmpty(name) && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && name != "." && name != ".."
