@@ -26,23 +26,23 @@ public partial class admin_resign_user_check : System.Web.UI.Page
             // disables editing and hides both links.
             try
             {
-                almetra_cms_usertete model_add = new almetra_cms_usertete();
+                almetra_cms_usertete model = new almetra_cms_usertete();
                 // Convert.ToInt32 turns a missing bh into 0 and throws on text such as "abc".
-                model_add.bh = System.Convert.ToInt32(Request.QueryString["bh"]);
+                model.bh = System.Convert.ToInt32(Request.QueryString["bh"]);
 
-                System_user work_auth = new System_user();
+                System_user users = new System_user();
 
-                work_auth.resign_getbybh(model_add);
+                users.resign_getbybh(model);
 
-                TextBox1.Text = model_add.name;
+                TextBox1.Text = model.name;
                 TextBox2.Text = "";
-                TextBox3.Text = model_add.money.ToString();
-                Label1.Text = model_add.bh.ToString();
+                TextBox3.Text = model.money.ToString();
+                Label1.Text = model.bh.ToString();
 
-                HyperLink1.Text = "<a href=\"/blog/?uid=" + model_add.bh.ToString() + "\">" + "访问博客" + "</a>";
+                HyperLink1.Text = "<a href=\"/blog/?uid=" + model.bh.ToString() + "\">" + "访问博客" + "</a>";
                 // The name is URL-encoded with the response encoding first, then the whole href is
                 // attribute-encoded, so it stays inside the quotes.
-                Label3.Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode("blog_add.aspx?action=useradd&name=" + HttpUtility.UrlEncode(model_add.name, Response.ContentEncoding)) + "\">" + "给他创建博客" + "</a>";
+                Label3.Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode("blog_add.aspx?action=useradd&name=" + HttpUtility.UrlEncode(model.name, Response.ContentEncoding)) + "\">" + "给他创建博客" + "</a>";
             }
             catch
             {
@@ -63,17 +63,17 @@ public partial class admin_resign_user_check : System.Web.UI.Page
             return;
         }
 
-        almetra_cms_usertete model_add = new almetra_cms_usertete();
-        System_user work_auth = new System_user();
+        almetra_cms_usertete model = new almetra_cms_usertete();
+        System_user users = new System_user();
 
         // A non-numeric balance throws here. Nothing in this handler catches it.
-        model_add.money = System.Convert.ToInt32(TextBox3.Text);
+        model.money = System.Convert.ToInt32(TextBox3.Text);
         // Label1 holds the number shown on first load and is kept across postbacks by view state.
-        model_add.bh = System.Convert.ToInt32(Label1.Text);
-        model_add.name = TextBox1.Text;
+        model.bh = System.Convert.ToInt32(Label1.Text);
+        model.name = TextBox1.Text;
 
 
-        work_auth.resign_money_update(model_add);
+        users.resign_money_update(model);
 
         Response.Redirect("resign_manage.aspx");
 
@@ -94,16 +94,16 @@ public partial class admin_resign_user_check : System.Web.UI.Page
             Label2.Text = "查找项目不能为空";
             return;
         }
-        almetra_cms_usertete model_add = new almetra_cms_usertete();
-        model_add.name = TextBox4.Text;
+        almetra_cms_usertete model = new almetra_cms_usertete();
+        model.name = TextBox4.Text;
 
-        System_user work_auth = new System_user();
+        System_user users = new System_user();
 
 
-        if (work_auth.check_user(model_add))
+        if (users.check_user(model))
         {
-            // Uses model_add.bh as it stands after check_user returns true.
-            Response.Redirect("resign_user_check.aspx?bh=" + model_add.bh);
+            // Uses model.bh as it stands after check_user returns true.
+            Response.Redirect("resign_user_check.aspx?bh=" + model.bh);
         }
         else
         {
