@@ -31,25 +31,25 @@ public partial class admin_self_add : System.Web.UI.Page
         // template with no file and no diary entry.
         api.insert_template(TextArea1.Value, TextBox1.Text, TextBox2.Text);
         functions fun1 = new functions();
-        string  sublistr2;
+        string  pageHtml;
         // This first pass plus the loop expands tags N+1 times; choosing 2 gives three passes.
-        sublistr2 = fun1.gettag(TextArea1.Value);
+        pageHtml = fun1.gettag(TextArea1.Value);
         int iout;
         for (iout = 0; iout < Convert.ToInt16(DropDownList1.Text); iout++)
         {
 
-            sublistr2 = fun1.gettag(sublistr2);
+            pageHtml = fun1.gettag(pageHtml);
 
         }
         // CreateText overwrites any existing file at this path.
         System.IO.StreamWriter sw = System.IO.File.CreateText(targetPath);
-        sw.Write(sublistr2);
+        sw.Write(pageHtml);
         sw.Close();
         almetra_cms_diary diary = new almetra_cms_diary();
         diary.name = Session["almetra_admin"].ToString();
         diary.actiontime =DateTime.Now ;
         diary.action = Session["almetra_admin"].ToString()+ "成功增加了自定义模板";
-        diary.ip = this.Page.Request.UserHostAddress.ToString();
+        diary.ip = this.Page.Request.UserHostAddress;
         diary_system_api diaryapi = new diary_system_api();
         diaryapi.diary_insert(diary);
        Response.Redirect("self_manage.aspx");
