@@ -37,7 +37,7 @@ public partial class admin_self_del : System.Web.UI.Page
         diary.name = Session["almetra_admin"].ToString();
         diary.actiontime = DateTime.Now;
         diary.action = Session["almetra_admin"].ToString()+"成功删除了自定义模板";
-        diary.ip = this.Page.Request.UserHostAddress.ToString();
+        diary.ip = this.Page.Request.UserHostAddress;
         diary_system_api diaryapi = new diary_system_api();
         diaryapi.diary_insert(diary);
 
