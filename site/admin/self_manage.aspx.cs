@@ -55,7 +55,7 @@ public partial class admin_selfhtml_manage : System.Web.UI.Page
         diary.name = Session["almetra_admin"].ToString();
         diary.actiontime = DateTime.Now;
         diary.action = Session["almetra_admin"].ToString() + "与" + DateTime.Now.ToString() + "成功生成了首页";
-        diary.ip = this.Page.Request.UserHostAddress.ToString();
+        diary.ip = this.Page.Request.UserHostAddress;
         diary_system_api diary_api = new diary_system_api();
         diary_api.diary_insert(diary);
         Response.Redirect("self_manage.aspx");
