@@ -34,7 +34,7 @@ public partial class Users_Default : System.Web.UI.Page
                  System_blog System_blog = new System_blog();
                     
                         
-                        almetra_blog_information.username = Server.HtmlDecode(Request.Cookies["username"].Value.ToString());
+                        almetra_blog_information.username = Server.HtmlDecode(Request.Cookies["username"].Value);
                         if (System_blog.BoolBlogInfo(almetra_blog_information) == true)
                         {
                             if (Directory.Exists(UserFolder(almetra_blog_information.username)) == false)
@@ -86,7 +86,7 @@ public partial class Users_Default : System.Web.UI.Page
                   almetra_cms_usertete almetra_usertete = new almetra_cms_usertete();
                  System_user System_user = new System_user();
                         
-                        almetra_blog_information.username = Server.HtmlDecode(Request.Cookies["username"].Value.ToString());
+                        almetra_blog_information.username = Server.HtmlDecode(Request.Cookies["username"].Value);
 
                        
                         string userFolder = UserFolder(almetra_blog_information.username);
