@@ -53,7 +53,7 @@ public partial class admin_sql_manage : System.Web.UI.Page {
             diary_shi.name = Session["almetra_admin"].ToString();
             diary_shi.actiontime = System.DateTime.Now;
             diary_shi.action = Session["almetra_admin"].ToString() + "尝试备份数据库,并成功备份";
-            diary_shi.ip = this.Page.Request.UserHostAddress.ToString();
+            diary_shi.ip = this.Page.Request.UserHostAddress;
             diary_system_api diary = new diary_system_api();
             diary.diary_insert(diary_shi);
 
@@ -63,7 +63,7 @@ public partial class admin_sql_manage : System.Web.UI.Page {
             diary_shi.name = Session["almetra_admin"].ToString();
             diary_shi.actiontime = System.DateTime.Now;
             diary_shi.action = Session["almetra_admin"].ToString() + "尝试备份数据库,并成功失败";
-            diary_shi.ip = this.Page.Request.UserHostAddress.ToString();
+            diary_shi.ip = this.Page.Request.UserHostAddress;
             diary_system_api diary = new diary_system_api();
             diary.diary_insert(diary_shi);
 
