@@ -27,13 +27,13 @@ public partial class Install_Start : System.Web.UI.Page
         {
             try
             {                
-                almetra_blog_template ssss = new almetra_blog_template();
+                almetra_blog_template template = new almetra_blog_template();
 
-                ssss.template_name = TextBox3.Text;
-                ssss.template_css = TextBox4.Text;
-                ssss.template_image = TextBox5.Text;
-                blog_system_api dss = new blog_system_api();
-                dss.blog_template_insert(ssss);
+                template.template_name = TextBox3.Text;
+                template.template_css = TextBox4.Text;
+                template.template_image = TextBox5.Text;
+                blog_system_api api = new blog_system_api();
+                api.blog_template_insert(template);
               
                 Label1.Text = "添加成功";
             }
