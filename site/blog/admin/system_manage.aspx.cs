@@ -35,40 +35,40 @@ public class cydavel_admin_system_manage : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");//添加上后,未登录用户将被引导到登录界面.
         }
-        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value.ToString())||string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value.ToString())||string.IsNullOrEmpty (Request.Cookies["almetra_blog_bh"].Value.ToString()) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
+        if (string.IsNullOrEmpty(Request.Cookies["almetra_blog_admin"].Value)||string.IsNullOrEmpty(Request.Cookies["almetra_blog_pw"].Value)||string.IsNullOrEmpty (Request.Cookies["almetra_blog_bh"].Value) || !new Privirix.SystemCmsBLL.System_user().check_login(Request.Cookies["almetra_blog_admin"].Value, Request.Cookies["almetra_blog_pw"].Value, Request.Cookies["almetra_blog_bh"].Value))
         {
             Response.Redirect("default.aspx");//添加上后,值为空的用户将被引导到登录界面.
         }
         if (!IsPostBack)
         {
             help.Visible = false;
-            Privirix.SystemBlogBll.System_blog abc = new Privirix.SystemBlogBll.System_blog();
-            Privirix.SystemBlogModel.almetra_blog_information abcd = new Privirix.SystemBlogModel.almetra_blog_information();
+            Privirix.SystemBlogBll.System_blog api = new Privirix.SystemBlogBll.System_blog();
+            Privirix.SystemBlogModel.almetra_blog_information info = new Privirix.SystemBlogModel.almetra_blog_information();
 
-            abcd.username = Request.Cookies["almetra_blog_admin"].Value.ToString();
+            info.username = Request.Cookies["almetra_blog_admin"].Value;
           
-            abc.get_blog_information(abcd);
+            api.get_blog_information(info);
 
             //主人公告
-            this.FCKeditor1.Value = abcd.gonggao;
-            this.TextBox1.Text = abcd.title;
+            this.FCKeditor1.Value = info.gonggao;
+            this.TextBox1.Text = info.title;
             this.TextBox1.Text = opFormat(TextBox1.Text);
-            this.DropDownList1.Text = abcd.css;
-            this.DropDownList2.Text = abcd.mail.ToString(); 
+            this.DropDownList1.Text = info.css;
+            this.DropDownList2.Text = info.mail.ToString(); 
             //主人信息
-            this.Label2.Text = abcd.css;
-            this.TextBox3.Text = abcd.infor;
+            this.Label2.Text = info.css;
+            this.TextBox3.Text = info.infor;
             //默认导航值
-            this.TextBox4.Text = abcd.number.ToString();
-            this.TextBox5.Text = abcd.left_cut.ToString();
-            this.TextBox6.Text = abcd.opentime.ToString();
-            this.TextBox7.Text = abcd.friend.Replace("&qapos;", "'");
-            this.TextBox8.Text = abcd.sideshow.ToString();
-            this.TextBox9.Text = abcd.gbook_number.ToString();
-            this.TextBox10.Text=abcd.top_logo_show.ToString();
+            this.TextBox4.Text = info.number.ToString();
+            this.TextBox5.Text = info.left_cut.ToString();
+            this.TextBox6.Text = info.opentime.ToString();
+            this.TextBox7.Text = info.friend.Replace("&qapos;", "'");
+            this.TextBox8.Text = info.sideshow.ToString();
+            this.TextBox9.Text = info.gbook_number.ToString();
+            this.TextBox10.Text=info.top_logo_show.ToString();
             //自定义属性开关
             this.Label3.Text = "false";
-            this.Label4.Text = abcd.css;
+            this.Label4.Text = info.css;
             this.TextBox3.Text =opFormat(TextBox3.Text);
             this.TextBox7.Text = opFormat(TextBox7.Text);
         }
@@ -77,34 +77,34 @@ public class cydavel_admin_system_manage : System.Web.UI.Page
     {
         try
         {
-            Privirix.SystemBlogBll.System_blog abc = new Privirix.SystemBlogBll.System_blog();
-            Privirix.SystemBlogModel.almetra_blog_information abcd = new Privirix.SystemBlogModel.almetra_blog_information();
+            Privirix.SystemBlogBll.System_blog api = new Privirix.SystemBlogBll.System_blog();
+            Privirix.SystemBlogModel.almetra_blog_information info = new Privirix.SystemBlogModel.almetra_blog_information();
             if (this.Label3.Text == "false")
             {
-                abcd.css = this.Label4.Text;
+                info.css = this.Label4.Text;
             }
             else
             {
-                abcd.css = this.DropDownList1.Text;
+                info.css = this.DropDownList1.Text;
             }
             //信息
 
-            abcd.title = this.TextBox1.Text; ;
-            abcd.infor = this.TextBox3.Text;
+            info.title = this.TextBox1.Text; ;
+            info.infor = this.TextBox3.Text;
 
             //导航默认值设置**************************************************************************
-            abcd.number = Convert.ToInt32(TextBox4.Text);
-            abcd.left_cut = Convert.ToInt32(TextBox5.Text);
-            abcd.opentime = Convert.ToDateTime(TextBox6.Text);
-            abcd.friend = TextBox7.Text.Replace("'", "&qapos;");
-            abcd.sideshow = Convert.ToInt32(TextBox8.Text);
-            abcd.gbook_number = Convert.ToInt32(TextBox9.Text);
-            abcd.top_logo_show = Convert.ToInt32(TextBox10.Text);
-            abcd.username = Request.Cookies["almetra_blog_admin"].Value.ToString();
+            info.number = Convert.ToInt32(TextBox4.Text);
+            info.left_cut = Convert.ToInt32(TextBox5.Text);
+            info.opentime = Convert.ToDateTime(TextBox6.Text);
+            info.friend = TextBox7.Text.Replace("'", "&qapos;");
+            info.sideshow = Convert.ToInt32(TextBox8.Text);
+            info.gbook_number = Convert.ToInt32(TextBox9.Text);
+            info.top_logo_show = Convert.ToInt32(TextBox10.Text);
+            info.username = Request.Cookies["almetra_blog_admin"].Value;
             //邮件
-            abcd.mail = Convert.ToInt32(this.DropDownList2.Text);
-            abcd.gonggao = this.FCKeditor1.Value;
-            abc.update_blog_information(abcd);
+            info.mail = Convert.ToInt32(this.DropDownList2.Text);
+            info.gonggao = this.FCKeditor1.Value;
+            api.update_blog_information(info);
             Label1.Text = "修改成功!";
         }
         catch
