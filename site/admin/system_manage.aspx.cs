@@ -28,18 +28,18 @@ public partial class admin_system_manage : System.Web.UI.Page
                 news_system_api note_news_system_api = new news_system_api();
                 note_news_system_api.system_head(privirix);
 
-                string str =privirix.fastchoose;
+                string fastchoose =privirix.fastchoose;
                 // A missing record, a null value or fewer than six parts throws here, and the
                 // catch fills all six boxes with defaults.
-                string[] str2 = str.Split(char.Parse(","));
+                string[] parts = fastchoose.Split(',');
 
                 
-                TextBox1.Text = str2[0].ToString();
-                TextBox2.Text = str2[1].ToString();
-                TextBox3.Text = str2[2].ToString();
-                TextBox4.Text = str2[3].ToString();
-                TextBox5.Text = str2[4].ToString();
-                TextBox6.Text = str2[5].ToString();
+                TextBox1.Text = parts[0];
+                TextBox2.Text = parts[1];
+                TextBox3.Text = parts[2];
+                TextBox4.Text = parts[3];
+                TextBox5.Text = parts[4];
+                TextBox6.Text = parts[5];
                
             }
             catch (Exception)
@@ -77,7 +77,7 @@ public partial class admin_system_manage : System.Web.UI.Page
             privirix_diary.name =Session["almetra_admin"].ToString();
             privirix_diary.actiontime = DateTime.Now;
             privirix_diary.action = Session["almetra_admin"].ToString() + "成功的更新了自己的快捷面板";
-            privirix_diary.ip = this.Request.UserHostAddress.ToString();
+            privirix_diary.ip = this.Request.UserHostAddress;
             diary_system_api note_diary_system_api = new diary_system_api();
             note_diary_system_api.diary_insert(privirix_diary);
 
