@@ -102,8 +102,8 @@ public partial class admin_template_manage : System.Web.UI.Page
         {
             Response.Redirect("get_your_passport.aspx");
         }
-        string str;
-        string str2;
+        string page;
+        string content;
         SqlConnection conn = db.CreateConnection();
         conn.Open();
         string sql1 = "select * from almetra_cms_example";
@@ -118,28 +118,28 @@ public partial class admin_template_manage : System.Web.UI.Page
         DA.Fill(ds, "cc");
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
-            str2 = ds.Tables["cc"].Rows[i]["content"].ToString();
-            str2 = Regex.Replace(str2, "sqlquotemark", "'");
-            str = ds1.Tables["bb"].Rows[0]["example"].ToString();
-            str = Regex.Replace(str, "E_title", ds.Tables["cc"].Rows[i]["title"].ToString());
-            str = Regex.Replace(str, "E_now", ds.Tables["cc"].Rows[i]["time"].ToString());
-            str = Regex.Replace(str, "E_fenlei", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
-            str = Regex.Replace(str, "E_sfenlei", ds.Tables["cc"].Rows[i]["smallclass"].ToString());
-            str = Regex.Replace(str, "E_content", str2);
-            str = Regex.Replace(str, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
-            str = Regex.Replace(str, "E_author", ds.Tables["cc"].Rows[i]["author"].ToString());
+            content = ds.Tables["cc"].Rows[i]["content"].ToString();
+            content = Regex.Replace(content, "sqlquotemark", "'");
+            page = ds1.Tables["bb"].Rows[0]["example"].ToString();
+            page = Regex.Replace(page, "E_title", ds.Tables["cc"].Rows[i]["title"].ToString());
+            page = Regex.Replace(page, "E_now", ds.Tables["cc"].Rows[i]["time"].ToString());
+            page = Regex.Replace(page, "E_fenlei", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
+            page = Regex.Replace(page, "E_sfenlei", ds.Tables["cc"].Rows[i]["smallclass"].ToString());
+            page = Regex.Replace(page, "E_content", content);
+            page = Regex.Replace(page, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
+            page = Regex.Replace(page, "E_author", ds.Tables["cc"].Rows[i]["author"].ToString());
 
            almetra_cms_smallclass smallclassmodel=new almetra_cms_smallclass ();
            smallclassmodel.bh = Convert.ToInt32(ds.Tables["cc"].Rows[i]["smallclass"]);
-           System_pageUI smallclassmodelsystem_pageUI = new System_pageUI();
-           smallclassmodelsystem_pageUI.news_smallclass_css_by_classnamebh(smallclassmodel);
-            str = Regex.Replace(str, "E_scss", smallclassmodel.css);
+           System_pageUI pageUI = new System_pageUI();
+           pageUI.news_smallclass_css_by_classnamebh(smallclassmodel);
+            page = Regex.Replace(page, "E_scss", smallclassmodel.css);
 
 
            almetra_cms_bigclass bigclassmodel = new almetra_cms_bigclass();
           bigclassmodel.bh = Convert.ToInt32(ds.Tables["cc"].Rows[i]["bigclassname"]);
-          smallclassmodelsystem_pageUI.news_class_css_by_classnamebh(bigclassmodel);
-            str = Regex.Replace(str, "E_css", bigclassmodel.css);
+          pageUI.news_class_css_by_classnamebh(bigclassmodel);
+            page = Regex.Replace(page, "E_css", bigclassmodel.css);
 
 
 
@@ -153,7 +153,7 @@ public partial class admin_template_manage : System.Web.UI.Page
                 }
                 StreamWriter MyFile;
                 MyFile = File.CreateText(filePath);
-                MyFile.Write(str);
+                MyFile.Write(page);
                 MyFile.Close();
             }
             else
@@ -165,7 +165,7 @@ public partial class admin_template_manage : System.Web.UI.Page
                 }
                 StreamWriter MyFile1;
                 MyFile1 = File.CreateText(filePath1);
-                MyFile1.Write(str);
+                MyFile1.Write(page);
                 MyFile1.Close();
             }
         }
@@ -199,8 +199,8 @@ public partial class admin_template_manage : System.Web.UI.Page
         {
             Response.Redirect("get_your_passport.aspx");
         }
-        string str;
-        string str2;
+        string page;
+        string infor;
         SqlConnection conn = db.CreateConnection();
         conn.Open();
         string sql1 = "select * from almetra_cms_example";
@@ -215,16 +215,16 @@ public partial class admin_template_manage : System.Web.UI.Page
         DA.Fill(ds, "cc");
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
-            str2 = ds.Tables["cc"].Rows[i]["infor"].ToString();
-            str2 = Regex.Replace(str2, "dorbeno", "'");
-            str = ds1.Tables["bb"].Rows[1]["example"].ToString();
-            str = Regex.Replace(str, "E_name", ds.Tables["cc"].Rows[i]["name"].ToString());
-            str = Regex.Replace(str, "E_pic", ds.Tables["cc"].Rows[i]["pic"].ToString());
-            str = Regex.Replace(str, "E_infor", str2);
-            str = Regex.Replace(str, "E_bigclassname", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
-            str = Regex.Replace(str, "E_place", ds.Tables["cc"].Rows[i]["place"].ToString());
-            str = Regex.Replace(str, "E_now", ds.Tables["cc"].Rows[i]["time"].ToString());
-            str = Regex.Replace(str, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
+            infor = ds.Tables["cc"].Rows[i]["infor"].ToString();
+            infor = Regex.Replace(infor, "dorbeno", "'");
+            page = ds1.Tables["bb"].Rows[1]["example"].ToString();
+            page = Regex.Replace(page, "E_name", ds.Tables["cc"].Rows[i]["name"].ToString());
+            page = Regex.Replace(page, "E_pic", ds.Tables["cc"].Rows[i]["pic"].ToString());
+            page = Regex.Replace(page, "E_infor", infor);
+            page = Regex.Replace(page, "E_bigclassname", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
+            page = Regex.Replace(page, "E_place", ds.Tables["cc"].Rows[i]["place"].ToString());
+            page = Regex.Replace(page, "E_now", ds.Tables["cc"].Rows[i]["time"].ToString());
+            page = Regex.Replace(page, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
             if (ds.Tables["cc"].Rows[i]["smallclassname"].ToString() != "" && ds.Tables["cc"].Rows[i]["smallclassname"].ToString() != "0")
             {
                 string filePath = MapPathWithin("../downloads/", ds.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["cc"].Rows[i]["smallclassname"].ToString() + "/" + ds.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
@@ -234,7 +234,7 @@ public partial class admin_template_manage : System.Web.UI.Page
                 }
                 StreamWriter MyFile;
                 MyFile = File.CreateText(filePath);
-                MyFile.Write(str);
+                MyFile.Write(page);
                 MyFile.Close();
             }
             else
@@ -246,7 +246,7 @@ public partial class admin_template_manage : System.Web.UI.Page
                 }
                 StreamWriter MyFile1;
                 MyFile1 = File.CreateText(filePath1);
-                MyFile1.Write(str);
+                MyFile1.Write(page);
                 MyFile1.Close();
             }
         }
@@ -280,8 +280,8 @@ public partial class admin_template_manage : System.Web.UI.Page
         {
             Response.Redirect("get_your_passport.aspx");
         }
-        string str;
-        string str2;
+        string page;
+        string infor;
         SqlConnection conn = db.CreateConnection();
         conn.Open();
         string sql1 = "select * from almetra_cms_example";
@@ -296,22 +296,22 @@ public partial class admin_template_manage : System.Web.UI.Page
         DA.Fill(ds, "cc");
         for (int i = 0; i < ds.Tables["cc"].Rows.Count; i++)
         {
-            str2 = ds.Tables["cc"].Rows[i]["shop_infor"].ToString();
-            str2 = Regex.Replace(str2, "alvetroweltario", "'");
-            str = ds1.Tables["bb"].Rows[2]["example"].ToString();
-            str = Regex.Replace(str, "E_name", ds.Tables["cc"].Rows[i]["shop_name"].ToString());
-            str = Regex.Replace(str, "E_infor", str2);
-            str = Regex.Replace(str, "E_pic", ds.Tables["cc"].Rows[i]["shop_pic"].ToString());
-            str = Regex.Replace(str, "E_money", ds.Tables["cc"].Rows[i]["shop_money"].ToString());
-            str = Regex.Replace(str, "E_place", ds.Tables["cc"].Rows[i]["shop_place"].ToString());
-            str = Regex.Replace(str, "E_sell_time", ds.Tables["cc"].Rows[i]["sell_time"].ToString());
-            str = Regex.Replace(str, "E_sell_end_time", ds.Tables["cc"].Rows[i]["sell_end_time"].ToString());
-            str = Regex.Replace(str, "E_seller_name", ds.Tables["cc"].Rows[i]["seller_name"].ToString());
-            str = Regex.Replace(str, "E_seller_qq", ds.Tables["cc"].Rows[i]["seller_qq"].ToString());
-            str = Regex.Replace(str, "E_seller_phone", ds.Tables["cc"].Rows[i]["seller_phone"].ToString());
-            str = Regex.Replace(str, "E_seller_email", ds.Tables["cc"].Rows[i]["seller_email"].ToString());
-            str = Regex.Replace(str, "E_fenlei", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
-            str = Regex.Replace(str, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
+            infor = ds.Tables["cc"].Rows[i]["shop_infor"].ToString();
+            infor = Regex.Replace(infor, "alvetroweltario", "'");
+            page = ds1.Tables["bb"].Rows[2]["example"].ToString();
+            page = Regex.Replace(page, "E_name", ds.Tables["cc"].Rows[i]["shop_name"].ToString());
+            page = Regex.Replace(page, "E_infor", infor);
+            page = Regex.Replace(page, "E_pic", ds.Tables["cc"].Rows[i]["shop_pic"].ToString());
+            page = Regex.Replace(page, "E_money", ds.Tables["cc"].Rows[i]["shop_money"].ToString());
+            page = Regex.Replace(page, "E_place", ds.Tables["cc"].Rows[i]["shop_place"].ToString());
+            page = Regex.Replace(page, "E_sell_time", ds.Tables["cc"].Rows[i]["sell_time"].ToString());
+            page = Regex.Replace(page, "E_sell_end_time", ds.Tables["cc"].Rows[i]["sell_end_time"].ToString());
+            page = Regex.Replace(page, "E_seller_name", ds.Tables["cc"].Rows[i]["seller_name"].ToString());
+            page = Regex.Replace(page, "E_seller_qq", ds.Tables["cc"].Rows[i]["seller_qq"].ToString());
+            page = Regex.Replace(page, "E_seller_phone", ds.Tables["cc"].Rows[i]["seller_phone"].ToString());
+            page = Regex.Replace(page, "E_seller_email", ds.Tables["cc"].Rows[i]["seller_email"].ToString());
+            page = Regex.Replace(page, "E_fenlei", ds.Tables["cc"].Rows[i]["bigclassname"].ToString());
+            page = Regex.Replace(page, "E_num", ds.Tables["cc"].Rows[i]["bh"].ToString());
 
             string filePath = MapPathWithin("../shops/", ds.Tables["cc"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["cc"].Rows[i]["bh"].ToString() + ".aspx");
             if (filePath == null)
@@ -320,7 +320,7 @@ public partial class admin_template_manage : System.Web.UI.Page
             }
             StreamWriter MyFile;
             MyFile = File.CreateText(filePath);
-            MyFile.Write(str);
+            MyFile.Write(page);
             MyFile.Close();
         }
         conn.Close();
