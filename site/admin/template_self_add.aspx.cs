@@ -35,8 +35,8 @@ public partial class Admin_template_self_add : System.Web.UI.Page
                 info.htmlcontent_top = TextBox7.Text.Replace("'", "&qapos;");
                 info.htmlcontent_buttom = TextBox8.Text.Replace("'", "&qapos;");
                 info.htmltimes = Convert.ToInt32(DropDownList2.Text);
-                var sm = new functions();
-                sm.template_insert(info);
+                var fu = new functions();
+                fu.template_insert(info);
                 Response.Redirect("template_self.aspx");
             }
         }
