@@ -37,9 +37,9 @@ TextBox4.Text = model.table.Replace("&qapos;", "'");
 
 }
 }
-catch (Exception q)
+catch (Exception ex)
 {
-Response.Write(q.ToString());
+Response.Write(ex.ToString());
 }
 
 }
@@ -68,9 +68,8 @@ Response.Redirect("template_self.aspx");
 }
 protected void Button2_Click(object sender, EventArgs e)
 {
-functions zz = new functions();
-string xy = zz.gettag(TextBox3.Text);
-Response.Write(xy);
+functions fu = new functions();
+Response.Write(fu.gettag(TextBox3.Text));
 }
 private static string SqlText(string value)
 {
