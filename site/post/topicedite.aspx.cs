@@ -45,20 +45,20 @@ public partial class Post_TopicEdite : System.Web.UI.Page
     //替换
     protected string format(string str)
     {
-        string srr;
-        srr = str;
-        if (srr == null)
+        string result;
+        result = str;
+        if (result == null)
         {
-            return srr;
+            return result;
         }
-        srr = Regex.Replace(srr, "<iframe", "iframe", RegexOptions.IgnoreCase);
-        srr = Regex.Replace(srr, "<script", "script", RegexOptions.IgnoreCase);
-        srr = Regex.Replace(srr, "/iframe>", "iframe", RegexOptions.IgnoreCase);
-        srr = Regex.Replace(srr, "/script>", "script", RegexOptions.IgnoreCase);
-        srr = Regex.Replace(srr, @"(?<=<[^>]*[\s/""'])on(?=\w+\s*=)", "no", RegexOptions.IgnoreCase);
-        srr = Regex.Replace(srr, "javascript:", "javascript", RegexOptions.IgnoreCase);
-        srr = srr.Replace("'", "’");
-        return srr;
+        result = Regex.Replace(result, "<iframe", "iframe", RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, "<script", "script", RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, "/iframe>", "iframe", RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, "/script>", "script", RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, @"(?<=<[^>]*[\s/""'])on(?=\w+\s*=)", "no", RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, "javascript:", "javascript", RegexOptions.IgnoreCase);
+        result = result.Replace("'", "’");
+        return result;
 
     }
 
