@@ -19,18 +19,18 @@ public class Install_update_user_files : System.Web.UI.Page
         try
         {
             String strSQL = "select username from almetra_blog_information";
-            SqlDataReader getUserName = SQLHelper.ExecReader(strSQL);
+            SqlDataReader dr = SQLHelper.ExecReader(strSQL);
             // One row per user; no rows leaves the label at "ok" with nothing created.
-            while (getUserName.Read())
+            while (dr.Read())
             {
                 // CreateDirectory does nothing when the folder already exists, so the button can
                 // be run again without harm. Each subfolder call below would also create this
                 // parent folder.
-                Directory.CreateDirectory(Server.MapPath("../userfiles/" + getUserName["username"].ToString()));
-                Directory.CreateDirectory(Server.MapPath("../userfiles/" + getUserName["username"].ToString() + "/image/"));
-                Directory.CreateDirectory(Server.MapPath("../userfiles/" + getUserName["username"].ToString() + "/file/"));
-                Directory.CreateDirectory(Server.MapPath("../userfiles/" + getUserName["username"].ToString() + "/flash/"));
-                Directory.CreateDirectory(Server.MapPath("../userfiles/" + getUserName["username"].ToString() + "/media/"));
+                Directory.CreateDirectory(Server.MapPath("../userfiles/" + dr["username"].ToString()));
+                Directory.CreateDirectory(Server.MapPath("../userfiles/" + dr["username"].ToString() + "/image/"));
+                Directory.CreateDirectory(Server.MapPath("../userfiles/" + dr["username"].ToString() + "/file/"));
+                Directory.CreateDirectory(Server.MapPath("../userfiles/" + dr["username"].ToString() + "/flash/"));
+                Directory.CreateDirectory(Server.MapPath("../userfiles/" + dr["username"].ToString() + "/media/"));
             }
             Label1.Text = "ok";
         }
