@@ -38,18 +38,18 @@ public partial class Control_user : System.Web.UI.UserControl
             Label4.Text = HttpUtility.HtmlEncode(sys.age);
             Label5.Text = HttpUtility.HtmlEncode(sys.money);
             //取cookie
-            System_blog sb = new System_blog();
-            bool boo=true;
+            System_blog blog = new System_blog();
+            bool hasBlog=true;
             if (Request.QueryString["id"] == "" || Request.QueryString["id"] == null)
             {
-                boo = sb.get_blog_information(Server.UrlDecode(Request.Cookies["username"].Value), "type");
+                hasBlog = blog.get_blog_information(Server.UrlDecode(Request.Cookies["username"].Value), "type");
             }
             else
-                boo = sb.get_blog_information(Server.UrlDecode(sys.name), "type");
-            if (boo)
+                hasBlog = blog.get_blog_information(Server.UrlDecode(sys.name), "type");
+            if (hasBlog)
             {
                 this.Label7.Text = "<a href=\"/blog/?uid="
-                + HttpUtility.UrlEncode(Convert.ToString(sb.blog_id)) + "\"><span style=\"gray\">博客掌门人</span></a>";
+                + HttpUtility.UrlEncode(Convert.ToString(blog.blog_id)) + "\"><span style=\"gray\">博客掌门人</span></a>";
             }
             else
             {
@@ -59,60 +59,60 @@ public partial class Control_user : System.Web.UI.UserControl
             //人员荣誉 
 
             int money = Convert.ToInt32(sys.money);
-            String str="";
+            String title="";
             if (money < 100)
             {
-                str = "毛头小子";
+                title = "毛头小子";
             }
             else if (money >= 100 && money < 200)
             {
-                str = "初来乍到";
+                title = "初来乍到";
             }
             else if (money >= 200 && money < 300)
             {
-                str = "校园小伙";
+                title = "校园小伙";
             }
             else if (money >= 300 && money < 500)
             {
-                str = "新手上路";
+                title = "新手上路";
             }
             else if (money >= 500 && money < 1000)
             {
-                str = "小有所成";
+                title = "小有所成";
             }
             else if (money >= 1000 && money < 1500)
             {
-                str = "风流倜傥";
+                title = "风流倜傥";
             }
             else if (money >= 1500 && money < 3000)
             {
-                str = "江南才子";
+                title = "江南才子";
             }
             else if (money >= 3000 && money < 5000)
             {
-                str = "见习讲师";
+                title = "见习讲师";
             }
             else if (money >= 5000 && money < 8000)
             {
-                str = "见习教授";
+                title = "见习教授";
             }
             else if (money >= 8000 && money < 10000)
             {
-                str = "功成名就";
+                title = "功成名就";
             }
             else if (money >= 10000 && money < 15000)
             {
-                str = "一手遮天";
+                title = "一手遮天";
             }
             else if (money >= 15000 && money < 25000)
             {
-                str = "呼风唤雨";
+                title = "呼风唤雨";
             }
             else if (money >= 25000 && money < 50000)
             {
-                str = "神人";
+                title = "神人";
             }
-            this.Label6.Text = str;
+            this.Label6.Text = title;
         }
     }
 }
