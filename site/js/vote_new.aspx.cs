@@ -21,14 +21,14 @@ public class js_vote_new : System.Web.UI.Page, System.Web.SessionState.IRequires
                 }
                 else if (base.Request.Cookies[base.Request.QueryString["id"]] == null)
                 {
-                    string str3 = base.Request.QueryString["bh"];
+                    string bh = base.Request.QueryString["bh"];
                     vote_system_api api = new vote_system_api();
-                    api.vote_content_get(str3);
-                    string str = base.Request.QueryString["id"];
+                    api.vote_content_get(bh);
+                    string id = base.Request.QueryString["id"];
                     api.vote_content_update(api.votecontentbh, Convert.ToInt32(api.votenum));
 
-                    HttpCookie cookie = new HttpCookie(str);
-                    cookie.Value = str;
+                    HttpCookie cookie = new HttpCookie(id);
+                    cookie.Value = id;
                     cookie.Expires = DateTime.Now.AddDays(1.0);
                     base.Response.AppendCookie(cookie);
                     this.Label1.Text = "投票成功!";
