@@ -39,13 +39,13 @@ public partial class admin_zhuanti_add : System.Web.UI.Page
         };
         SQLHelper.ExecNonQuery(sql, parameters);
         functions fun = new functions();
-        string kpl=fun.gettag(TextArea1.Value);
+        string pageHtml=fun.gettag(TextArea1.Value);
         for (int i = 0; i < System.Convert.ToInt16( DropDownList1.Text); i++)
         {
-            kpl= fun.gettag(kpl);
+            pageHtml= fun.gettag(pageHtml);
         }
         StreamWriter sw = File.CreateText(targetPath);
-        sw.Write(kpl);
+        sw.Write(pageHtml);
         sw.Close();
         Response.Redirect("self_manage.aspx");
     }
