@@ -35,12 +35,12 @@ public partial class Admin_bar_bclass_del : System.Web.UI.Page
 
 
         almetra_bar_bigclass almetra_bar_Bigclass_Model = new almetra_bar_bigclass();
-        bar_system_api standard_Api = new bar_system_api();
+        bar_system_api api = new bar_system_api();
         {
             // Convert.ToInt32 throws on a non-numeric "bh", so such input never reaches the delete
             // call or either status redirect.
             almetra_bar_Bigclass_Model.bh = Convert.ToInt32(Request.QueryString["bh"]);
-            standard_Api.del_bar_bigclass(almetra_bar_Bigclass_Model);
+            api.del_bar_bigclass(almetra_bar_Bigclass_Model);
             Response.Redirect("system_check.aspx?infor=ok&ee=" + Server.HtmlEncode("操作成功") + "&returl=bar_class_manage.aspx");
         }
     }
