@@ -15,7 +15,7 @@ public partial class admin_system_manage : System.Web.UI.Page
         {
             if (Session["almetra_admin"]==null)
             {
-                // Response.Redirect ends the response by default, so line 23 is not reached
+                // Response.Redirect ends the response by default, so the line below it is not reached
                 // without a session.
                 Response.Redirect("get_your_passport.aspx");
             }
