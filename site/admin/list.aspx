@@ -1,7 +1,10 @@
 <%@ Page Language="C#" Inherits="admin_admin_list" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title>菜单</title></head>
+<head runat="server">
+  <meta charset="utf-8" />
+  <title>菜单</title>
+</head>
 <body>
   <form id="form1" runat="server">
     <asp:TreeView ID="TreeView1" runat="server" Target="main">
