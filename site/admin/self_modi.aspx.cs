@@ -47,23 +47,23 @@ public class admin_self_modi : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string zw;
+        string pageHtml;
         string sql = "update almetra_cms_example set example=@example where bh=@bh";
         SQLHelper.ExecNonQuery(sql, new SqlParameter("@example", TextArea1.Value ?? string.Empty), new SqlParameter("@bh", TextBox3.Text ?? string.Empty));
-        functions clshow = new functions();
-        zw = clshow.gettag(TextArea1.Value);
+        functions fun = new functions();
+        pageHtml = fun.gettag(TextArea1.Value);
         for (int i = 0; i < Convert.ToInt16(DropDownList1.Text); i++)
         {
-            zw = clshow.gettag(zw);
+            pageHtml = fun.gettag(pageHtml);
         }
 
         string placeSql = "select place from almetra_cms_example where bh=@bh";
         DataSet placeDs = SQLHelper.DataAdapter(placeSql, SQLHelper.SDACmd.ExecuteNonquery, "aa", new SqlParameter("@bh", TextBox3.Text ?? string.Empty));
         string place = placeDs.Tables["aa"].Rows[0]["place"].ToString();
 
-        StreamWriter time = File.CreateText(Server.MapPath("../" + place));
-        time.Write(zw);
-        time.Close();
+        StreamWriter sw = File.CreateText(Server.MapPath("../" + place));
+        sw.Write(pageHtml);
+        sw.Close();
 
         Response.Redirect("self_manage.aspx");
     }
