@@ -9,13 +9,13 @@ public class Admin_bar_bclass_modi : System.Web.UI.Page, System.Web.SessionState
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        if ((Session["almetra_admin"] == null))
+        if (Session["almetra_admin"] == null)
         {
             this.Response.Redirect("get_your_passport.aspx");
         }
-        if ((this.IsPostBack != true))
+        if (!this.IsPostBack)
         {
-            if ((string.IsNullOrEmpty(this.Request.QueryString["bh"]) == true))
+            if (string.IsNullOrEmpty(this.Request.QueryString["bh"]))
             {
                 this.Response.Redirect("system_check.aspx?infor=error&ee=" + this.Server.HtmlEncode("非法溢出操作") + "&returl=bar_class_manage.aspx");
                 return;
