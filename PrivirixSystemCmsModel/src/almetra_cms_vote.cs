@@ -18,10 +18,7 @@ namespace Privirix.SystemCmsModel
         /// almetra_cms_votecontent.
         /// </summary>
         private int _bh;
-        /// <summary>
-        /// The backing field _vodename is exposed as votename.
-        /// </summary>
-        private string _vodename;
+        private string _votename;
         /// <summary>
         /// The meaning of each type value is not defined in this class; an unset type reads as 0.
         /// </summary>
@@ -39,8 +36,8 @@ namespace Privirix.SystemCmsModel
         /// </summary>
         public string votename
         {
-            get{ return _vodename; }
-            set{ _vodename = value; }
+            get{ return _votename; }
+            set{ _votename = value; }
         }
         /// <summary>
         /// 投票类型

@@ -19,11 +19,7 @@ namespace Privirix.SystemCmsModel
         /// </summary>
         private int _bh;
         private int _id;
-        /// <summary>
-        /// The backing field is spelled _vodecontent but is exposed as votecontent; rename both
-        /// together.
-        /// </summary>
-        private string _vodecontent;
+        private string _votecontent;
         /// <summary>
         /// A plain int that starts at 0; nothing bounds or guards concurrent increments.
         /// </summary>
@@ -49,8 +45,8 @@ namespace Privirix.SystemCmsModel
         /// </summary>
         public string votecontent
         {
-            get{ return _vodecontent; }
-            set{ _vodecontent = value; }
+            get{ return _votecontent; }
+            set{ _votecontent = value; }
         }
         /// <summary>
         /// 投票数
