@@ -78,7 +78,7 @@ namespace Privirix.SystemCmsModel
             set{ _safepass = value; }
         }
         /// <summary>
-        /// Has no description of its own; it is stored as given.
+        /// Comma-separated names of the admin pages this administrator may open.
         /// </summary>
         public string set_page
         {

@@ -19,7 +19,7 @@ namespace Privirix.SystemCmsModel
         /// </summary>
         private int _bh;
         /// <summary>
-        /// Here it is the category's string name; in the article, download and subcategory records
+        /// Here it is the category's string name; in the article and subcategory records
         /// the same name is an int id pointing to this record's bh.
         /// </summary>
         private string _bigclassname;
