@@ -23,15 +23,15 @@ public partial class admin_know_reply_del : System.Web.UI.Page
             Response.Redirect("get_your_passport.aspx");
         }
         string bh = Request.QueryString["bh"];
-        SqlConnection ncnn = db.CreateConnection();
-        ncnn.Open();
+        SqlConnection conn = db.CreateConnection();
+        conn.Open();
         string sql = "delete from almetra_ask_reply where bh=@bh";
-        SqlCommand myCommand = new SqlCommand(sql, ncnn);
+        SqlCommand myCommand = new SqlCommand(sql, conn);
         // A missing "bh" becomes an empty string rather than null, which AddWithValue would
         // reject.
         myCommand.Parameters.AddWithValue("@bh", (object)bh ?? string.Empty);
         myCommand.ExecuteNonQuery();
-        ncnn.Close();
+        conn.Close();
         Response.Redirect("know_answer_manage.aspx");
     }
 }
