@@ -44,9 +44,9 @@ namespace Privirix.SystemBlog
 
             try
             {
-                string mysqlz = "select * from almetra_blog_information where username=@username";
-                SqlCommand cmd = new SqlCommand(mysqlz, conn);
-                SqlDataAdapter myda = new SqlDataAdapter(mysqlz, conn);
+                string strsql = "select * from almetra_blog_information where username=@username";
+                SqlCommand cmd = new SqlCommand(strsql, conn);
+                SqlDataAdapter myda = new SqlDataAdapter(strsql, conn);
                 myda.SelectCommand.Parameters.AddWithValue("@username", DbText(username));
                 DataSet ds = new DataSet();
                 // Rows[0] below throws when the user has no blog row. Callers should check for a blog
@@ -100,10 +100,10 @@ namespace Privirix.SystemBlog
         /// <param name="blog_info">博客信息</param>
         public void get_blog_information(almetra_blog_information blog_info)
         {
-            string mysqlz = "select * from almetra_blog_information where username=@username";
+            string strsql = "select * from almetra_blog_information where username=@username";
             // These direct casts throw InvalidCastException if a column holds a database null.
             // Rows[0] throws if the user has no blog row.
-            DataSet ds = SQLHelper.DataAdapter(mysqlz, SQLHelper.SDACmd.Text, "sqlTable", new SqlParameter[] { new SqlParameter("@username", DbText(blog_info.username)) });
+            DataSet ds = SQLHelper.DataAdapter(strsql, SQLHelper.SDACmd.Text, "sqlTable", new SqlParameter[] { new SqlParameter("@username", DbText(blog_info.username)) });
 
             //风格变量
             blog_info.css = ds.Tables["sqlTable"].Rows[0]["css"].ToString();
@@ -155,9 +155,9 @@ namespace Privirix.SystemBlog
 
             // The join with almetra_cms_usertete means a blog only counts when a matching user row
             // also exists under the same name.
-            string mysqlz = "select * from almetra_blog_information,almetra_cms_usertete where almetra_blog_information.username=@username and almetra_blog_information.username=almetra_cms_usertete.name";
-            SqlCommand cmd = new SqlCommand(mysqlz, conn);
-            SqlDataAdapter myda = new SqlDataAdapter(mysqlz, conn);
+            string strsql = "select * from almetra_blog_information,almetra_cms_usertete where almetra_blog_information.username=@username and almetra_blog_information.username=almetra_cms_usertete.name";
+            SqlCommand cmd = new SqlCommand(strsql, conn);
+            SqlDataAdapter myda = new SqlDataAdapter(strsql, conn);
             myda.SelectCommand.Parameters.AddWithValue("@username", DbText(username));
             DataSet ds = new DataSet();
             myda.Fill(ds, "aa");
@@ -184,8 +184,8 @@ namespace Privirix.SystemBlog
         {
             // This returns true when the joined query yields at least one row, using the same join
             // rule as the string/type overload.
-            string mysqlz = "select * from almetra_blog_information,almetra_cms_usertete where almetra_blog_information.username=@username and almetra_blog_information.username=almetra_cms_usertete.name";
-            using (SqlDataReader dr = SQLHelper.ExecReader(mysqlz, new SqlParameter[] { new SqlParameter("@username", DbText(blog_info.username)) }))
+            string strsql = "select * from almetra_blog_information,almetra_cms_usertete where almetra_blog_information.username=@username and almetra_blog_information.username=almetra_cms_usertete.name";
+            using (SqlDataReader dr = SQLHelper.ExecReader(strsql, new SqlParameter[] { new SqlParameter("@username", DbText(blog_info.username)) }))
             {
                 if (dr.Read())
                 {
@@ -237,7 +237,7 @@ namespace Privirix.SystemBlog
                 new SqlParameter("@css", DbText(blog_info.css)),
                 new SqlParameter("@infor", DbText(blog_info.infor)),
                 new SqlParameter("@gonggao", DbText(blog_info.gonggao)),
-                new SqlParameter("@opentime", (object)blog_info.opentime)
+                new SqlParameter("@opentime", blog_info.opentime)
             });
         }
 
@@ -298,14 +298,14 @@ namespace Privirix.SystemBlog
                 new SqlParameter("@title", Format(blog_info.title)),
                 new SqlParameter("@css", DbText(blog_info.css)),
                 new SqlParameter("@infor", DbText(blog_info.infor)),
-                new SqlParameter("@number", (object)Convert.ToInt16(blog_info.number)),
-                new SqlParameter("@left_cut", (object)Convert.ToInt16(blog_info.left_cut)),
+                new SqlParameter("@number", Convert.ToInt16(blog_info.number)),
+                new SqlParameter("@left_cut", Convert.ToInt16(blog_info.left_cut)),
                 new SqlParameter("@friend", DbText(blog_info.friend)),
-                new SqlParameter("@sideshow", (object)Convert.ToInt16(blog_info.sideshow)),
-                new SqlParameter("@gbook_number", (object)Convert.ToInt16(blog_info.gbook_number)),
+                new SqlParameter("@sideshow", Convert.ToInt16(blog_info.sideshow)),
+                new SqlParameter("@gbook_number", Convert.ToInt16(blog_info.gbook_number)),
                 new SqlParameter("@gonggao", DbText(blog_info.gonggao)),
-                new SqlParameter("@top_logo_show", (object)blog_info.top_logo_show),
-                new SqlParameter("@mail", (object)blog_info.mail),
+                new SqlParameter("@top_logo_show", blog_info.top_logo_show),
+                new SqlParameter("@mail", blog_info.mail),
                 new SqlParameter("@username", DbText(blog_info.username))
             });
         }
