@@ -344,7 +344,7 @@ namespace Privirix.SystemBlog
             // Only the first returned row is used. An empty result throws here, and extra rows are
             // ignored.
             this.title = ds.Tables["aa"].Rows[0]["title"].ToString();
-            this.time = ds.Tables["aa"].Rows[0]["time"].ToString(); ;
+            this.time = ds.Tables["aa"].Rows[0]["time"].ToString();
             this.author = ds.Tables["aa"].Rows[0]["author"].ToString();
             this.bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
             this.tag = ds.Tables["aa"].Rows[0]["tag"].ToString();
@@ -558,10 +558,10 @@ namespace Privirix.SystemBlog
                 DataSet ds = new DataSet();
                 da.Fill(ds, "aa");
                 // The pattern is anchored at both ends, so a mixed string such as "a新" does not match.
-                bool x = Regex.IsMatch(more, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
+                bool is_chinese = Regex.IsMatch(more, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
                 // da.Fill returns the number of rows added on this call, so any existing row makes the
                 // result greater than 0.
-                if (da.Fill(ds, "aa") > 0 || x == true)
+                if (da.Fill(ds, "aa") > 0 || is_chinese == true)
                 {
                     return true;
                 }
@@ -589,9 +589,9 @@ namespace Privirix.SystemBlog
                 new SqlParameter("@bigclassname", sql_text(blog_bigclassname.bigclassname))
             }))
             {
-                bool x = Regex.IsMatch(blog_bigclassname.bigclassname, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
+                bool is_chinese = Regex.IsMatch(blog_bigclassname.bigclassname, @"^[\u4e00-\u9fa5]+$");   //判断是否为中文
                 // A single successful Read is enough to prove a matching row exists.
-                if ((dr.Read() == true) || x == true)
+                if ((dr.Read() == true) || is_chinese == true)
                 {
                     return true;
                 }
@@ -644,7 +644,6 @@ namespace Privirix.SystemBlog
             SqlConnection conn = db.CreateConnection();
             conn.Open();
 
-            string newid;
             string strsql1 = "insert into almetra_blog_gbook (id,content,username,time,pic,email,url,belong) values (@id,@content,@username,@time,@pic,@email,@url,@belong) SELECT  @@IDENTITY  as  'bh'";
             SqlCommand cmd1 = new SqlCommand(strsql1, conn);
             cmd1.Parameters.AddWithValue("@id", sql_text(id));
@@ -657,9 +656,8 @@ namespace Privirix.SystemBlog
             cmd1.Parameters.AddWithValue("@email", sql_text(email));
             cmd1.Parameters.AddWithValue("@url", sql_text(url));
             cmd1.Parameters.AddWithValue("@belong", sql_text(belong));
-            // The new comment's identity is read into a local variable and then dropped.
-            // this.newid is not changed.
-            newid = cmd1.ExecuteScalar().ToString();
+            // The new comment's identity is selected but not kept. this.newid is not changed.
+            cmd1.ExecuteScalar();
             conn.Close();
         }
         /// <summary>
@@ -686,21 +684,20 @@ namespace Privirix.SystemBlog
         /// <summary>
         /// 博客评分
         /// </summary>
-        /// <param name="goood">评分的总数</param>
+        /// <param name="old_good">评分的总数</param>
         /// <param name="mark">此次评分的数据</param>
         /// <param name="people">原有的评分总人数</param>
         /// <param name="bh">博客编号</param>
-        public void blog_mark(int goood, int mark, int people, string bh)
+        public void blog_mark(int old_good, int mark, int people, string bh)
         {
             SqlConnection conn = db.CreateConnection();
             conn.Open();
-            // goood is already an int, so Convert.ToInt32 leaves it unchanged. A large total can
-            // overflow int silently, because the code is unchecked by default.
-            int good = Convert.ToInt32(goood) + mark;
-            int People = people + 1;
+            // A large total can overflow int silently, because the code is unchecked by default.
+            int new_good = old_good + mark;
+            int new_people = people + 1;
             // The totals are ints formatted into the text, so only digits and a possible minus
             // sign reach the SQL string. bh is bound as a parameter.
-            string strsql1 = "update almetra_blog_news set good='" + good + "',people='" + People + "' where bh=@bh";
+            string strsql1 = "update almetra_blog_news set good='" + new_good + "',people='" + new_people + "' where bh=@bh";
             SqlCommand cmd1 = new SqlCommand(strsql1, conn);
             cmd1.Parameters.AddWithValue("@bh", sql_text(bh));
             cmd1.ExecuteNonQuery();
