@@ -30,14 +30,13 @@ namespace Privirix.SystemBlog
         public void Blog_Default_Build(string bh,string blogpage,string bigclassname,string action,string tag,string search_text)
         {
 
-          SQLHelper s=new SQLHelper();
-           string username=s.username;
+          SQLHelper helper=new SQLHelper();
+           string username=helper.username;
                            //初始化设置
             almetra_blog_information sbi = new almetra_blog_information();
 
             blog_system_api bsa = new blog_system_api();
             System_blog sb = new System_blog();
-            almetra_blog_news tublog = new almetra_blog_news();
 
 
             List<almetra_blog_gbook> gblist = new List<almetra_blog_gbook>();
@@ -132,10 +131,10 @@ namespace Privirix.SystemBlog
 
             //SQL查询数量
             string countsql = "select count(*) as count from almetra_blog_gbook where belong='" + sql_quote(username) + "'";
-            int countgb =bsa. get_count(countsql);
+            bsa.get_count(countsql);
 
             string countsqlnews = "select count(*) as count from almetra_blog_news where author='" + sql_quote(username) + "'";
-            int countnews = bsa.get_count(countsqlnews);
+            bsa.get_count(countsqlnews);
 
             if (number > count)
             {
@@ -409,10 +408,8 @@ namespace Privirix.SystemBlog
             try
             {
                           //初始化设置
-            string id = bh;
-
             almetra_blog_news sbn = new almetra_blog_news();
-            sbn.bh = Convert.ToInt32(id);
+            sbn.bh = Convert.ToInt32(bh);
             blog_system_api bsa = new blog_system_api();
             bsa.get_blog(sbn);
 
