@@ -623,11 +623,11 @@ namespace Privirix.SystemBlog
         }
 
         //留言板方法
-        public StringBuilder get_gbook(int n, StringBuilder tem)
+        public StringBuilder get_gbook(int bh, StringBuilder tem)
         {
             blog_system_api bsa = new blog_system_api();
             List<almetra_blog_gbook> gblist = new List<almetra_blog_gbook>();
-            bsa.list_blog_guestbook(gblist, n);
+            bsa.list_blog_guestbook(gblist, bh);
 
 
             foreach (almetra_blog_gbook gb in gblist)
@@ -667,25 +667,25 @@ namespace Privirix.SystemBlog
             return tem;
         }
 
-        public StringBuilder get_mark(StringBuilder tem, int n)
+        public StringBuilder get_mark(StringBuilder tem, int bh)
         {
-            string sql_mark = "select good,people from almetra_blog_news where bh='" + n + "'";
-            DataSet dr_mark = SQLHelper.DataAdapter(sql_mark, SQLHelper.SDACmd.select, "sqlTable");
+            string sql_mark = "select good,people from almetra_blog_news where bh='" + bh + "'";
+            DataSet ds_mark = SQLHelper.DataAdapter(sql_mark, SQLHelper.SDACmd.select, "sqlTable");
             //评分方式
-            float markint = 100;
-            float mark = Convert.ToInt32(dr_mark.Tables["sqlTable"].Rows[0]["good"].ToString());
-            float people = Convert.ToInt32(dr_mark.Tables["sqlTable"].Rows[0]["people"].ToString());
+            float mark_average = 100;
+            float mark = Convert.ToInt32(ds_mark.Tables["sqlTable"].Rows[0]["good"].ToString());
+            float people = Convert.ToInt32(ds_mark.Tables["sqlTable"].Rows[0]["people"].ToString());
             if (people == 0)
             {
-                markint = 0;
+                mark_average = 0;
             }
             else
             {
-                markint = mark / people;
+                mark_average = mark / people;
             }
 
-            tem.Append("<div class=\"mark_add\"><img src=\"images/mark_add.gif\" alt=\"评分总分\" border=\"0\"/>:" + dr_mark.Tables["sqlTable"].Rows[0]["good"].ToString() + "</div><div class=\"mark_p\"><img src=\"images/mark_p.gif\" alt=\"评分人数\" border=\"0\"/>:" + dr_mark.Tables["sqlTable"].Rows[0]["people"].ToString() + "</div><div class=\"mark_av\"><img src=\"images/mark_av.gif\"  alt=\"平均分\"/>:" + markint + "</div>");
-            tem.Append("<div class=\"clearfloat\"></div><div class=\"mark_mark\"> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=5\"><span class=\"mark_mark_add\">+5</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=4\"><span class=\"mark_mark_add\">+4</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=3\"><span class=\"mark_mark_add\">+3</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=2\"><span class=\"mark_mark_add\">+2</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=1\"><span class=\"mark_mark_add\">+1</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=-1\"><span class=\"mark_mark_p\">-1</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=-2\"><span class=\"mark_mark_p\">-2</span></a>  <a href=\"mark.aspx?bh=" + n + "&action=add&mark=-3\"><span class=\"mark_mark_p\">-3</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=-4\"><span class=\"mark_mark_p\">-4</span></a> <a href=\"mark.aspx?bh=" + n + "&action=add&mark=-5\"><span class=\"mark_mark_p\">-5</span></a></div>");
+            tem.Append("<div class=\"mark_add\"><img src=\"images/mark_add.gif\" alt=\"评分总分\" border=\"0\"/>:" + ds_mark.Tables["sqlTable"].Rows[0]["good"].ToString() + "</div><div class=\"mark_p\"><img src=\"images/mark_p.gif\" alt=\"评分人数\" border=\"0\"/>:" + ds_mark.Tables["sqlTable"].Rows[0]["people"].ToString() + "</div><div class=\"mark_av\"><img src=\"images/mark_av.gif\"  alt=\"平均分\"/>:" + mark_average + "</div>");
+            tem.Append("<div class=\"clearfloat\"></div><div class=\"mark_mark\"> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=5\"><span class=\"mark_mark_add\">+5</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=4\"><span class=\"mark_mark_add\">+4</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=3\"><span class=\"mark_mark_add\">+3</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=2\"><span class=\"mark_mark_add\">+2</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=1\"><span class=\"mark_mark_add\">+1</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=-1\"><span class=\"mark_mark_p\">-1</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=-2\"><span class=\"mark_mark_p\">-2</span></a>  <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=-3\"><span class=\"mark_mark_p\">-3</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=-4\"><span class=\"mark_mark_p\">-4</span></a> <a href=\"mark.aspx?bh=" + bh + "&action=add&mark=-5\"><span class=\"mark_mark_p\">-5</span></a></div>");
             return tem;
         }
 
@@ -695,7 +695,7 @@ namespace Privirix.SystemBlog
 
             string sql_hits = "select hits from almetra_blog_information where username=@username";
 
-            DataSet dr_hits = SQLHelper.DataAdapter(sql_hits, SQLHelper.SDACmd.select, "sqlTable", new SqlParameter("@username", username ?? ""));
+            DataSet ds_hits = SQLHelper.DataAdapter(sql_hits, SQLHelper.SDACmd.select, "sqlTable", new SqlParameter("@username", username ?? ""));
 
             //前台统计方式
             tem.Append("<div class=\"arrive_mark\">");
@@ -709,13 +709,13 @@ namespace Privirix.SystemBlog
             tem.Append(get_count("almetra_blog_gbook", username));
             tem.Append("<br/>");
             tem.Append("<strong>到访:</strong>&nbsp;");
-            tem.Append(dr_hits.Tables["sqlTable"].Rows[0]["hits"].ToString());
+            tem.Append(ds_hits.Tables["sqlTable"].Rows[0]["hits"].ToString());
             tem.Append("</div>");
 
             //hits处理
-            int alt = Convert.ToInt32(dr_hits.Tables["sqlTable"].Rows[0]["hits"].ToString()) + 1;
+            int new_hits = Convert.ToInt32(ds_hits.Tables["sqlTable"].Rows[0]["hits"].ToString()) + 1;
 
-            string sql_upd = "update almetra_blog_information set hits=" + alt + " where username=@username";
+            string sql_upd = "update almetra_blog_information set hits=" + new_hits + " where username=@username";
             SQLHelper.ExecNonQuery(sql_upd, new SqlParameter("@username", username ?? ""));
             return tem;
         }
@@ -729,12 +729,12 @@ namespace Privirix.SystemBlog
 
 
 
-            DataSet dr = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "sqlTable", new SqlParameter("@belong", belong ?? ""));
+            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "sqlTable", new SqlParameter("@belong", belong ?? ""));
 
 
             //cms后台统计方式
 
-            return dr.Tables["sqlTable"].Rows[0]["count"].ToString();
+            return ds.Tables["sqlTable"].Rows[0]["count"].ToString();
         }
 
 
@@ -745,44 +745,44 @@ namespace Privirix.SystemBlog
 
 
 
-            DataSet dr = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "sqlTable", new SqlParameter("@author", author ?? ""));
+            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.select, "sqlTable", new SqlParameter("@author", author ?? ""));
 
 
             //cms后台统计方式
 
-            return dr.Tables["sqlTable"].Rows[0]["count"].ToString();
+            return ds.Tables["sqlTable"].Rows[0]["count"].ToString();
         }
 
 
-        public StringBuilder get_hits(int n, StringBuilder tem, string username, string cookies_username)
+        public StringBuilder get_hits(int bh, StringBuilder tem, string username, string cookies_username)
         {
-            string sql_hits = "select hits from almetra_blog_news where bh='" + n + "'";
+            string sql_hits = "select hits from almetra_blog_news where bh='" + bh + "'";
 
-            DataSet dr_hits = SQLHelper.DataAdapter(sql_hits, SQLHelper.SDACmd.select, "sqlTable");
+            DataSet ds_hits = SQLHelper.DataAdapter(sql_hits, SQLHelper.SDACmd.select, "sqlTable");
             tem.Append("<br /><div class=\"hits_mark\">阅读次数:");
-            tem.Append(dr_hits.Tables["sqlTable"].Rows[0]["hits"].ToString());
+            tem.Append(ds_hits.Tables["sqlTable"].Rows[0]["hits"].ToString());
 
 
             //编辑
             if (cookies_username != null && cookies_username == username)
             {
-                tem.Append(" <a href=\"admin/articles_modi.aspx?join=out&bh=" + n + "\">修改文章</a>");
+                tem.Append(" <a href=\"admin/articles_modi.aspx?join=out&bh=" + bh + "\">修改文章</a>");
             }
 
             tem.Append("</div> <br /> <script language=\"JavaScript\" src=\"wangzhai.js\"></script>");
             //hits处理
-            int alt = Convert.ToInt32(dr_hits.Tables["sqlTable"].Rows[0]["hits"].ToString()) + 1;
+            int new_hits = Convert.ToInt32(ds_hits.Tables["sqlTable"].Rows[0]["hits"].ToString()) + 1;
 
-            string sql_upd = "update almetra_blog_news set hits=" + alt + " where bh='" + n + "'";
+            string sql_upd = "update almetra_blog_news set hits=" + new_hits + " where bh='" + bh + "'";
             SQLHelper.ExecNonQuery(sql_upd);
             return tem;
         }
 
-        public StringBuilder get_tag(StringBuilder tem, int n,int bhx)
+        public StringBuilder get_tag(StringBuilder tem, int bh,int userid)
         {
-            string sql_tag = "select tag from almetra_blog_news where bh='" + n + "'";
-            DataSet dr = SQLHelper.DataAdapter(sql_tag, SQLHelper.SDACmd.select, "sqlTable");
-            string tag = dr.Tables["sqlTable"].Rows[0]["tag"].ToString();
+            string sql_tag = "select tag from almetra_blog_news where bh='" + bh + "'";
+            DataSet ds = SQLHelper.DataAdapter(sql_tag, SQLHelper.SDACmd.select, "sqlTable");
+            string tag = ds.Tables["sqlTable"].Rows[0]["tag"].ToString();
 
             tem.Append("<img src=\"images/tag.gif\" /> Tags:");
 
@@ -796,7 +796,7 @@ namespace Privirix.SystemBlog
                 //共同代码
                 for (int i = 0; i < tag_split.Length; i++)
                 {
-                    tem.Append("<a href=\"/blog/?uid="+bhx+"&action=tag&tag=" + tag_split[i] + "\"><span class=\"tag_font\"> " + tag_split[i] + " </span></a>");
+                    tem.Append("<a href=\"/blog/?uid="+userid+"&action=tag&tag=" + tag_split[i] + "\"><span class=\"tag_font\"> " + tag_split[i] + " </span></a>");
                 }
 
             }
@@ -873,11 +873,11 @@ namespace Privirix.SystemBlog
             int month = time.Month;//当前月份
             int year = time.Year;//当前年份
             //存储循环日历
-            int[] dayStr = new int[50];
+            int[] days = new int[50];
             int i, j;//循环变量
             int first;//每月1号对应的星期数
             int long_month;//该月天数
-            int t = 1;
+            int next_day = 1;
 
             //输出表头
             tem.Append("<table width=\"100%\"  border=\"0\" class=\"date_style\" ><tr><td colspan=\"7\" class=\"date_head_time\"> <- " + year + "年" + month + "月" + "-> </td>");
@@ -896,16 +896,16 @@ namespace Privirix.SystemBlog
             {
                 if (i < first)
                 {
-                    dayStr[i] = 0;	//空白格
+                    days[i] = 0;	//空白格
                 }
                 else if (i > long_month + first - 1)
                 {
-                    dayStr[i] = 0;						//空白格
+                    days[i] = 0;						//空白格
                 }
                 else
                 {
-                    dayStr[i] += t;	//循环赋值1～当月最大天数
-                    t++;
+                    days[i] += next_day;	//循环赋值1～当月最大天数
+                    next_day++;
                 }
             }
 
@@ -914,15 +914,15 @@ namespace Privirix.SystemBlog
                 tem.Append("<tr>");
                 for (j = i * 7; j < i * 7 + 7; j++)
                 {
-                    if (dayStr[j] != 0)
+                    if (days[j] != 0)
                     {
-                        if (dayStr[j].ToString() == DateTime.Now.Day.ToString())
+                        if (days[j].ToString() == DateTime.Now.Day.ToString())
                         {
-                            tem.Append("<td class=\"date_alter\">" + dayStr[j] + "</td>");
+                            tem.Append("<td class=\"date_alter\">" + days[j] + "</td>");
                         }
                         else
                         {
-                            tem.Append("<td class=\"date_none_alter\">" + dayStr[j] + "</td>");
+                            tem.Append("<td class=\"date_none_alter\">" + days[j] + "</td>");
                         }
 
                     }
@@ -985,10 +985,10 @@ namespace Privirix.SystemBlog
         }//获取每月第一天对应的星期数
 
 
-        public int get_month_long(int i)//获取每月天数
+        public int get_month_long(int month)//获取每月天数
         {
             int long_month = 0;
-            switch (i)
+            switch (month)
             {
                 case 1: long_month = 31; break;
                 case 2: long_month = 28; break;
