@@ -21,8 +21,8 @@ public class Admin_template_self_del : System.Web.UI.Page, System.Web.SessionSta
         }
         almetra_cms_template model = new almetra_cms_template();
         model.bh = Convert.ToInt32(Request.QueryString["bh"]);
-        functions ss = new functions();
-        ss.template_del(model);
+        functions fu = new functions();
+        fu.template_del(model);
         Response.Redirect("template_self.aspx");
     }
 }
