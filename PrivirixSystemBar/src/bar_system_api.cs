@@ -179,9 +179,9 @@ namespace Privirix.SystemBar
                 // passed object.
                 get_topic(topic);
                 // Example: if the stored hits value is 41, the statement writes 42.
-                int i = topic.hits+1;
+                int hits = topic.hits+1;
                 string sql = "update almetra_bar_topic set hits=@hits where bh=@bh";
-                SQLHelper.ExecNonQuery(sql, make_param("@hits", i), make_param("@bh", topic.bh));
+                SQLHelper.ExecNonQuery(sql, make_param("@hits", hits), make_param("@bh", topic.bh));
             }
 
             //加入精华和置顶
