@@ -33,11 +33,11 @@ public partial class admin_downloads_class_modi : System.Web.UI.Page
         {
 
             almetra_cms_download_class down_cms = new almetra_cms_download_class();
-            download_system_api down_cms_random = new download_system_api();//实例化BLL层接口对象
+            download_system_api down_cms_api = new download_system_api();//实例化BLL层接口对象
 
             // A missing "bh" converts to 0; a non-numeric one throws a FormatException.
             down_cms.bh = Convert.ToInt32(Request.QueryString["bh"]);
-            down_cms_random.download_class_get(down_cms);
+            down_cms_api.download_class_get(down_cms);
 
             TextBox1.Text = down_cms.chinesename;
             TextBox4.Text = down_cms.classname;
