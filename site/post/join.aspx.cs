@@ -24,7 +24,7 @@ public partial class Post_join : System.Web.UI.Page
                 almetra_bar_mybar model = new almetra_bar_mybar();
                 bar_system_api bll = new bar_system_api();
                 model.barname = Convert.ToInt32(Request.QueryString["bh"]);
-                model.username = Server.HtmlDecode(Request.Cookies["username"].Value.ToString());
+                model.username = Server.HtmlDecode(Request.Cookies["username"].Value);
                 bll.insert_bar_favourate(model);
                 Response.Redirect("vb" + Request.QueryString["bh"] + "p0.aspx");
             }
