@@ -21,11 +21,11 @@ public partial class admin_blog_class_del : System.Web.UI.Page
         string bh = Request.QueryString["bh"];
         try
         {
-            almetra_blog_bigclassname m1 = new almetra_blog_bigclassname();
-            m1.bh = Convert.ToInt32(bh);
-            m1.bigclassname = filename;
-            blog_system_api bll1 = new blog_system_api();
-            bll1.blog_class_del(m1);
+            almetra_blog_bigclassname model = new almetra_blog_bigclassname();
+            model.bh = Convert.ToInt32(bh);
+            model.bigclassname = filename;
+            blog_system_api api = new blog_system_api();
+            api.blog_class_del(model);
             Response.Redirect("blog_manage.aspx");
             
         }
