@@ -257,8 +257,7 @@ namespace Privirix.SystemCmsBLL
            // Login state is not kept here: the check is resolved entirely in the data layer, and
            // this class holds no fields, so the no-argument overload relies on whatever the data
            // layer kept from an earlier call such as get_information.
-           bool cee=SystemCmsDal.CreatCms_Login().login();
-           return cee;
+           return SystemCmsDal.CreatCms_Login().login();
         }
         /// <summary>
         /// 登陆方法
@@ -269,8 +268,7 @@ namespace Privirix.SystemCmsBLL
         {
             // Passes the model through unchanged; no field of cms_admin is checked or filled in at
             // this layer before the data layer sees it.
-            bool cee = SystemCmsDal.CreatCms_Login().login(cms_admin);
-            return cee;
+            return SystemCmsDal.CreatCms_Login().login(cms_admin);
         }
         /// <summary>
         /// 登陆方法
@@ -282,8 +280,7 @@ namespace Privirix.SystemCmsBLL
         { 
             // Neither username nor password is trimmed, validated or transformed here, so empty or
             // null values reach the data layer as given.
-            bool cee= SystemCmsDal.CreatCms_Login().login(username, password);
-            return cee;
+            return SystemCmsDal.CreatCms_Login().login(username, password);
         }
         /// <summary>
         /// 获取登陆信息
@@ -311,8 +308,7 @@ namespace Privirix.SystemCmsBLL
         { 
         // Formatting rules live wholly in the data layer; this wrapper adds nothing and returns
         // its string as is.
-        string cee=SystemCmsDal.CreatCms_Login().Format(input);
-        return cee;
+        return SystemCmsDal.CreatCms_Login().Format(input);
         }
     }
     /// <summary>
@@ -504,8 +500,7 @@ namespace Privirix.SystemCmsBLL
         { 
        // The result comes straight from the data layer and takes no input here, so it depends on
        // state held there.
-       bool cee= SystemCmsDal.CreatCms_News().usernews();
-       return cee;
+       return SystemCmsDal.CreatCms_News().usernews();
         }
         /// <summary>
         /// 修改文章
@@ -1395,8 +1390,7 @@ namespace Privirix.SystemCmsBLL
         { 
       // Access decisions are made only in the data layer; this method returns its answer with no
       // extra rule applied.
-      bool cee=SystemCmsDal.CreatCms_Quanxian().check_page(thispage, all);
-      return cee;
+      return SystemCmsDal.CreatCms_Quanxian().check_page(thispage, all);
         }
         /// <summary>
         /// 核实权限
@@ -1406,8 +1400,7 @@ namespace Privirix.SystemCmsBLL
         /// <returns></returns>
         public bool check_page(string thispage, Privirix.SystemCmsModel.almetra_cms_admin cms_admin)
         { 
-       bool cee=SystemCmsDal.CreatCms_Quanxian().check_page(thispage, cms_admin);
-       return cee;
+       return SystemCmsDal.CreatCms_Quanxian().check_page(thispage, cms_admin);
         }
     }
     /// <summary>
@@ -1514,8 +1507,7 @@ namespace Privirix.SystemCmsBLL
         {
             // Truncation rules, including what happens when L is zero, negative or longer than
             // str, belong to the data layer.
-            string cee=SystemCmsDal.CreatCms_Function().Left(str,L);
-            return cee;
+            return SystemCmsDal.CreatCms_Function().Left(str,L);
         }
         /// <summary>
         /// 生成文章列表
@@ -1526,8 +1518,7 @@ namespace Privirix.SystemCmsBLL
         {
             // The array is passed on as is; its expected length and element meaning are set by the
             // data layer.
-            string cee = SystemCmsDal.CreatCms_Function().news_list(p);
-            return cee;
+            return SystemCmsDal.CreatCms_Function().news_list(p);
         }
         public void template_insert(Privirix.SystemCmsModel.almetra_cms_template template)
         {
