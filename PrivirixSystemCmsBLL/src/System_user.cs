@@ -32,11 +32,7 @@ namespace Privirix.SystemCmsBLL
         /// </summary>
         public bool check_user(string name)
         {
-            // chkflag is always overwritten by the data-layer result, so its initial false value
-            // never reaches the caller.
-            bool chkflag = false;
-            chkflag = SystemCmsDal.CreatCms_User().check_user(name);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().check_user(name);
         }
 
         /// <summary>
@@ -44,15 +40,11 @@ namespace Privirix.SystemCmsBLL
         /// </summary>
         public bool check_user(almetra_cms_usertete cms_user)
         {
-            bool chkflag = false;
-            chkflag = SystemCmsDal.CreatCms_User().check_user(cms_user);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().check_user(cms_user);
         }
         public bool check_user_by_username(almetra_cms_usertete cms_user)
         {
-            bool chkflag = false;
-            chkflag = SystemCmsDal.CreatCms_User().check_user_by_username(cms_user);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().check_user_by_username(cms_user);
         }
         /// <summary>
         /// Overload that passes both name and username. The data layer decides how the two are
@@ -60,20 +52,16 @@ namespace Privirix.SystemCmsBLL
         /// </summary>
         public bool check_user(string name,string username)
         {
-            bool chkflag = false;
-            chkflag = SystemCmsDal.CreatCms_User().check_user(name, username);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().check_user(name, username);
         }
         /// <summary>
         /// 判断用户系统登陆状态
         /// </summary>
         public bool login(string name, string password)
         {
-            bool chkflag = false;
             // The password is forwarded as received. Any hashing or comparison happens beyond this
             // layer.
-            chkflag = SystemCmsDal.CreatCms_User().login(name,password);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().login(name,password);
         }
 
         /// <summary>
@@ -81,9 +69,7 @@ namespace Privirix.SystemCmsBLL
         /// </summary>
         public bool login(almetra_cms_usertete cms_user)
         {
-            bool chkflag = false;
-            chkflag = SystemCmsDal.CreatCms_User().login(cms_user);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().login(cms_user);
         }
 
         /// <summary>
@@ -219,9 +205,7 @@ namespace Privirix.SystemCmsBLL
         {
             // Returns whatever the data-layer user check gives. Callers use true to grant admin
             // pages, and nothing at this layer adds to that check.
-            bool chkflag = false;
-            chkflag = SystemCmsDal.CreatCms_User().user(user);
-            return chkflag;
+            return SystemCmsDal.CreatCms_User().user(user);
         }
 
         #endregion
