@@ -34,11 +34,7 @@ namespace Privirix.SystemCmsBLL
         /// <param name="bh">修改主表需要的ID</param>
         public bool vote_update(string thistext, int countmore, string votename, string type, string newcount, string bh)
         {
-            // Starts as false, but the data layer's result always replaces it, so false reaches
-            // the caller only when the data layer returns false.
-            bool updateflag = false;
-            updateflag=SystemCmsDal.CreatCms_Vote().vote_update(thistext, countmore, votename, type, newcount, bh);
-            return updateflag;
+            return SystemCmsDal.CreatCms_Vote().vote_update(thistext, countmore, votename, type, newcount, bh);
 
         }
 
