@@ -85,8 +85,7 @@ namespace Privirix.SystemCmsBLL {
             SystemCmsDal.CreatCms_Template().del_template(template);
         }
         /// <summary>
-        /// Private and not called by any shown member of this class, so it is reachable only from
-        /// within template_system_api.
+        /// Private, and no member of this class calls it.
         /// </summary>
         private void delete_template(String strsql,string type)
         {
