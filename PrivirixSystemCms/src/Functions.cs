@@ -20,21 +20,18 @@ namespace Privirix.SystemCms
         {
 
             string Keys;
-            string sqlstr = "";
+            string listHtml = "";
             int Start_i = 0;
-            int j = 0;
-            int Len_str = PageStr.Length;
             Start_i = PageStr.IndexOf("{$(");
             if (Start_i > -1)
             {
 
-                j = Start_i;
-                int end_i = PageStr.IndexOf(")$}", j);
+                int end_i = PageStr.IndexOf(")$}", Start_i);
                 Keys = PageStr.Substring(Start_i+3, end_i-Start_i-3);
                 string[] tag;
                 tag = Keys.Split(',');
-                sqlstr = news_list(tag);
-                PageStr = PageStr.Substring(0, Start_i) + sqlstr + PageStr.Substring(end_i + 3);
+                listHtml = news_list(tag);
+                PageStr = PageStr.Substring(0, Start_i) + listHtml + PageStr.Substring(end_i + 3);
             }
             return PageStr;
         }
@@ -44,12 +41,12 @@ namespace Privirix.SystemCms
         //获取字符的首位位数
         public string Left(string str, int L)
         {
-            string str1 = str;
+            string result = str;
             if (str.Length > L)
             {
-                str1 = str.Substring(0, L) + "...";
+                result = str.Substring(0, L) + "...";
             }
-            return str1;
+            return result;
         }
 
         //替换新闻数据库
@@ -1505,9 +1502,7 @@ namespace Privirix.SystemCms
             }
             catch (Exception)
             {
-                string temp;
-                temp = "暂时没有相关内容!";
-                return temp;
+                return "暂时没有相关内容!";
             }
         }
         #endregion
