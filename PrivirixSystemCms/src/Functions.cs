@@ -74,7 +74,7 @@ namespace Privirix.SystemCms
                     digend = "ds";
                     smallend = "ss";
                 }
-                if (p[3].ToString() == "news")
+                if (p[3] == "news")
                 {
 
 
@@ -91,7 +91,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.bigclassname=@key order by almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -105,7 +105,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -121,7 +121,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         news = news + "<tr><td height=\"10px\"><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a></td></tr>";
                     }
@@ -134,7 +134,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "news_small")
+                if (p[3] == "news_small")
                 {
 
 
@@ -151,7 +151,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.smallclass=@key order by almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -165,7 +165,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -181,7 +181,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         news = news + "<tr><td height=\"10px\"><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a></td></tr>";
                     }
@@ -194,7 +194,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "digger")
+                if (p[3] == "digger")
                 {
                     #region 调用大分类中的点击
                     SqlConnection cnn;
@@ -209,7 +209,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.bigclassname=@key order by almetra_cms_news.dig desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -223,7 +223,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -239,7 +239,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         news = news + "<tr><td height=\"10px\"><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a></td></tr>";
                     }
@@ -252,7 +252,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "zhaiyao_zhidao")
+                if (p[3] == "zhaiyao_zhidao")
                 {
                     #region 调用大分类中的知道
                     SqlConnection cnn;
@@ -296,7 +296,7 @@ namespace Privirix.SystemCms
                     #endregion
 
                 }
-                if (p[3].ToString() == "zhaiyao")
+                if (p[3] == "zhaiyao")
                 {
                     #region 调用大分类中的摘要
                     SqlConnection cnn;
@@ -311,7 +311,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.bigclassname=@key order by almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -325,7 +325,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -341,7 +341,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         news = news + "<tr><td height=\"40px\"> <img src=\"/images/icn_ok.gif\"> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\"><strong>" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</strong></span></a></td></tr>";
                         news = news + "<tr><td><img src=\"/images/newsitem_icon.gif\"> <span style=\"color:Gray;font-size:12px;\">" + Left(ds.Tables["aa"].Rows[i]["zhaiyao"].ToString(), 200) + "</span></td></tr>";
@@ -356,7 +356,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "ding_news")
+                if (p[3] == "ding_news")
                 {
 
                     #region 调用大分类中的顶新闻
@@ -372,7 +372,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.bigclassname=@key order by almetra_cms_news.ding desc,almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -386,7 +386,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -402,7 +402,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         news = news + "<tr><td height=\"10px\"><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a></td></tr>";
                     }
@@ -415,7 +415,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "ding_zhaiyao")
+                if (p[3] == "ding_zhaiyao")
                 {
 
                     #region 调用大分类中的顶摘要
@@ -431,7 +431,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.bigclassname=@key order by almetra_cms_news.ding desc,almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -445,7 +445,7 @@ namespace Privirix.SystemCms
                         string color, shows, keya;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -461,7 +461,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         if (ds.Tables["aa"].Rows[i]["ding"].ToString() == "1" || ds.Tables["aa"].Rows[i]["ding"].ToString() == "2")
@@ -485,7 +485,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "ding_zhaiyao_pic")
+                if (p[3] == "ding_zhaiyao_pic")
                 {
                     #region 调用大分类中的顶摘要
                     SqlConnection cnn;
@@ -500,7 +500,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.bigclassname=@key order by almetra_cms_news.ding desc,almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -522,7 +522,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         if (ds.Tables["aa"].Rows[i]["ding"].ToString() == "1" || ds.Tables["aa"].Rows[i]["ding"].ToString() == "2")
@@ -547,7 +547,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "ding_zhaiyao_small")
+                if (p[3] == "ding_zhaiyao_small")
                 {
 
                     #region 调用小分类中的顶摘要
@@ -563,7 +563,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and  almetra_cms_news.smallclass=@key order by almetra_cms_news.ding desc,almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -577,7 +577,7 @@ namespace Privirix.SystemCms
                         string color, shows, keya;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -593,7 +593,7 @@ namespace Privirix.SystemCms
                         }
                         else
                         {
-                            shows = "/articls/" + p[1].ToString() + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                            shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
                         keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         if (ds.Tables["aa"].Rows[i]["ding"].ToString() == "1" || ds.Tables["aa"].Rows[i]["ding"].ToString() == "2")
@@ -618,7 +618,7 @@ namespace Privirix.SystemCms
                     #endregion
                 }
 
-                if (p[3].ToString() == "second")
+                if (p[3] == "second")
                 {
                     #region 调用小分类中的新闻
                     SqlConnection cnn;
@@ -633,7 +633,7 @@ namespace Privirix.SystemCms
                     + " from almetra_cms_news,almetra_cms_smallclass where almetra_cms_news.smallclass=almetra_cms_smallclass.smallclassname and  almetra_cms_news.smallclass=@key order by almetra_cms_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -647,7 +647,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -672,7 +672,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "shops")
+                if (p[3] == "shops")
                 {
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -683,7 +683,7 @@ namespace Privirix.SystemCms
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " shop_name,bh from almetra_cms_shops where bigclassname=@key order by bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -695,7 +695,7 @@ namespace Privirix.SystemCms
                     for (int i = 0; i < xx; i++)
                     {
                         string shows;
-                        shows = "/shops/" + smallend + "" + p[1].ToString() + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                        shows = "/shops/" + smallend + "" + p[1] + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         news = news + "<tr><td><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["shop_name"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
                     news = news + "</table>";
@@ -705,7 +705,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "downloads")
+                if (p[3] == "downloads")
                 {
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -716,7 +716,7 @@ namespace Privirix.SystemCms
                     mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " name,bh from almetra_cms_downloads where bigclassname=@key order by bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -728,7 +728,7 @@ namespace Privirix.SystemCms
                     for (int i = 0; i < xx; i++)
                     {
                         string shows;
-                        shows = "/downloads/" + digend + "" + p[1].ToString() + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
+                        shows = "/downloads/" + digend + "" + p[1] + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         news = news + "<tr><td><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["name"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
                     news = news + "</table>";
@@ -738,7 +738,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "mynew")//调用最新新闻
+                if (p[3] == "mynew")//调用最新新闻
                 {
                     #region 调用最新新闻
                     SqlConnection cnn;
@@ -763,7 +763,7 @@ namespace Privirix.SystemCms
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
-                            color = p[4].ToString();
+                            color = p[4];
                         }
                         else
                         {
@@ -791,7 +791,7 @@ namespace Privirix.SystemCms
                     }
                     #endregion
                 }
-                if (p[3].ToString() == "mydown")//调用最新下载
+                if (p[3] == "mydown")//调用最新下载
                 {
                     #region 调用最新下载
                     SqlConnection cnn;
@@ -812,7 +812,7 @@ namespace Privirix.SystemCms
                         xx = Convert.ToInt16(p[0]);
                     }
                     string color;
-                    color = p[4].ToString();
+                    color = p[4];
                     for (int i = 0; i < xx; i++)
                     {
                         string shows;
@@ -835,7 +835,7 @@ namespace Privirix.SystemCms
                     #endregion
                 }
 
-                if (p[3].ToString() == "shangblog")
+                if (p[3] == "shangblog")
                 {//用户数据库                    
 
                     SqlConnection cnn;
@@ -875,7 +875,7 @@ namespace Privirix.SystemCms
                     }
                 }
 
-                if (p[3].ToString() == "shangblog_pic")
+                if (p[3] == "shangblog_pic")
                 {//用户数据库                    
 
                     SqlConnection cnn;
@@ -914,7 +914,7 @@ namespace Privirix.SystemCms
                 }
                 
                 
-                if (p[3].ToString() == "shangblog_pic_1")
+                if (p[3] == "shangblog_pic_1")
                 {//用户数据库                    
 
                     SqlConnection cnn;
@@ -951,7 +951,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "shangblog_pic_bigclass")
+                if (p[3] == "shangblog_pic_bigclass")
                 {//用户数据库                    
 
                     SqlConnection cnn;
@@ -966,7 +966,7 @@ namespace Privirix.SystemCms
                         +" order by almetra_blog_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -991,7 +991,7 @@ namespace Privirix.SystemCms
                     }
                 }
 
-                if (p[3].ToString() == "shangblog_pic_bigclass_1")
+                if (p[3] == "shangblog_pic_bigclass_1")
                 {//用户数据库      
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -1005,7 +1005,7 @@ namespace Privirix.SystemCms
                         + " and almetra_blog_news.type=1 order by almetra_blog_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -1031,7 +1031,7 @@ namespace Privirix.SystemCms
                 }
                 
                 
-                if (p[3].ToString() == "blog")//用户数据库
+                if (p[3] == "blog")//用户数据库
                 {
 
                     SqlConnection cnn;
@@ -1045,7 +1045,7 @@ namespace Privirix.SystemCms
                         + "where almetra_blog_news.author=almetra_cms_usertete.name and almetra_blog_news.bigclassname=@key order by almetra_blog_news.bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -1071,7 +1071,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "resign")
+                if (p[3] == "resign")
                 {
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -1098,7 +1098,7 @@ namespace Privirix.SystemCms
                     }
                 }
 
-                if (p[3].ToString() == "index")//调用首页动态
+                if (p[3] == "index")//调用首页动态
                 {
 
                     SqlConnection cnn;
@@ -1144,7 +1144,7 @@ namespace Privirix.SystemCms
                     }
                 }
 
-                if (p[3].ToString() == "index_bar")//调用贴吧首页动态
+                if (p[3] == "index_bar")//调用贴吧首页动态
                 {
 
                     SqlConnection cnn;
@@ -1189,7 +1189,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "barid")//调用指定贴吧动态
+                if (p[3] == "barid")//调用指定贴吧动态
                 {
 
                     SqlConnection cnn;
@@ -1203,7 +1203,7 @@ namespace Privirix.SystemCms
                     
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
-                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1].ToString());
+                    cmd.SelectCommand.Parameters.AddWithValue("@key", p[1]);
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
@@ -1237,7 +1237,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "morebar")//查询贴吧吧名
+                if (p[3] == "morebar")//查询贴吧吧名
                 {
 
                     SqlConnection cnn;
@@ -1284,7 +1284,7 @@ namespace Privirix.SystemCms
                 }
 
 
-                if (p[3].ToString() == "money")
+                if (p[3] == "money")
                 {//调用用户金币
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -1313,7 +1313,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "writer")
+                if (p[3] == "writer")
                 {//调用作者
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -1342,7 +1342,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "favourates")//调用贴吧收藏排行
+                if (p[3] == "favourates")//调用贴吧收藏排行
                 {
 
                     SqlConnection cnn;
@@ -1373,7 +1373,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "newbar")//调用最新创建的贴吧
+                if (p[3] == "newbar")//调用最新创建的贴吧
                 {
 
                     SqlConnection cnn;
@@ -1408,7 +1408,7 @@ namespace Privirix.SystemCms
 
 
 
-                if (p[3].ToString() == "bloghot")//用户数据库
+                if (p[3] == "bloghot")//用户数据库
                 {
 
                     SqlConnection cnn;
@@ -1438,7 +1438,7 @@ namespace Privirix.SystemCms
                         cnn.Close();
                     }
                 }
-                if (p[3].ToString() == "blog_hot_guestbook")//用户数据库
+                if (p[3] == "blog_hot_guestbook")//用户数据库
                 {
 
                     SqlConnection cnn;
@@ -1466,7 +1466,7 @@ namespace Privirix.SystemCms
                     }
                 }
 
-                if (p[3].ToString() == "1" || p[3].ToString() == "0")
+                if (p[3] == "1" || p[3] == "0")
                 {
                     SqlConnection cnn;
                     cnn = SystemBase.db.CreateConnection();
@@ -1474,7 +1474,7 @@ namespace Privirix.SystemCms
                     try
                     {
                     string mySQL;
-                    mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " bh,title,bigclassname,smallclassname,money from almetra_ask_news where type=" + p[3].ToString() + " order by bh desc";
+                    mySQL = "select top " + Convert.ToInt16(p[0]).ToString() + " bh,title,bigclassname,smallclassname,money from almetra_ask_news where type=" + p[3] + " order by bh desc";
                     SqlDataAdapter cmd;
                     cmd = new SqlDataAdapter(mySQL, cnn);
                     DataSet ds;
