@@ -268,7 +268,7 @@ namespace Privirix.SystemCms
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
                     xx = cmd.Fill(ds, "aa");
-                    string shows, color;
+                    string shows, icon;
                     if (xx > Convert.ToInt16(p[0]))
                     {
                         xx = Convert.ToInt16(p[0]);
@@ -277,14 +277,14 @@ namespace Privirix.SystemCms
                     {
                         if (ds.Tables["aa"].Rows[i]["type"].ToString() == "1")
                         {
-                            color = "/images/icn_ok.gif";
+                            icon = "/images/icn_ok.gif";
                         }
                         else
                         {
-                            color = "/images/icn_time.gif";
+                            icon = "/images/icn_time.gif";
                         }
                         shows = "/question/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
-                        news = news + "<tr><td><span style=\"color:Red;font-size:10px\"><img src=\"" + color + "\" /><img src=\"/userimages/reply.gif\" /> " + ds.Tables["aa"].Rows[i]["money"].ToString() + "</span> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:#003399\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a> </td></tr>";
+                        news = news + "<tr><td><span style=\"color:Red;font-size:10px\"><img src=\"" + icon + "\" /><img src=\"/userimages/reply.gif\" /> " + ds.Tables["aa"].Rows[i]["money"].ToString() + "</span> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:#003399\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["title"].ToString().Replace("&qapos;", "'"), Convert.ToInt16(p[2]))) + "</span></a> </td></tr>";
                         news = news + "<tr><td><span style=\"color:Gray;font-size:12px;\">" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["content"].ToString(), 50)) + "</span></td></tr>";
                     }
                     news = news + "</table>";
@@ -442,7 +442,7 @@ namespace Privirix.SystemCms
                     }
                     for (int i = 0; i < xx; i++)
                     {
-                        string color, shows, keya;
+                        string color, shows, title;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
                             color = p[4];
@@ -463,16 +463,15 @@ namespace Privirix.SystemCms
                         {
                             shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
-                        keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         if (ds.Tables["aa"].Rows[i]["ding"].ToString() == "1" || ds.Tables["aa"].Rows[i]["ding"].ToString() == "2")
                         {
-                            keya = "[顶]" + Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
+                            title = "[顶]" + Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         }
                         else
                         {
-                            keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
+                            title = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         }
-                        news = news + "<tr><td style=\"height:10px;*height:40px;\"><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\"><strong>" + HttpUtility.HtmlEncode(keya.Replace("&qapos;", "'")) + "</strong></span></a></td></tr>";
+                        news = news + "<tr><td style=\"height:10px;*height:40px;\"><a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\"><strong>" + HttpUtility.HtmlEncode(title.Replace("&qapos;", "'")) + "</strong></span></a></td></tr>";
                         news = news + "<tr><td style=\"border-bottom:1px dashed #ccc;\"><span style=\"color:Gray;font-size:12px;\">" + Left(ds.Tables["aa"].Rows[i]["zhaiyao"].ToString().Replace("&qapos;", "'"), 500) + "</span></td></tr>";
 
                     }
@@ -511,7 +510,7 @@ namespace Privirix.SystemCms
                     }
                     for (int i = 0; i < xx; i++)
                     {
-                        string shows, keya;
+                        string shows, title;
                         if (ds.Tables["aa"].Rows[i]["url"].ToString() != "")//如果存在地址
                         {
                             shows = ds.Tables["aa"].Rows[i]["url"].ToString();
@@ -524,17 +523,16 @@ namespace Privirix.SystemCms
                         {
                             shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
-                        keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         if (ds.Tables["aa"].Rows[i]["ding"].ToString() == "1" || ds.Tables["aa"].Rows[i]["ding"].ToString() == "2")
                         {
-                            keya = "[顶]" + Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
+                            title = "[顶]" + Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         }
                         else
                         {
-                            keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
+                            title = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         }
                         news = news + "<tr><td style=\"width: 69px\"><img src=\"/style/newspic/b_" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["smallclass"].ToString()) + ".jpg\" width=\"70\" height=\"70\"/></td>";
-                        news = news + "<td style=\"width: 571px; padding:5px 5px 5px 5px;\" valign=\"top\"> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:#007ab7; font-weight:bolder;\">" + HttpUtility.HtmlEncode(keya) + "</span></a><br/><span style=\"color:Gray; font-size:12px;\">" + Left(Regex.Replace(ds.Tables["aa"].Rows[i]["zhaiyao"].ToString(), "<[^>]+>", ""), 100) + "</span></td>";
+                        news = news + "<td style=\"width: 571px; padding:5px 5px 5px 5px;\" valign=\"top\"> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:#007ab7; font-weight:bolder;\">" + HttpUtility.HtmlEncode(title) + "</span></a><br/><span style=\"color:Gray; font-size:12px;\">" + Left(Regex.Replace(ds.Tables["aa"].Rows[i]["zhaiyao"].ToString(), "<[^>]+>", ""), 100) + "</span></td>";
                         news = news + "<td valign=\"bottom\"><img src=\"/style/newspic/s_" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["smallclass"].ToString()) + ".jpg\" width=\"24\" height=\"24\"/></td></tr>";
 
                     }
@@ -574,7 +572,7 @@ namespace Privirix.SystemCms
                     }
                     for (int i = 0; i < xx; i++)
                     {
-                        string color, shows, keya;
+                        string color, shows, title;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
                         {
                             color = p[4];
@@ -595,16 +593,15 @@ namespace Privirix.SystemCms
                         {
                             shows = "/articls/" + p[1] + "/" + newend + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
                         }
-                        keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         if (ds.Tables["aa"].Rows[i]["ding"].ToString() == "1" || ds.Tables["aa"].Rows[i]["ding"].ToString() == "2")
                         {
-                            keya = "[顶]" + Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
+                            title = "[顶]" + Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         }
                         else
                         {
-                            keya = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
+                            title = Left(ds.Tables["aa"].Rows[i]["title"].ToString(), Convert.ToInt16(p[2]));
                         }
-                        news = news + "<tr><td height=\"40px\"> <img src=\"/images/icn_ok.gif\"> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\"><strong>" + HttpUtility.HtmlEncode(keya) + "</strong></span></a></td></tr>";
+                        news = news + "<tr><td height=\"40px\"> <img src=\"/images/icn_ok.gif\"> <a href=\"" + HttpUtility.HtmlAttributeEncode(shows) + "\" target=\"_blank\"><span style=\"color:" + HttpUtility.HtmlAttributeEncode(color) + "\"><strong>" + HttpUtility.HtmlEncode(title) + "</strong></span></a></td></tr>";
                         news = news + "<tr><td><span style=\"color:Gray;font-size:12px;\">" + Left(ds.Tables["aa"].Rows[i]["zhaiyao"].ToString(), 200) + "</span></td></tr>";
 
                     }
@@ -1298,7 +1295,6 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    news = news + "";
                     for (int i = 0; i < Convert.ToInt16(p[0]) && i < ds.Tables["aa"].Rows.Count; i++)
                     {
                         news = news + "<tr><td><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["bh"].ToString() + "\" target=\"_blank\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" height=\"24px\" width=\"24px\" alt=\"注册名称:" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["name"].ToString()) + "\" border=\"0\" /></a></td>";
@@ -1327,7 +1323,6 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    news = news + "";
                     for (int i = 0; i < Convert.ToInt16(p[0]) && i < ds.Tables["aa"].Rows.Count; i++)
                     {
                         news = news + "<tr><td><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["bh"].ToString() + "\" target=\"_blank\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" height=\"24px\" width=\"24px\" alt=\"注册名称:" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["name"].ToString()) + "\" border=\"0\" /></a></td>";
@@ -1423,7 +1418,6 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    news = news + "";
                     for (int i = 0; i < Convert.ToInt16(p[0]) && i < ds.Tables["aa"].Rows.Count; i++)
                     {
                         news = news + "<tr><td><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["bh"].ToString() + "\" target=\"_blank\"><img src=\"" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["pic"].ToString()) + "\" height=\"24px\" width=\"24px\" alt=\"注册名称:" + HttpUtility.HtmlAttributeEncode(ds.Tables["aa"].Rows[i]["name"].ToString()) + "\" border=\"0\" /></a></td>";
@@ -1453,7 +1447,6 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    news = news + "";
                     for (int i = 0; i < Convert.ToInt16(p[0]) && i < ds.Tables["aa"].Rows.Count; i++)
                     {
                         news = news + "<tr><td style=\"width:200px\"><div style=\"border-bottom:1px dashed #ccc;\"><a href=\"/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx\" target=\"_blank\"><span style=\"color:gray\">" + Regex.Replace(ds.Tables["aa"].Rows[i]["content"].ToString(), "<[^>]+>", "").Replace("&quot;", "/").Replace("&qapos;", "'") + "</span></a></div></td></tr>";
