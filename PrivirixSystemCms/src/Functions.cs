@@ -53,7 +53,7 @@ namespace Privirix.SystemCms
         public string news_list(string[] p)
         {
             string news;
-            int xx;
+            int rowCount;
             string newend, digend, smallend;
 
             try
@@ -95,12 +95,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -155,12 +155,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -213,12 +213,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -267,13 +267,13 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
+                    rowCount = cmd.Fill(ds, "aa");
                     string shows, icon;
-                    if (xx > Convert.ToInt16(p[0]))
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         if (ds.Tables["aa"].Rows[i]["type"].ToString() == "1")
                         {
@@ -315,12 +315,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -376,12 +376,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -435,12 +435,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows, title;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -503,12 +503,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows, title;
                         if (ds.Tables["aa"].Rows[i]["url"].ToString() != "")//如果存在地址
@@ -565,12 +565,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows, title;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -634,12 +634,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -684,12 +684,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/shops/" + smallend + "" + p[1] + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -717,12 +717,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/downloads/" + digend + "" + p[1] + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -750,12 +750,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string color, shows;
                         if (ds.Tables["aa"].Rows[i]["color"].ToString() == "" || ds.Tables["aa"].Rows[i]["color"].ToString() == "无" || ds.Tables["aa"].Rows[i]["color"].ToString() == "black")
@@ -803,14 +803,14 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
                     string color;
                     color = p[4];
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         if (ds.Tables["aa"].Rows[i]["smallclassname"].ToString() != "" && ds.Tables["aa"].Rows[i]["smallclassname"].ToString() != "0")
@@ -849,12 +849,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/blog/"  + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -889,12 +889,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -928,12 +928,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -967,12 +967,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -1006,12 +1006,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -1046,13 +1046,13 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
 
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/blog/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
@@ -1110,12 +1110,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         news = news + "                      <tr>";
                         news = news + "  <td style=\"background-color: whitesmoke;padding: 5px 5px 5px 5px;font-size:14px\" colspan=\"2\">";
@@ -1156,12 +1156,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         news = news + "                      <tr>";
                         news = news + "  <td style=\"background-color: whitesmoke;padding: 5px 5px 5px 5px;font-size:14px\" colspan=\"2\">";
@@ -1204,12 +1204,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         news = news + "                      <tr>";
                         news = news + "  <td style=\"background-color: whitesmoke;padding: 5px 5px 5px 5px;font-size:14px\" colspan=\"2\">";
@@ -1249,12 +1249,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         news = news + "                      <tr>";
                         news = news + "  <td style=\"background-color: whitesmoke;padding: 5px 5px 5px 5px;font-size:14px\" colspan=\"2\">";
@@ -1352,12 +1352,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         news = news + "<tr><td height=\"10px\"><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["userbh"].ToString() + "\"> " + HttpUtility.HtmlEncode(ds.Tables["aa"].Rows[i]["username"].ToString()) + "</a> 收藏了 <a href=\"/post/vb" + ds.Tables["aa"].Rows[i]["barname"].ToString() + "p0.aspx\" >" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["bar"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
@@ -1383,12 +1383,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         news = news + "<tr><td height=\"10px\"><a href=\"/information.aspx?id=" + ds.Tables["aa"].Rows[i]["userbh"].ToString() + "\"> " + HttpUtility.HtmlEncode(ds.Tables["aa"].Rows[i]["baruser"].ToString()) + " </a> 创建了 <a href=\"/post/vb" + ds.Tables["aa"].Rows[i]["bh"].ToString() + "p0.aspx\" >" + HttpUtility.HtmlEncode(Left(ds.Tables["aa"].Rows[i]["barname"].ToString(), Convert.ToInt16(p[2]))) + "</a></td></tr>";
                     }
@@ -1473,12 +1473,12 @@ namespace Privirix.SystemCms
                     DataSet ds;
                     ds = new DataSet();
                     cmd.Fill(ds, "aa");
-                    xx = cmd.Fill(ds, "aa");
-                    if (xx > Convert.ToInt16(p[0]))
+                    rowCount = cmd.Fill(ds, "aa");
+                    if (rowCount > Convert.ToInt16(p[0]))
                     {
-                        xx = Convert.ToInt16(p[0]);
+                        rowCount = Convert.ToInt16(p[0]);
                     }
-                    for (int i = 0; i < xx; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         string shows;
                         shows = "/question/" + ds.Tables["aa"].Rows[i]["bigclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["smallclassname"].ToString() + "/" + ds.Tables["aa"].Rows[i]["bh"].ToString() + ".aspx";
