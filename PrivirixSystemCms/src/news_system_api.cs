@@ -233,8 +233,8 @@ namespace Privirix.SystemCms
                 new SqlParameter("@time", Convert.ToDateTime(cms_news.time)),
                 new SqlParameter("@content", sqlvalue(cms_news.content)),
                 new SqlParameter("@zhaiyao", sqlvalue(cms_news.zhaiyao)),
-                new SqlParameter("@ding", (object)Convert.ToInt32(cms_news.ding)),
-                new SqlParameter("@bh", (object)Convert.ToInt32(cms_news.bh))
+                new SqlParameter("@ding", cms_news.ding),
+                new SqlParameter("@bh", cms_news.bh)
             };
             SQLHelper.ExecNonQuery(sql, parms);
         }
@@ -250,9 +250,9 @@ namespace Privirix.SystemCms
                 new SqlParameter("@time", Convert.ToDateTime(cms_news.time)),
                 new SqlParameter("@content", sqlvalue(cms_news.content)),
                 new SqlParameter("@zhaiyao", sqlvalue(cms_news.zhaiyao)),
-                new SqlParameter("@ding", (object)Convert.ToInt32(cms_news.ding)),
+                new SqlParameter("@ding", cms_news.ding),
                 new SqlParameter("@smallclass", sqlvalue(cms_news.smallclass)),
-                new SqlParameter("@bh", (object)Convert.ToInt32(cms_news.bh))
+                new SqlParameter("@bh", cms_news.bh)
             };
             SQLHelper.ExecNonQuery(sql, parms);
         }
@@ -363,10 +363,10 @@ namespace Privirix.SystemCms
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
             string sql = "select * from almetra_cms_example";
-            SqlDataAdapter adaterr = new SqlDataAdapter(sql, dbcon);
-            DataSet ds2 = new DataSet();
-            adaterr.Fill(ds2, "bb");
-            template = ds2.Tables["bb"].Rows[0]["example"].ToString();
+            SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
+            DataSet ds = new DataSet();
+            adapter.Fill(ds, "bb");
+            template = ds.Tables["bb"].Rows[0]["example"].ToString();
             template = Regex.Replace(template, "E_title", title);
             template = Regex.Replace(template, "E_author", author);
             template = Regex.Replace(template, "E_now", time);
@@ -386,8 +386,8 @@ namespace Privirix.SystemCms
         public void get_news_template(almetra_cms_news cms_news,almetra_cms_example template)
         {
             string sql = "select * from almetra_cms_example where bh=1";
-            DataSet ds2 = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.SqlCommand, "sqlTable2");
-            template.example = ds2.Tables["sqlTable2"].Rows[0]["example"].ToString();
+            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.SqlCommand, "sqlTable2");
+            template.example = ds.Tables["sqlTable2"].Rows[0]["example"].ToString();
             template.example = Regex.Replace(template.example, "E_title",cms_news.title);
             template.example = Regex.Replace(template.example, "E_author",cms_news.author);
             template.example = Regex.Replace(template.example, "E_now", cms_news.time.ToString());
@@ -438,7 +438,6 @@ namespace Privirix.SystemCms
             try
             {
                 string sql = "select * from almetra_cms_bigclass where bh=@bh";
-                SqlCommand cmd = new SqlCommand(sql, dbcon);
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
                 adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
                 DataSet ds = new DataSet();
@@ -464,7 +463,6 @@ namespace Privirix.SystemCms
             dbcon.Open();
             try
             {
-                SqlCommand cmd = new SqlCommand(strsql, dbcon);
                 SqlDataAdapter adapter = new SqlDataAdapter(strsql, dbcon);
                 DataSet ds = new DataSet();
                 adapter.Fill(ds, "aa");
@@ -562,7 +560,6 @@ namespace Privirix.SystemCms
             try
             {
                 string sql = "select * from almetra_cms_smallclass where bh=@bh";
-                SqlCommand cmd = new SqlCommand(sql, dbcon);
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
                 adapter.SelectCommand.Parameters.AddWithValue("@bh", sqlvalue(bh));
                 DataSet ds = new DataSet();
@@ -691,8 +688,8 @@ namespace Privirix.SystemCms
         {
             SqlConnection dbcon = db.CreateConnection();
             dbcon.Open();
-            string ss = "select top 30 * from almetra_cms_gbook where id=" + id + " order by bh desc";
-            SqlDataAdapter adapter = new SqlDataAdapter(ss, dbcon);
+            string sql = "select top 30 * from almetra_cms_gbook where id=" + id + " order by bh desc";
+            SqlDataAdapter adapter = new SqlDataAdapter(sql, dbcon);
             DataSet ds = new DataSet();
             adapter.Fill(ds, "aa");
             g_count = adapter.Fill(ds, "aa");
