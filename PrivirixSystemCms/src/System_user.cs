@@ -34,8 +34,8 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "insert into almetra_cms_usertete (name,password,admin,money,qq,email,age,last_login_time,sex,pic,username) values (@name,@password,'','100',@qq,@email,@age,@last_login_time,@sex,@pic,@username)";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
+            String cms_usertete = "insert into almetra_cms_usertete (name,password,admin,money,qq,email,age,last_login_time,sex,pic,username) values (@name,@password,'','100',@qq,@email,@age,@last_login_time,@sex,@pic,@username)";
+            SqlCommand com = new SqlCommand(cms_usertete, sqlconn);
             com.Parameters.Add(sql_param("@name", name));
             com.Parameters.Add(sql_param("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5")));
             com.Parameters.Add(sql_param("@qq", qq));
@@ -76,13 +76,13 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String ff = "select * from almetra_cms_usertete where name=@name";
-            SqlDataAdapter sda = new SqlDataAdapter(ff, sqlconn);
+            String cms_usertete = "select * from almetra_cms_usertete where name=@name";
+            SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
             sda.SelectCommand.Parameters.Add(sql_param("@name", name));
             DataSet ds = new DataSet();
-            int aa = sda.Fill(ds, "aa");
+            int rows = sda.Fill(ds, "aa");
             sqlconn.Close();
-            if (aa > 0)
+            if (rows > 0)
             {
                 this.name = name;
                 bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
@@ -100,9 +100,9 @@ namespace Privirix.SystemCms
         /// </summary>
         public bool check_user(almetra_cms_usertete cms_user)
         {
-            String ff = "select * from almetra_cms_usertete where name=@name";
-            DataSet ds = SQLHelper.DataAdapter(ff, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name));
-            using (SqlDataReader reader = SQLHelper.ExecReader(ff, sql_param("@name", cms_user.name)))
+            String cms_usertete = "select * from almetra_cms_usertete where name=@name";
+            DataSet ds = SQLHelper.DataAdapter(cms_usertete, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name));
+            using (SqlDataReader reader = SQLHelper.ExecReader(cms_usertete, sql_param("@name", cms_user.name)))
             {
                 if (reader.Read())
                 {
@@ -124,9 +124,9 @@ namespace Privirix.SystemCms
         /// </summary>
         public bool check_user_by_username(almetra_cms_usertete cms_user)
         {
-            String gg = "select * from almetra_cms_usertete where name=@name or username=@username";
-            DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name), sql_param("@username", cms_user.username));
-            using (SqlDataReader reader = SQLHelper.ExecReader(gg, sql_param("@name", cms_user.name), sql_param("@username", cms_user.username)))
+            String cms_usertete = "select * from almetra_cms_usertete where name=@name or username=@username";
+            DataSet ds = SQLHelper.DataAdapter(cms_usertete, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name), sql_param("@username", cms_user.username));
+            using (SqlDataReader reader = SQLHelper.ExecReader(cms_usertete, sql_param("@name", cms_user.name), sql_param("@username", cms_user.username)))
             {
                 if (reader.Read())
                 {
@@ -152,14 +152,14 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
-            String gg = "select * from almetra_cms_usertete where name=@name or username=@username";
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+            String cms_usertete = "select * from almetra_cms_usertete where name=@name or username=@username";
+            SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
             sda.SelectCommand.Parameters.Add(sql_param("@name", name));
             sda.SelectCommand.Parameters.Add(sql_param("@username", username));
             DataSet ds = new DataSet();
-            int aa = sda.Fill(ds, "aa");
+            int rows = sda.Fill(ds, "aa");
             sqlconn.Close();
-            if (aa > 0)
+            if (rows > 0)
             {
                 this.name = name;
                 bh = ds.Tables["aa"].Rows[0]["bh"].ToString();
@@ -182,15 +182,15 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "select * from almetra_cms_usertete where name=@name and password=@password";
-            SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+            String cms_usertete = "select * from almetra_cms_usertete where name=@name and password=@password";
+            SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
             sda.SelectCommand.Parameters.Add(sql_param("@name", name));
             sda.SelectCommand.Parameters.Add(sql_param("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5")));
             DataSet ds = new DataSet();
             sda.Fill(ds, "aa");
-            int aa = sda.Fill(ds, "aa");
+            int rows = sda.Fill(ds, "aa");
             sqlconn.Close();
-            if (aa > 0)
+            if (rows > 0)
             {
                 this.name = name;
 
@@ -210,10 +210,10 @@ namespace Privirix.SystemCms
         /// </summary>
         public bool login(almetra_cms_usertete cms_user)
         {
-            String gg = "select * from almetra_cms_usertete where name=@name and password=@password";
+            String cms_usertete = "select * from almetra_cms_usertete where name=@name and password=@password";
             String hashed = FormsAuthentication.HashPasswordForStoringInConfigFile(cms_user.password, "MD5");
-            DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name), sql_param("@password", hashed));
-            using (SqlDataReader reader = SQLHelper.ExecReader(gg, sql_param("@name", cms_user.name), sql_param("@password", hashed)))
+            DataSet ds = SQLHelper.DataAdapter(cms_usertete, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", cms_user.name), sql_param("@password", hashed));
+            using (SqlDataReader reader = SQLHelper.ExecReader(cms_usertete, sql_param("@name", cms_user.name), sql_param("@password", hashed)))
             {
                 if (reader.Read())
                 {
@@ -235,8 +235,8 @@ namespace Privirix.SystemCms
         /// <returns>三者与同一用户相符返回true，否则返回false</returns>
         public bool check_login(String name, String password, String bh)
         {
-            String gg = "select count(*) from almetra_cms_usertete where name=@name and password=@password and bh=@bh";
-            DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", name), sql_param("@password", password), sql_param("@bh", bh));
+            String cms_usertete = "select count(*) from almetra_cms_usertete where name=@name and password=@password and bh=@bh";
+            DataSet ds = SQLHelper.DataAdapter(cms_usertete, SQLHelper.SDACmd.ExecuteReader, "sqlTable", sql_param("@name", name), sql_param("@password", password), sql_param("@bh", bh));
             return Convert.ToInt32(ds.Tables["sqlTable"].Rows[0][0]) > 0;
         }
         /// <summary>
@@ -248,23 +248,23 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();;
             sqlconn.Open();
-            String gg = "delete from almetra_cms_usertete where bh=@bh";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
+            String cms_usertete = "delete from almetra_cms_usertete where bh=@bh";
+            SqlCommand com = new SqlCommand(cms_usertete, sqlconn);
             com.Parameters.Add(sql_param("@bh", bh));
             com.ExecuteNonQuery();//删除用户信息
 
-            String a = "delete from almetra_cms_trackbacks where username=@username";
-            com = new SqlCommand(a, sqlconn);
+            String cms_trackbacks = "delete from almetra_cms_trackbacks where username=@username";
+            com = new SqlCommand(cms_trackbacks, sqlconn);
             com.Parameters.Add(sql_param("@username", username));
             com.ExecuteNonQuery();//删除用户评论引用
 
-            String ff = "delete from almetra_blog_information where username=@username";
-            com = new SqlCommand(ff, sqlconn);
+            String blog_information = "delete from almetra_blog_information where username=@username";
+            com = new SqlCommand(blog_information, sqlconn);
             com.Parameters.Add(sql_param("@username", username));
             com.ExecuteNonQuery();//删除用户评论
 
-            String ee = "delete from almetra_blog_news where author=@author";
-            com = new SqlCommand(ee, sqlconn);
+            String blog_news = "delete from almetra_blog_news where author=@author";
+            com = new SqlCommand(blog_news, sqlconn);
             com.Parameters.Add(sql_param("@author", username));
             com.ExecuteNonQuery();//删除用户投稿
             sqlconn.Close();
@@ -276,10 +276,10 @@ namespace Privirix.SystemCms
         {
             String cms_usertete = "delete from almetra_cms_usertete where bh=@bh";
             String blog_information = "delete from almetra_blog_information where username=@username";
-            String cms_news = "delete from almetra_blog_news where author=@author";
+            String blog_news = "delete from almetra_blog_news where author=@author";
             SQLHelper.ExecNonQuery(cms_usertete, sql_param("@bh", cms_user.bh));
             SQLHelper.ExecNonQuery(blog_information, sql_param("@username", cms_user.name));
-            SQLHelper.ExecNonQuery(cms_news, sql_param("@author", cms_user.name));
+            SQLHelper.ExecNonQuery(blog_news, sql_param("@author", cms_user.name));
         }
         /// <summary>
         /// 用户在线提款修改会员资金
@@ -292,16 +292,16 @@ namespace Privirix.SystemCms
             sqlconn.Open();
             try
             {
-                String gg = "select money from almetra_cms_usertete where bh=@bh";
-                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                String select_money = "select money from almetra_cms_usertete where bh=@bh";
+                SqlDataAdapter sda = new SqlDataAdapter(select_money, sqlconn);
                 sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
                 String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
                 int dd1 = Convert.ToInt32(dd);
                 dd1 = dd1 + money;
-                String ss = "update almetra_cms_usertete set money=money+@money where bh=@bh";
-                SqlCommand com = new SqlCommand(ss, sqlconn);
+                String update_money = "update almetra_cms_usertete set money=money+@money where bh=@bh";
+                SqlCommand com = new SqlCommand(update_money, sqlconn);
                 com.Parameters.Add(sql_param("@money", money));
                 com.Parameters.Add(sql_param("@bh", bh));
                 com.ExecuteNonQuery();
@@ -330,8 +330,8 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
-            String ss = "update almetra_cms_usertete set money=@money where bh=@bh";
-            SqlCommand com = new SqlCommand(ss, sqlconn);
+            String cms_usertete = "update almetra_cms_usertete set money=@money where bh=@bh";
+            SqlCommand com = new SqlCommand(cms_usertete, sqlconn);
             com.Parameters.Add(sql_param("@money", money));
             com.Parameters.Add(sql_param("@bh", bh));
             com.ExecuteNonQuery();
@@ -348,16 +348,16 @@ namespace Privirix.SystemCms
             sqlconn.Open();
             try
             {
-                String gg = "select money from almetra_cms_usertete where name=@name";
-                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                String select_money = "select money from almetra_cms_usertete where name=@name";
+                SqlDataAdapter sda = new SqlDataAdapter(select_money, sqlconn);
                 sda.SelectCommand.Parameters.Add(sql_param("@name", username));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
                 String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
                 int dd1 = Convert.ToInt32(dd);
                 dd1 = dd1 + money;
-                String ss = "update almetra_cms_usertete set money=money+@money where name=@name";
-                SqlCommand com = new SqlCommand(ss, sqlconn);
+                String update_money = "update almetra_cms_usertete set money=money+@money where name=@name";
+                SqlCommand com = new SqlCommand(update_money, sqlconn);
                 com.Parameters.Add(sql_param("@money", money));
                 com.Parameters.Add(sql_param("@name", username));
                 com.ExecuteNonQuery();
@@ -378,8 +378,8 @@ namespace Privirix.SystemCms
             sqlconn.Open();
             try
             {
-                String gg = "select * from almetra_cms_usertete where bh=@bh";
-                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                String cms_usertete = "select * from almetra_cms_usertete where bh=@bh";
+                SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
                 sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
@@ -446,8 +446,8 @@ namespace Privirix.SystemCms
             sqlconn.Open();
             try
             {
-                String gg = "select * from almetra_cms_usertete where name=@name";
-                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                String cms_usertete = "select * from almetra_cms_usertete where name=@name";
+                SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
                 sda.SelectCommand.Parameters.Add(sql_param("@name", username));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
@@ -482,8 +482,8 @@ namespace Privirix.SystemCms
             {
                 picTo = ifpic;
             }
-            String gg = "update almetra_cms_usertete set password=@password,sex=@sex,pic=@pic,qq=@qq,email=@email,age=@age,last_login_time=@last_login_time,username=@username where name=@name";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
+            String cms_usertete = "update almetra_cms_usertete set password=@password,sex=@sex,pic=@pic,qq=@qq,email=@email,age=@age,last_login_time=@last_login_time,username=@username where name=@name";
+            SqlCommand com = new SqlCommand(cms_usertete, sqlconn);
             com.Parameters.Add(sql_param("@password", password));
             com.Parameters.Add(sql_param("@sex", sex));
             com.Parameters.Add(sql_param("@pic", picTo));
