@@ -32,7 +32,7 @@ namespace Privirix.SystemCms
         public void user_resign(String name, String password, String admin, String money, String qq, String email, String age, String last_login_time, String sex, String pic, String username)
             //注册函数
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             String cms_usertete = "insert into almetra_cms_usertete (name,password,admin,money,qq,email,age,last_login_time,sex,pic,username) values (@name,@password,'','100',@qq,@email,@age,@last_login_time,@sex,@pic,@username)";
             SqlCommand com = new SqlCommand(cms_usertete, sqlconn);
@@ -74,7 +74,7 @@ namespace Privirix.SystemCms
         public bool check_user(String name)
         //注册时检查用户名是否已存在
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             String cms_usertete = "select * from almetra_cms_usertete where name=@name";
             SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
@@ -180,7 +180,7 @@ namespace Privirix.SystemCms
         public bool login(String name, String password)
         //用户登陆函数
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             String cms_usertete = "select * from almetra_cms_usertete where name=@name and password=@password";
             SqlDataAdapter sda = new SqlDataAdapter(cms_usertete, sqlconn);
@@ -246,7 +246,7 @@ namespace Privirix.SystemCms
         /// <returns>无返回值</returns>
         public void resign_del(String bh, String username)
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             String cms_usertete = "delete from almetra_cms_usertete where bh=@bh";
             SqlCommand com = new SqlCommand(cms_usertete, sqlconn);
@@ -288,7 +288,7 @@ namespace Privirix.SystemCms
         /// <returns>无返回值</returns>
         public void resign_money_update(String bh, int money)
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             try
             {
@@ -297,9 +297,7 @@ namespace Privirix.SystemCms
                 sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
-                String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
-                int dd1 = Convert.ToInt32(dd);
-                dd1 = dd1 + money;
+                Convert.ToInt32(ds.Tables["aa"].Rows[0]["money"].ToString());//用户不存在或余额不是数字时抛出异常
                 String update_money = "update almetra_cms_usertete set money=money+@money where bh=@bh";
                 SqlCommand com = new SqlCommand(update_money, sqlconn);
                 com.Parameters.Add(sql_param("@money", money));
@@ -344,7 +342,7 @@ namespace Privirix.SystemCms
         /// <returns>无返回值</returns>
         public void resign_money_update(String username, int money, String type)
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             try
             {
@@ -353,9 +351,7 @@ namespace Privirix.SystemCms
                 sda.SelectCommand.Parameters.Add(sql_param("@name", username));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
-                String dd = ds.Tables["aa"].Rows[0]["money"].ToString();
-                int dd1 = Convert.ToInt32(dd);
-                dd1 = dd1 + money;
+                Convert.ToInt32(ds.Tables["aa"].Rows[0]["money"].ToString());//用户不存在或余额不是数字时抛出异常
                 String update_money = "update almetra_cms_usertete set money=money+@money where name=@name";
                 SqlCommand com = new SqlCommand(update_money, sqlconn);
                 com.Parameters.Add(sql_param("@money", money));
@@ -374,7 +370,7 @@ namespace Privirix.SystemCms
         /// <returns>无返回值</returns>
         public void resign_get(String bh)
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             try
             {
@@ -442,7 +438,7 @@ namespace Privirix.SystemCms
         /// <returns>无返回值</returns>
         public void resign_get(String bh, String username)
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             try
             {
@@ -475,7 +471,7 @@ namespace Privirix.SystemCms
         public void resign_update(String password, String qq, String email, String age, String last_login_time, String sex, String pic,String ifpic, String name,String username)
         //会员资料修改
         {
-            SqlConnection sqlconn = db.CreateConnection();;
+            SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
             String picTo = "/userimages/" + pic;
             if (ifpic != "")
