@@ -97,7 +97,7 @@ namespace Privirix.SystemCms
 		public void update_download(almetra_cms_downloads cms_download)
 		{
 			string strsql="update almetra_cms_downloads set name=@name,bigclassname=@bigclassname,pic=@pic,banquan=@banquan,kaifa=@kaifa,time=@time,infor=@infor,leixing=@leixing,dengji=@dengji,place=@place,smallclassname=@smallclassname,zhaiyao=@zhaiyao where bh=@bh";
-			SQLHelper.ExecNonQuery(strsql,new SqlParameter[]{sql_param("@name",cms_download.name),sql_param("@bigclassname",cms_download.bigclassname),sql_param("@pic",cms_download.pic),sql_param("@banquan",cms_download.banquan),sql_param("@kaifa",cms_download.kaifa),sql_param("@time",cms_download.time),sql_param("@infor",cms_download.infor),sql_param("@leixing",cms_download.leixing),sql_param("@dengji",cms_download.dengji),sql_param("@place",cms_download.place),sql_param("@smallclassname",cms_download.smallclassname),sql_param("@zhaiyao",cms_download.zhaiyao),sql_param("@bh",Convert.ToInt32(cms_download.bh))});
+			SQLHelper.ExecNonQuery(strsql,new SqlParameter[]{sql_param("@name",cms_download.name),sql_param("@bigclassname",cms_download.bigclassname),sql_param("@pic",cms_download.pic),sql_param("@banquan",cms_download.banquan),sql_param("@kaifa",cms_download.kaifa),sql_param("@time",cms_download.time),sql_param("@infor",cms_download.infor),sql_param("@leixing",cms_download.leixing),sql_param("@dengji",cms_download.dengji),sql_param("@place",cms_download.place),sql_param("@smallclassname",cms_download.smallclassname),sql_param("@zhaiyao",cms_download.zhaiyao),sql_param("@bh",cms_download.bh)});
 		}
 		public void del_download( string bh)
 		{
@@ -127,11 +127,11 @@ namespace Privirix.SystemCms
 				sda.SelectCommand.Parameters.Add(sql_param("@bh",bh));
 				DataSet ds=new DataSet();
 				 sda.Fill(ds,"aa");
-				string template;
-				template=ds.Tables["aa"].Rows[0]["infor"].ToString();
-				 template = System.Text.RegularExpressions.Regex.Replace(template, "dorbeno", "'");
+				string content;
+				content=ds.Tables["aa"].Rows[0]["infor"].ToString();
+				 content = System.Text.RegularExpressions.Regex.Replace(content, "dorbeno", "'");
 				 this.bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
-				 this.infor=template;
+				 this.infor=content;
 				 this.name=ds.Tables["aa"].Rows[0]["name"].ToString();
 				 this.pic=ds.Tables["aa"].Rows[0]["pic"].ToString();
 				 this.banquan=ds.Tables["aa"].Rows[0]["banquan"].ToString();
@@ -160,11 +160,11 @@ namespace Privirix.SystemCms
 				sda=new SqlDataAdapter(strsql,conn);
 				DataSet ds=new DataSet();
 				 sda.Fill(ds,"aa");
-				string template;
-				template=ds.Tables["aa"].Rows[0]["infor"].ToString();
-				 template = System.Text.RegularExpressions.Regex.Replace(template, "dorbeno", "'");
+				string content;
+				content=ds.Tables["aa"].Rows[0]["infor"].ToString();
+				 content = System.Text.RegularExpressions.Regex.Replace(content, "dorbeno", "'");
 				 this.bh=ds.Tables["aa"].Rows[0]["bh"].ToString();
-				 this.infor=template;
+				 this.infor=content;
 				 this.name=ds.Tables["aa"].Rows[0]["name"].ToString();
 				 this.pic=ds.Tables["aa"].Rows[0]["pic"].ToString();
 				 this.banquan=ds.Tables["aa"].Rows[0]["banquan"].ToString();
