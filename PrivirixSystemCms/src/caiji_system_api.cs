@@ -211,8 +211,7 @@ namespace Privirix.SystemCms
                 int title_start = pagestr.IndexOf(start);
                 pagestr = pagestr.Substring(title_start + start.Length, pagestr.Length - title_start - start.Length);
                 int title_end = pagestr.IndexOf(end);
-                string title_get = pagestr.Substring(0, title_end);
-                title = title_get.Trim();
+                title = pagestr.Substring(0, title_end).Trim();
             }
             catch
             {
