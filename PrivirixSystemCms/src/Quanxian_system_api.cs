@@ -219,11 +219,11 @@ namespace Privirix.SystemCms
 
         public bool check_page(string thispage, string all)
         {
-            string[] newlist = all.Split(',');
+            string[] pages = all.Split(',');
             bool flag = false;
-            for (int i = 0; i < newlist.Length; i++)
+            for (int i = 0; i < pages.Length; i++)
             {
-                if (newlist[i].ToString() == thispage)
+                if (pages[i] == thispage)
                 {
                     flag = true;
                 }
@@ -233,11 +233,11 @@ namespace Privirix.SystemCms
 
         public bool check_page(string thispage, almetra_cms_admin cms_admin)
         {
-            string[] newlist = cms_admin.set_page.Split(',');
+            string[] pages = cms_admin.set_page.Split(',');
             bool flag = false;
-            for (int i = 0; i < newlist.Length; i++)
+            for (int i = 0; i < pages.Length; i++)
             {
-                if (newlist[i].ToString() == thispage)
+                if (pages[i] == thispage)
                 {
                     flag = true;
                 }
