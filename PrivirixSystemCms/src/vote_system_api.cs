@@ -32,35 +32,35 @@ namespace Privirix.SystemCms
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string thislist = thistext.Replace("\n", "|");
+            string joined = thistext.Replace("\n", "|");
             
-            string[] newlist=thislist.Split('|');
+            string[] options=joined.Split('|');
             string strsql = "insert into almetra_cms_vote (votename,type) values (@votename,@type) SELECT  @@IDENTITY  as  'bh'";
             SqlCommand cmd = new SqlCommand(strsql, conn);
             cmd.Parameters.AddWithValue("@votename", votename ?? "");
             cmd.Parameters.AddWithValue("@type", type ?? "");
 
             string bh = cmd.ExecuteScalar().ToString();
-            for (int i = 0; i < newlist.Length; i++)
+            for (int i = 0; i < options.Length; i++)
             {
                 strsql = "insert into almetra_cms_votecontent (id,votecontent,votenum) values (@id,@votecontent,'0')";
                 SqlCommand cmd2 = new SqlCommand(strsql, conn);
                 cmd2.Parameters.AddWithValue("@id", bh);
-                cmd2.Parameters.AddWithValue("@votecontent", newlist[i].ToString());
+                cmd2.Parameters.AddWithValue("@votecontent", options[i]);
                 cmd2.ExecuteNonQuery();
             }
             conn.Close();
         }
 
 
-        public bool vote_update(string thistext,int countmore,string votename,string type,string newcount,string bh)
+        public bool vote_update(string thistext,int countmore,string votename,string type,string bhlist,string bh)
         {
             SqlConnection conn = SystemBase.db.CreateConnection();
             conn.Open();
-            string thislist = thistext.Replace("\n", "|");
-            string[] newlist = thislist.Split('|');
-            string[] newcountlist = newcount.Split('|');
-            if (newlist.Length != countmore)
+            string joined = thistext.Replace("\n", "|");
+            string[] options = joined.Split('|');
+            string[] bhs = bhlist.Split('|');
+            if (options.Length != countmore)
             {
                 conn.Close();
                 return false;
@@ -73,12 +73,12 @@ namespace Privirix.SystemCms
                 cmd.Parameters.AddWithValue("@type", type ?? "");
                 cmd.Parameters.AddWithValue("@bh", bh ?? "");
                 cmd.ExecuteNonQuery();
-                for (int i = 0; i < newlist.Length; i++)
+                for (int i = 0; i < options.Length; i++)
                 {
                     strsql = "update almetra_cms_votecontent set votecontent=@votecontent where bh=@bh";
                     SqlCommand cmd2 = new SqlCommand(strsql, conn);
-                    cmd2.Parameters.AddWithValue("@votecontent", newlist[i].ToString());
-                    cmd2.Parameters.AddWithValue("@bh", newcountlist[i].ToString());
+                    cmd2.Parameters.AddWithValue("@votecontent", options[i]);
+                    cmd2.Parameters.AddWithValue("@bh", bhs[i]);
                     cmd2.ExecuteNonQuery();
                 }
                 conn.Close();
