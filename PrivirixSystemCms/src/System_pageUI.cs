@@ -33,7 +33,7 @@ namespace Privirix.SystemCms
         public void news_class_css_by_classname(Privirix.SystemCmsModel.almetra_cms_bigclass bigclass)
         {
             string sql = "select css from almetra_cms_bigclass where bigclassname=@bigclassname";
-            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.EX_Execute, "sqlTable", new SqlParameter[] { new SqlParameter("@bigclassname", (object)bigclass.bigclassname ?? "") });
+            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.EX_Execute, "sqlTable", new SqlParameter[] { new SqlParameter("@bigclassname", bigclass.bigclassname ?? "") });
             bigclass.css = ds.Tables["sqlTable"].Rows[0]["css"].ToString();
         }
 
@@ -47,7 +47,7 @@ namespace Privirix.SystemCms
         public void news_smallclass_css_by_classname(Privirix.SystemCmsModel.almetra_cms_smallclass smallclass)
         {
             string sql = "select css from almetra_cms_smallclass where smallclassname=@smallclassname";
-            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.EX_Execute, "sqlTable", new SqlParameter[] { new SqlParameter("@smallclassname", (object)smallclass.smallclassname ?? "") });
+            DataSet ds = SQLHelper.DataAdapter(sql, SQLHelper.SDACmd.EX_Execute, "sqlTable", new SqlParameter[] { new SqlParameter("@smallclassname", smallclass.smallclassname ?? "") });
             smallclass.css = ds.Tables["sqlTable"].Rows[0]["css"].ToString();
         }
 
@@ -55,44 +55,44 @@ namespace Privirix.SystemCms
         public void news_class_index(string bhn, string requestpage)
         {
             string t_active_value = "";
-            if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() != "1")
+            if (System.Configuration.ConfigurationManager.AppSettings["active"] != "1")
             {
                 t_active_value = "ns";
             }
             int pagesize = 40;
-            int p = 1;
-            int pages = 0;
+            int pagecount = 1;
+            int page = 0;
             int pagesizes = 40;
             StringBuilder sb = new StringBuilder();
             SqlConnection myConn = Privirix.SystemBase.db.CreateConnection();
             myConn.Open();
             string strsql = "select almetra_cms_news.title,almetra_cms_news.smallclass,almetra_cms_news.bh as bh,almetra_cms_news.time,almetra_cms_news.hits,almetra_cms_news.bigclassname,almetra_cms_bigclass.bh as id from almetra_cms_news,almetra_cms_bigclass where almetra_cms_news.bigclassname=almetra_cms_bigclass.bh and almetra_cms_bigclass.bh=@bhn  order by almetra_cms_news.bh DESC";
             SqlDataAdapter myComm = new SqlDataAdapter(strsql, myConn);
-            myComm.SelectCommand.Parameters.AddWithValue("@bhn", (object)bhn ?? "");
+            myComm.SelectCommand.Parameters.AddWithValue("@bhn", bhn ?? "");
             DataSet myDataSet = new DataSet();
             myComm.Fill(myDataSet, "bb");
             if (requestpage != null)
             {
-                pages = Convert.ToInt16(requestpage);
+                page = Convert.ToInt16(requestpage);
             }
             if (pagesize > myComm.Fill(myDataSet, "bb"))
             {
-                p = 1;
+                pagecount = 1;
                 pagesize = myComm.Fill(myDataSet, "bb");
             }
             else if (pagesize == myComm.Fill(myDataSet, "bb"))
             {
-                p = myComm.Fill(myDataSet, "bb") / pagesize + 1;
+                pagecount = myComm.Fill(myDataSet, "bb") / pagesize + 1;
                 pagesize = myComm.Fill(myDataSet, "bb");
             }
             else
             {
-                p = myComm.Fill(myDataSet, "bb") / pagesize + 1;
+                pagecount = myComm.Fill(myDataSet, "bb") / pagesize + 1;
             }
             sb = sb.Append("");
             if (myComm.Fill(myDataSet, "bb") > 0)
             {
-                for (int i = pagesizes * pages; i < myComm.Fill(myDataSet, "bb") && i < (pagesizes * pages + pagesizes); i++)
+                for (int i = pagesizes * page; i < myComm.Fill(myDataSet, "bb") && i < (pagesizes * page + pagesizes); i++)
                 {
                     if (myDataSet.Tables["bb"].Rows[i]["smallclass"].ToString() != "" && myDataSet.Tables["bb"].Rows[i]["smallclass"].ToString() != "0")
                     {
@@ -112,7 +112,7 @@ namespace Privirix.SystemCms
             }
 
             sb.Append("<table><tr>");
-            for (int j = 1; j < p; j++)
+            for (int j = 1; j < pagecount; j++)
             {
                 sb.Append("<td><a href=\"c" + bhn + "p" + j + ".aspx\">" + (j + 1) + "</a></td>");
             }
@@ -124,45 +124,45 @@ namespace Privirix.SystemCms
         public void news_class_sindex(string bhn, string requestpage)
         {
             string t_active_value = "";
-            if (System.Configuration.ConfigurationManager.AppSettings["active"].ToString() != "1")
+            if (System.Configuration.ConfigurationManager.AppSettings["active"] != "1")
             {
                 t_active_value = "ns";
             }
             int pagesize = 40;
-            int p = 1;
-            int pages = 0;
+            int pagecount = 1;
+            int page = 0;
             int pagesizes = 40;
             StringBuilder sb = new StringBuilder();
             SqlConnection myConn = Privirix.SystemBase.db.CreateConnection();
             myConn.Open();
             string strsql = "select almetra_cms_news.title,almetra_cms_news.zhaiyao,almetra_cms_news.smallclass,almetra_cms_news.bh as bh,almetra_cms_news.time,almetra_cms_news.hits,almetra_cms_news.bigclassname,almetra_cms_smallclass.bh from almetra_cms_news,almetra_cms_smallclass where almetra_cms_news.smallclass=almetra_cms_smallclass.bh and almetra_cms_smallclass.bh=@bhn  order by almetra_cms_news.bh DESC";
             SqlDataAdapter myComm = new SqlDataAdapter(strsql, myConn);
-            myComm.SelectCommand.Parameters.AddWithValue("@bhn", (object)bhn ?? "");
+            myComm.SelectCommand.Parameters.AddWithValue("@bhn", bhn ?? "");
             DataSet myDataSet = new DataSet();
             myComm.Fill(myDataSet, "bb");
             if (requestpage != null)
             {
-                pages = Convert.ToInt16(requestpage);
+                page = Convert.ToInt16(requestpage);
             }
             //分页代码
             if (pagesize > myComm.Fill(myDataSet, "bb"))
             {
-                p = 1;
+                pagecount = 1;
                 pagesize = myComm.Fill(myDataSet, "bb");
             }
             else if (pagesize == myComm.Fill(myDataSet, "bb"))
             {
-                p = myComm.Fill(myDataSet, "bb") / pagesize + 1;
+                pagecount = myComm.Fill(myDataSet, "bb") / pagesize + 1;
                 pagesize = myComm.Fill(myDataSet, "bb");
             }
             else
             {
-                p = myComm.Fill(myDataSet, "bb") / pagesize + 1;
+                pagecount = myComm.Fill(myDataSet, "bb") / pagesize + 1;
             }
             sb = sb.Append("");
             if (myComm.Fill(myDataSet, "bb") > 0)
             {
-                for (int i = pagesizes * pages; i < myComm.Fill(myDataSet, "bb") && i < (pagesizes * pages + pagesizes); i++)
+                for (int i = pagesizes * page; i < myComm.Fill(myDataSet, "bb") && i < (pagesizes * page + pagesizes); i++)
                 {
                     if (myDataSet.Tables["bb"].Rows[i]["smallclass"].ToString() != "")
                     {
@@ -182,7 +182,7 @@ namespace Privirix.SystemCms
             }
             //显示当前多页分页页码
             sb.Append("<table><tr>");
-            for (int j = 1; j < p; j++)
+            for (int j = 1; j < pagecount; j++)
             {
                 sb.Append("<td><a href=\"sm" + bhn + "p" + j + ".aspx\">" + (j + 1) + "</a></td>");
             }
