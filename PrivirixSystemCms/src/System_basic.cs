@@ -24,15 +24,15 @@ namespace Privirix.SystemCms
 
                 string sqlhits = "select hits from almetra_cms_news where bh=@bh";
                 SqlDataAdapter da = new SqlDataAdapter(sqlhits, myConnection);
-                da.SelectCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
                 DataSet ds = new DataSet();
                 da.Fill(ds, "aa");
                 string shits = ds.Tables["aa"].Rows[0]["hits"].ToString();
                 int ihits = Convert.ToInt32(shits);
                 ihits++;
-                string sqlsql = "update almetra_cms_news set hits=" + ihits + " where bh=@bh";
-                SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-                myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                string sqlupdate = "update almetra_cms_news set hits=" + ihits + " where bh=@bh";
+                SqlCommand myCommand = new SqlCommand(sqlupdate, myConnection);
+                myCommand.Parameters.AddWithValue("@bh", bh ?? "");
                 myCommand.ExecuteNonQuery();
                 hits = ihits.ToString();
             }
@@ -46,10 +46,10 @@ namespace Privirix.SystemCms
         {
             SqlConnection myConnection = db.CreateConnection();
             myConnection.Open();
-            string sqlsql = "update almetra_cms_news set hits=@hits where bh=@bh";
-            SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-            myCommand.Parameters.AddWithValue("@hits", (object)hit ?? "");
-            myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+            string sqlupdate = "update almetra_cms_news set hits=@hits where bh=@bh";
+            SqlCommand myCommand = new SqlCommand(sqlupdate, myConnection);
+            myCommand.Parameters.AddWithValue("@hits", hit ?? "");
+            myCommand.Parameters.AddWithValue("@bh", bh ?? "");
             myCommand.ExecuteNonQuery();
             hits = hit;
             myConnection.Close();
@@ -64,15 +64,15 @@ namespace Privirix.SystemCms
 
                 string sqlDhits = "select hits from almetra_cms_downloads where bh=@bh";
                 SqlDataAdapter da = new SqlDataAdapter(sqlDhits, myConnection);
-                da.SelectCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@bh", bh ?? "");
                 DataSet ds = new DataSet();
                 da.Fill(ds, "aa");
                 string shits = ds.Tables["aa"].Rows[0]["hits"].ToString();
                 int ihits = Convert.ToInt32(shits);
                 ihits++;
-                string sqlsql = "update almetra_cms_downloads set hits=" + ihits + " where bh=@bh";
-                SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-                myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+                string sqlupdate = "update almetra_cms_downloads set hits=" + ihits + " where bh=@bh";
+                SqlCommand myCommand = new SqlCommand(sqlupdate, myConnection);
+                myCommand.Parameters.AddWithValue("@bh", bh ?? "");
                 myCommand.ExecuteNonQuery();
                 dhits = ihits.ToString();
             }
@@ -86,10 +86,10 @@ namespace Privirix.SystemCms
         {
             SqlConnection myConnection = db.CreateConnection();
             myConnection.Open();
-            string sqlsql = "update almetra_cms_downloads set hits=@hits where bh=@bh";
-            SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-            myCommand.Parameters.AddWithValue("@hits", (object)hit ?? "");
-            myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+            string sqlupdate = "update almetra_cms_downloads set hits=@hits where bh=@bh";
+            SqlCommand myCommand = new SqlCommand(sqlupdate, myConnection);
+            myCommand.Parameters.AddWithValue("@hits", hit ?? "");
+            myCommand.Parameters.AddWithValue("@bh", bh ?? "");
             myCommand.ExecuteNonQuery();
             dhits = hit;
             myConnection.Close();
