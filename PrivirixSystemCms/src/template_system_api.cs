@@ -18,25 +18,25 @@ namespace Privirix.SystemCms
 
         public void insert_template(almetra_cms_example template)
         {
-            string SQlsql = "insert into almetra_cms_example (example,name,place) values (@example,@name,@place)";
+            string strsql = "insert into almetra_cms_example (example,name,place) values (@example,@name,@place)";
             SqlParameter[] parms = new SqlParameter[]
             {
-                new SqlParameter("@example", (object)template.example ?? ""),
-                new SqlParameter("@name", (object)template.name ?? ""),
-                new SqlParameter("@place", (object)template.place ?? "")
+                new SqlParameter("@example", template.example ?? ""),
+                new SqlParameter("@name", template.name ?? ""),
+                new SqlParameter("@place", template.place ?? "")
             };
-            SQLHelper.ExecNonQuery(SQlsql, parms);
+            SQLHelper.ExecNonQuery(strsql, parms);
         }
 		public void insert_template(string example,string name,string place)
 		{
 			SqlConnection myConnection = db.CreateConnection();
 			myConnection.Open();
 
-            string sqlsql = "insert into almetra_cms_example (example,name,place) values (@example,@name,@place)";
-            SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-            myCommand.Parameters.AddWithValue("@example", (object)example ?? "");
-            myCommand.Parameters.AddWithValue("@name", (object)name ?? "");
-            myCommand.Parameters.AddWithValue("@place", (object)place ?? "");
+            string strsql = "insert into almetra_cms_example (example,name,place) values (@example,@name,@place)";
+            SqlCommand myCommand = new SqlCommand(strsql, myConnection);
+            myCommand.Parameters.AddWithValue("@example", example ?? "");
+            myCommand.Parameters.AddWithValue("@name", name ?? "");
+            myCommand.Parameters.AddWithValue("@place", place ?? "");
             myCommand.ExecuteNonQuery();
             myConnection.Close();
 		}
@@ -49,8 +49,8 @@ namespace Privirix.SystemCms
 			try
 			{
 
-				string sqlsql = "select * from almetra_cms_example";
-				SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
+				string strsql = "select * from almetra_cms_example";
+				SqlCommand myCommand = new SqlCommand(strsql,myConnection);
 				SqlDataAdapter da = new SqlDataAdapter(myCommand);
 				DataSet ds = new DataSet();	
 				da.Fill(ds, "aa");
@@ -71,9 +71,9 @@ namespace Privirix.SystemCms
 			try
 			{
 
-				string sqlsql = "select * from almetra_cms_example where bh=@bh";
-				SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
-				myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+				string strsql = "select * from almetra_cms_example where bh=@bh";
+				SqlCommand myCommand = new SqlCommand(strsql,myConnection);
+				myCommand.Parameters.AddWithValue("@bh", bh ?? "");
 				SqlDataAdapter da = new SqlDataAdapter(myCommand);
 				DataSet ds = new DataSet();	
 				da.Fill(ds, "aa");
@@ -89,8 +89,8 @@ namespace Privirix.SystemCms
 
         public void get_template(almetra_cms_example template)
         {
-            string sqlsql = "select * from almetra_cms_example where bh=@bh";
-            DataSet ds = SQLHelper.DataAdapter(sqlsql, SQLHelper.SDACmd.Text, "sqlTable", new SqlParameter[] { new SqlParameter("@bh", template.bh) });
+            string strsql = "select * from almetra_cms_example where bh=@bh";
+            DataSet ds = SQLHelper.DataAdapter(strsql, SQLHelper.SDACmd.Text, "sqlTable", new SqlParameter[] { new SqlParameter("@bh", template.bh) });
 
             template.example = ds.Tables["sqlTable"].Rows[0]["example"].ToString();
             template.name = ds.Tables["sqlTable"].Rows[0]["name"].ToString();
@@ -102,22 +102,22 @@ namespace Privirix.SystemCms
 		{
 			SqlConnection myConnection = db.CreateConnection();
 			myConnection.Open();
-            string sqlsql = "update almetra_cms_example set example=@example where bh=@bh";
-			SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-			myCommand.Parameters.AddWithValue("@example", (object)template ?? "");
-			myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+            string strsql = "update almetra_cms_example set example=@example where bh=@bh";
+			SqlCommand myCommand = new SqlCommand(strsql, myConnection);
+			myCommand.Parameters.AddWithValue("@example", template ?? "");
+			myCommand.Parameters.AddWithValue("@bh", bh ?? "");
 			myCommand.ExecuteNonQuery();
 			myConnection.Close();
 		}
         public void update_template(almetra_cms_example template)
         {
-            string sqlsql = "update almetra_cms_example set example=@example where bh=@bh";
+            string strsql = "update almetra_cms_example set example=@example where bh=@bh";
             SqlParameter[] parms = new SqlParameter[]
             {
-                new SqlParameter("@example", (object)template.example ?? ""),
+                new SqlParameter("@example", template.example ?? ""),
                 new SqlParameter("@bh", template.bh)
             };
-            SQLHelper.ExecNonQuery(sqlsql, parms);
+            SQLHelper.ExecNonQuery(strsql, parms);
         }
 
 		public void update_template(string strsql)
@@ -136,8 +136,8 @@ namespace Privirix.SystemCms
                 SqlConnection myConnection = db.CreateConnection();
                 myConnection.Open();
 
-                string sqlsql = "delete almetra_cms_example where bh=@bh";
-                SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
+                string strsql = "delete almetra_cms_example where bh=@bh";
+                SqlCommand myCommand = new SqlCommand(strsql, myConnection);
                 myCommand.Parameters.AddWithValue("@bh", bh);
                 myCommand.ExecuteNonQuery();
                 myConnection.Close();
@@ -145,8 +145,8 @@ namespace Privirix.SystemCms
 		}
         public void del_template(almetra_cms_example template)
         {
-            string sqlsql = "delete from almetra_cms_example where bh=@bh";
-            SQLHelper.ExecNonQuery(sqlsql, new SqlParameter[] { new SqlParameter("@bh", template.bh) });
+            string strsql = "delete from almetra_cms_example where bh=@bh";
+            SQLHelper.ExecNonQuery(strsql, new SqlParameter[] { new SqlParameter("@bh", template.bh) });
         }
 
         public void delete_template(string strsql, string type)
