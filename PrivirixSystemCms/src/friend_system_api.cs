@@ -22,26 +22,26 @@ namespace Privirix.SystemCms
 			
 			SqlConnection myConnection = db.CreateConnection();
 			myConnection.Open();
-            string sqlsql = "insert into almetra_cms_friends (lianjie_name,lianjie_infor,lianjie_url,lianjie_pic) values (@lianjie_name,@lianjie_infor,@lianjie_url,@lianjie_pic)";
-            SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-            myCommand.Parameters.AddWithValue("@lianjie_name", (object)lianjie_name ?? "");
-            myCommand.Parameters.AddWithValue("@lianjie_infor", (object)lianjie_infor ?? "");
-            myCommand.Parameters.AddWithValue("@lianjie_url", (object)lianjie_url ?? "");
-            myCommand.Parameters.AddWithValue("@lianjie_pic", (object)lianjie_pic ?? "");
+            string strsql = "insert into almetra_cms_friends (lianjie_name,lianjie_infor,lianjie_url,lianjie_pic) values (@lianjie_name,@lianjie_infor,@lianjie_url,@lianjie_pic)";
+            SqlCommand myCommand = new SqlCommand(strsql, myConnection);
+            myCommand.Parameters.AddWithValue("@lianjie_name", lianjie_name ?? "");
+            myCommand.Parameters.AddWithValue("@lianjie_infor", lianjie_infor ?? "");
+            myCommand.Parameters.AddWithValue("@lianjie_url", lianjie_url ?? "");
+            myCommand.Parameters.AddWithValue("@lianjie_pic", lianjie_pic ?? "");
             myCommand.ExecuteNonQuery();
             myConnection.Close();
 		}
         public void friend_insert(almetra_cms_friends friend)
         {
-            string sqlsql = "insert into almetra_cms_friends (lianjie_name,lianjie_infor,lianjie_url,lianjie_pic) values (@lianjie_name,@lianjie_infor,@lianjie_url,@lianjie_pic)";
+            string strsql = "insert into almetra_cms_friends (lianjie_name,lianjie_infor,lianjie_url,lianjie_pic) values (@lianjie_name,@lianjie_infor,@lianjie_url,@lianjie_pic)";
             SqlParameter[] parms = new SqlParameter[]
             {
-                new SqlParameter("@lianjie_name", (object)friend.lianjie_name ?? ""),
-                new SqlParameter("@lianjie_infor", (object)friend.lianjie_infor ?? ""),
-                new SqlParameter("@lianjie_url", (object)friend.lianjie_url ?? ""),
-                new SqlParameter("@lianjie_pic", (object)friend.lianjie_pic ?? "")
+                new SqlParameter("@lianjie_name", friend.lianjie_name ?? ""),
+                new SqlParameter("@lianjie_infor", friend.lianjie_infor ?? ""),
+                new SqlParameter("@lianjie_url", friend.lianjie_url ?? ""),
+                new SqlParameter("@lianjie_pic", friend.lianjie_pic ?? "")
             };
-            SQLHelper.ExecNonQuery(sqlsql, parms);
+            SQLHelper.ExecNonQuery(strsql, parms);
         }
 		public void friend_get(string bh )
 		{
@@ -50,10 +50,10 @@ namespace Privirix.SystemCms
 			try
 			{
 
-				string sqlsql = "select * from almetra_cms_friends where bh=@bh";
+				string strsql = "select * from almetra_cms_friends where bh=@bh";
 
-				SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
-				myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+				SqlCommand myCommand = new SqlCommand(strsql,myConnection);
+				myCommand.Parameters.AddWithValue("@bh", bh ?? "");
 				SqlDataAdapter da = new SqlDataAdapter(myCommand);
 				DataSet ds = new DataSet();	
 				da.Fill(ds, "aa");
@@ -70,8 +70,8 @@ namespace Privirix.SystemCms
 		}
         public void friend_get(almetra_cms_friends friend)
         {
-            string sqlsql = "select * from almetra_cms_friends where bh=@bh";
-            DataSet ds = SQLHelper.DataAdapter(sqlsql, SQLHelper.SDACmd.Text, "aa", new SqlParameter[] { new SqlParameter("@bh", friend.bh) });
+            string strsql = "select * from almetra_cms_friends where bh=@bh";
+            DataSet ds = SQLHelper.DataAdapter(strsql, SQLHelper.SDACmd.Text, "aa", new SqlParameter[] { new SqlParameter("@bh", friend.bh) });
             friend.lianjie_name = ds.Tables["aa"].Rows[0]["lianjie_name"].ToString();
             friend.lianjie_infor = ds.Tables["aa"].Rows[0]["lianjie_infor"].ToString();
             friend.lianjie_url = ds.Tables["aa"].Rows[0]["lianjie_url"].ToString();
@@ -84,16 +84,16 @@ namespace Privirix.SystemCms
 			SqlConnection myConnection = db.CreateConnection();
 			myConnection.Open();
 
-			string sqlsql="delete from almetra_cms_friends where bh=@bh";
-			SqlCommand myCommand = new SqlCommand(sqlsql,myConnection);
-			myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+			string strsql="delete from almetra_cms_friends where bh=@bh";
+			SqlCommand myCommand = new SqlCommand(strsql,myConnection);
+			myCommand.Parameters.AddWithValue("@bh", bh ?? "");
 			myCommand.ExecuteNonQuery();
 			myConnection.Close();
 		}
         public void friend_del(almetra_cms_friends friend)
         {
-            string sqlsql = "delete from almetra_cms_friends where bh=@bh";
-            SQLHelper.ExecNonQuery(sqlsql, new SqlParameter[] { new SqlParameter("@bh", friend.bh) });
+            string strsql = "delete from almetra_cms_friends where bh=@bh";
+            SQLHelper.ExecNonQuery(strsql, new SqlParameter[] { new SqlParameter("@bh", friend.bh) });
         }
 
 		public void friend_update(string lianjie_name,string lianjie_infor,string lianjie_url,string lianjie_pic, string bh)
@@ -101,28 +101,28 @@ namespace Privirix.SystemCms
 			SqlConnection myConnection = db.CreateConnection();
 			myConnection.Open();
 
-            string sqlsql = "update almetra_cms_friends set lianjie_name=@lianjie_name,lianjie_infor=@lianjie_infor,lianjie_url=@lianjie_url,lianjie_pic=@lianjie_pic where bh=@bh";
-			SqlCommand myCommand = new SqlCommand(sqlsql, myConnection);
-			myCommand.Parameters.AddWithValue("@lianjie_name", (object)lianjie_name ?? "");
-			myCommand.Parameters.AddWithValue("@lianjie_infor", (object)lianjie_infor ?? "");
-			myCommand.Parameters.AddWithValue("@lianjie_url", (object)lianjie_url ?? "");
-			myCommand.Parameters.AddWithValue("@lianjie_pic", (object)lianjie_pic ?? "");
-			myCommand.Parameters.AddWithValue("@bh", (object)bh ?? "");
+            string strsql = "update almetra_cms_friends set lianjie_name=@lianjie_name,lianjie_infor=@lianjie_infor,lianjie_url=@lianjie_url,lianjie_pic=@lianjie_pic where bh=@bh";
+			SqlCommand myCommand = new SqlCommand(strsql, myConnection);
+			myCommand.Parameters.AddWithValue("@lianjie_name", lianjie_name ?? "");
+			myCommand.Parameters.AddWithValue("@lianjie_infor", lianjie_infor ?? "");
+			myCommand.Parameters.AddWithValue("@lianjie_url", lianjie_url ?? "");
+			myCommand.Parameters.AddWithValue("@lianjie_pic", lianjie_pic ?? "");
+			myCommand.Parameters.AddWithValue("@bh", bh ?? "");
 			myCommand.ExecuteNonQuery();
 			myConnection.Close();
 		}
         public void friend_update(almetra_cms_friends friend)
         {
-            string sqlsql = "update almetra_cms_friends set lianjie_name=@lianjie_name,lianjie_infor=@lianjie_infor,lianjie_url=@lianjie_url,lianjie_pic=@lianjie_pic where bh=@bh";
+            string strsql = "update almetra_cms_friends set lianjie_name=@lianjie_name,lianjie_infor=@lianjie_infor,lianjie_url=@lianjie_url,lianjie_pic=@lianjie_pic where bh=@bh";
             SqlParameter[] parms = new SqlParameter[]
             {
-                new SqlParameter("@lianjie_name", (object)friend.lianjie_name ?? ""),
-                new SqlParameter("@lianjie_infor", (object)friend.lianjie_infor ?? ""),
-                new SqlParameter("@lianjie_url", (object)friend.lianjie_url ?? ""),
-                new SqlParameter("@lianjie_pic", (object)friend.lianjie_pic ?? ""),
+                new SqlParameter("@lianjie_name", friend.lianjie_name ?? ""),
+                new SqlParameter("@lianjie_infor", friend.lianjie_infor ?? ""),
+                new SqlParameter("@lianjie_url", friend.lianjie_url ?? ""),
+                new SqlParameter("@lianjie_pic", friend.lianjie_pic ?? ""),
                 new SqlParameter("@bh", friend.bh)
             };
-            SQLHelper.ExecNonQuery(sqlsql, parms);
+            SQLHelper.ExecNonQuery(strsql, parms);
         }
 		# endregion
 	}
