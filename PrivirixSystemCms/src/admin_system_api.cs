@@ -24,8 +24,8 @@ namespace Privirix.SystemCms
             sqlconn.Open();
             //将用户输入的密码进行哈希运算，运算后的结果为128bit的十六进制数字
             password = FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
-            String gg = "insert into almetra_cms_admin (name,password,quanxian) values (@name,@password,@quanxian)";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
+            String strsql = "insert into almetra_cms_admin (name,password,quanxian) values (@name,@password,@quanxian)";
+            SqlCommand com = new SqlCommand(strsql, sqlconn);
             com.Parameters.Add(sql_param("@name", name));
             com.Parameters.Add(sql_param("@password", password));
             com.Parameters.Add(sql_param("@quanxian", quanxian));
@@ -39,10 +39,10 @@ namespace Privirix.SystemCms
         public int insert_admin(almetra_cms_admin admin)
         {
             password = FormsAuthentication.HashPasswordForStoringInConfigFile(admin.password, "MD5");
-            String gg = "insert into almetra_cms_admin (name,password,quanxian) values (@name,@password,@quanxian)";
-            String cms_system = "insert into almetra_cms_system (fastchoose,myassignment,adminname) values('新闻管理,news_manage.aspx,下载管理,downloads_manage.aspx,评论管理,guestbook_manage.aspx,','我的计划任务',@adminname)";
-            int rows = SQLHelper.ExecNonQuery(gg, sql_param("@name", admin.name), sql_param("@password", password), sql_param("@quanxian", admin.quanxian));
-            SQLHelper.ExecNonQuery(cms_system, sql_param("@adminname", admin.name));
+            String strsql = "insert into almetra_cms_admin (name,password,quanxian) values (@name,@password,@quanxian)";
+            String systemsql = "insert into almetra_cms_system (fastchoose,myassignment,adminname) values('新闻管理,news_manage.aspx,下载管理,downloads_manage.aspx,评论管理,guestbook_manage.aspx,','我的计划任务',@adminname)";
+            int rows = SQLHelper.ExecNonQuery(strsql, sql_param("@name", admin.name), sql_param("@password", password), sql_param("@quanxian", admin.quanxian));
+            SQLHelper.ExecNonQuery(systemsql, sql_param("@adminname", admin.name));
             return rows;
         }
 
@@ -55,8 +55,8 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
-            String gg = "update almetra_cms_admin set name=@name,password=@password,quanxian=@quanxian where bh=@bh";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
+            String strsql = "update almetra_cms_admin set name=@name,password=@password,quanxian=@quanxian where bh=@bh";
+            SqlCommand com = new SqlCommand(strsql, sqlconn);
             com.Parameters.Add(sql_param("@name", name));
             com.Parameters.Add(sql_param("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5")));
             com.Parameters.Add(sql_param("@quanxian", quanxian));
@@ -68,12 +68,12 @@ namespace Privirix.SystemCms
         /// <summary>
         /// 更新管理员
         /// </summary>
-        public void update_admin(almetra_cms_admin admin,almetra_cms_system sytem)
+        public void update_admin(almetra_cms_admin admin,almetra_cms_system system)
         {
-            String gg = "update almetra_cms_admin set name=@name,password=@password,quanxian=@quanxian where bh=@bh";
-            String cms_system = "update almetra_cms_system set adminname=@adminname where adminname=@oldadminname";
-            SQLHelper.ExecNonQuery(gg, sql_param("@name", admin.name), sql_param("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(admin.password, "MD5")), sql_param("@quanxian", admin.quanxian), sql_param("@bh", admin.bh));
-            SQLHelper.ExecNonQuery(cms_system, sql_param("@adminname", admin.name), sql_param("@oldadminname", sytem.adminname));
+            String strsql = "update almetra_cms_admin set name=@name,password=@password,quanxian=@quanxian where bh=@bh";
+            String systemsql = "update almetra_cms_system set adminname=@adminname where adminname=@oldadminname";
+            SQLHelper.ExecNonQuery(strsql, sql_param("@name", admin.name), sql_param("@password", FormsAuthentication.HashPasswordForStoringInConfigFile(admin.password, "MD5")), sql_param("@quanxian", admin.quanxian), sql_param("@bh", admin.bh));
+            SQLHelper.ExecNonQuery(systemsql, sql_param("@adminname", admin.name), sql_param("@oldadminname", system.adminname));
         }
         /// <summary>
         /// 向数据库中删除指定编号的管理员
@@ -83,8 +83,8 @@ namespace Privirix.SystemCms
         {
             SqlConnection sqlconn = db.CreateConnection();
             sqlconn.Open();
-            String gg = "delete from almetra_cms_admin where bh=@bh";
-            SqlCommand com = new SqlCommand(gg, sqlconn);
+            String strsql = "delete from almetra_cms_admin where bh=@bh";
+            SqlCommand com = new SqlCommand(strsql, sqlconn);
             com.Parameters.Add(sql_param("@bh", bh));
             com.ExecuteNonQuery();
             sqlconn.Close();
@@ -95,10 +95,10 @@ namespace Privirix.SystemCms
         /// </summary>
         public void del_admin(almetra_cms_admin admin)
         {
-            String gg = "delete from almetra_cms_admin where almetra_cms_admin.bh=@bh";
-            String cms_system = "delete from almetra_cms_system where almetra_cms_system.adminname=@adminname";
-            SQLHelper.ExecNonQuery(gg, sql_param("@bh", admin.bh));
-            SQLHelper.ExecNonQuery(cms_system, sql_param("@adminname", admin.name));
+            String strsql = "delete from almetra_cms_admin where almetra_cms_admin.bh=@bh";
+            String systemsql = "delete from almetra_cms_system where almetra_cms_system.adminname=@adminname";
+            SQLHelper.ExecNonQuery(strsql, sql_param("@bh", admin.bh));
+            SQLHelper.ExecNonQuery(systemsql, sql_param("@adminname", admin.name));
         }
         /// <summary>
         /// 获取管理员.
@@ -111,9 +111,9 @@ namespace Privirix.SystemCms
             sqlconn.Open();
             try
             {
-                String gg = "select * from almetra_cms_admin where bh=@bh";
-                SqlCommand com = new SqlCommand(gg, sqlconn);
-                SqlDataAdapter sda = new SqlDataAdapter(gg, sqlconn);
+                String strsql = "select * from almetra_cms_admin where bh=@bh";
+                SqlCommand com = new SqlCommand(strsql, sqlconn);
+                SqlDataAdapter sda = new SqlDataAdapter(strsql, sqlconn);
                 sda.SelectCommand.Parameters.Add(sql_param("@bh", bh));
                 DataSet ds = new DataSet();
                 sda.Fill(ds, "aa");
@@ -132,8 +132,8 @@ namespace Privirix.SystemCms
         /// </summary>
         public void get_admin(almetra_cms_admin admin)
         {
-            String gg = "select * from almetra_cms_admin where bh=@bh";
-            DataSet ds = SQLHelper.DataAdapter(gg, SQLHelper.SDACmd.ExecuteReader, "aa", sql_param("@bh", admin.bh));
+            String strsql = "select * from almetra_cms_admin where bh=@bh";
+            DataSet ds = SQLHelper.DataAdapter(strsql, SQLHelper.SDACmd.ExecuteReader, "aa", sql_param("@bh", admin.bh));
             admin.name = ds.Tables["aa"].Rows[0]["name"].ToString();
             admin.password = ds.Tables["aa"].Rows[0]["password"].ToString();
             admin.bh = Convert.ToInt32(ds.Tables["aa"].Rows[0]["bh"]);
