@@ -15,8 +15,8 @@ namespace Privirix.SystemCms
         /// <param name="diary">name,action,actiontime,ip分别代表操作的用户名、操作、操作时间和ip地址</param>
         public int diary_insert(almetra_cms_diary diary)
         {
-            String gg = "insert into almetra_cms_diary (name,action,actiontime,ip) values (@name,@action,@actiontime,@ip)";
-            return SQLHelper.ExecNonQuery(gg, sql_param("@name", diary.name), sql_param("@action", diary.action), sql_param("@actiontime", diary.actiontime), sql_param("@ip", diary.ip));
+            String strsql = "insert into almetra_cms_diary (name,action,actiontime,ip) values (@name,@action,@actiontime,@ip)";
+            return SQLHelper.ExecNonQuery(strsql, sql_param("@name", diary.name), sql_param("@action", diary.action), sql_param("@actiontime", diary.actiontime), sql_param("@ip", diary.ip));
         }
 
         /// <summary>
@@ -24,8 +24,8 @@ namespace Privirix.SystemCms
         /// </summary>
         public void diary_del()
         {
-            String gg = "delete from almetra_cms_diary";
-            SQLHelper.ExecNonQuery(gg);
+            String strsql = "delete from almetra_cms_diary";
+            SQLHelper.ExecNonQuery(strsql);
         }
         /// <summary>
         /// 清除指定bh的管理日记.
@@ -33,8 +33,8 @@ namespace Privirix.SystemCms
         /// <param name="diary">bh为所要删除的管理日记的编号</param>
         public void diary_del(almetra_cms_diary diary)
         {
-            String gg = "delete from almetra_cms_diary where bh=@bh";
-            SQLHelper.ExecNonQuery(gg, sql_param("@bh", diary.bh));
+            String strsql = "delete from almetra_cms_diary where bh=@bh";
+            SQLHelper.ExecNonQuery(strsql, sql_param("@bh", diary.bh));
         }
 
         /// <summary>
