@@ -19,8 +19,8 @@ namespace Privirix.SystemCms
     {
         public void backup_sql(string database, string fileurl)
         {
-            string strsql2 = "backup database @database to disk=@disk";
-            SQLHelper.ExecNonQuery(strsql2, new SqlParameter("@database", database ?? ""), new SqlParameter("@disk", fileurl + "/sqlsave.dat "));
+            string strsql = "backup database @database to disk=@disk";
+            SQLHelper.ExecNonQuery(strsql, new SqlParameter("@database", database ?? ""), new SqlParameter("@disk", fileurl + "/sqlsave.dat "));
         }
     }
 }
