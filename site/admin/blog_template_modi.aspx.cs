@@ -35,18 +35,18 @@ public class admin_blog_template_modi : System.Web.UI.Page, System.Web.SessionSt
         // them.
         if (!IsPostBack)
         {
-            almetra_blog_template almetra_user = new almetra_blog_template();
+            almetra_blog_template template = new almetra_blog_template();
             // A missing bh converts to 0, and a non-numeric bh throws FormatException.
-            almetra_user.bh = System.Convert.ToInt32(Request.QueryString["bh"]);
+            template.bh = System.Convert.ToInt32(Request.QueryString["bh"]);
             blog_system_api api = new blog_system_api();
-            // The fields are read from almetra_user after this call, which is expected to fill them.
-            api.blog_template_get(almetra_user);
+            // The fields are read from template after this call, which is expected to fill them.
+            api.blog_template_get(template);
 
-            TextBox1.Text = almetra_user.template_name;
+            TextBox1.Text = template.template_name;
             // This box carries the id into Button1_Click, which parses it back at save time.
-            TextBox3.Text = almetra_user.bh.ToString();
-            TextBox4.Text = almetra_user.template_css;
-            TextBox5.Text = almetra_user.template_image;
+            TextBox3.Text = template.bh.ToString();
+            TextBox4.Text = template.template_css;
+            TextBox5.Text = template.template_image;
        }
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -55,13 +55,13 @@ public class admin_blog_template_modi : System.Web.UI.Page, System.Web.SessionSt
         // TextBox2 holds the new name. TextBox1 only shows the current one.
         if (TextBox2.Text != "")
         {
-            almetra_blog_template almetra_user = new almetra_blog_template();
-            almetra_user.bh = System.Convert.ToInt32(TextBox3.Text);
-            almetra_user.template_name = TextBox2.Text;
-            almetra_user.template_css = TextBox4.Text;
-            almetra_user.template_image = TextBox5.Text;
+            almetra_blog_template template = new almetra_blog_template();
+            template.bh = System.Convert.ToInt32(TextBox3.Text);
+            template.template_name = TextBox2.Text;
+            template.template_css = TextBox4.Text;
+            template.template_image = TextBox5.Text;
             blog_system_api api = new blog_system_api();
-            api.blog_template_modi(almetra_user);
+            api.blog_template_modi(template);
             Response.Redirect("blog_template_manage.aspx");
 
         }
