@@ -25,16 +25,12 @@ namespace Privirix.SystemBlogBll
         /// </summary>
         public bool get_blog_information(string username, string type)
         {
-            bool bg = false;
-            bg = CreatBlog_SystemBlog().get_blog_information(username,type);
-            return bg;
+            return CreatBlog_SystemBlog().get_blog_information(username,type);
         }
 
         public bool BoolBlogInfo(almetra_blog_information blog_info)
         {
-            bool bg = false;
-            bg = CreatBlog_SystemBlog().BoolBlogInfo(blog_info);
-            return bg;
+            return CreatBlog_SystemBlog().BoolBlogInfo(blog_info);
         }
 
         public void new_blog(string title, string username, string css, string infor, string gonggao, string opentime)
@@ -62,14 +58,11 @@ namespace Privirix.SystemBlogBll
         }
 
         /// <summary>
-        /// Format and its result come from the data layer; null set first is always replaced by the
-        /// returned value.
+        /// Format and its result come from the data layer.
         /// </summary>
         public string Format(object input)
         {
-            string bg = null;
-            bg = CreatBlog_SystemBlog().Format(input);
-            return bg;
+            return CreatBlog_SystemBlog().Format(input);
         }
     }
 }

@@ -62,9 +62,7 @@ namespace Privirix.SystemBlogBll
 
         public string opFormat(object input)
         {
-            string bg = null;
-            bg = CreatBlog_SystemBlogUI().opFormat(input);
-            return bg;
+            return CreatBlog_SystemBlogUI().opFormat(input);
         }
 
         public StringBuilder get_cat(DateTime time,StringBuilder tem)
@@ -81,17 +79,12 @@ namespace Privirix.SystemBlogBll
 
         public int get_day(DateTime time)
         {
-            int bg = 0;
-            bg = CreatBlog_SystemBlogUI().get_day(time);
-          
-            return bg;
+            return CreatBlog_SystemBlogUI().get_day(time);
         }
 
         public int get_month_long(int i)
         {
-            int bg = 0;
-            bg = CreatBlog_SystemBlogUI().get_month_long(i);
-            return bg;
+            return CreatBlog_SystemBlogUI().get_month_long(i);
         }
 
         /// <summary>
@@ -100,24 +93,17 @@ namespace Privirix.SystemBlogBll
         /// </summary>
         public string Left(string str, int L)
         {
-            string bg = null;
-            bg = CreatBlog_SystemBlogUI().Left(str, L);
-            return bg;
+            return CreatBlog_SystemBlogUI().Left(str, L);
         }
 
         public string get_part(string input, int left, int bh)
         {
-            string bg = null;
-            bg = CreatBlog_SystemBlogUI().get_part(input, left, bh);
-            return bg;
+            return CreatBlog_SystemBlogUI().get_part(input, left, bh);
         }
 
         public int countstr(string old, string str)
         {
-            int i = 0;
-            i = CreatBlog_SystemBlogUI().countstr(old, str);
-              
-            return i;
+            return CreatBlog_SystemBlogUI().countstr(old, str);
         }
 
         /// <summary>
@@ -134,7 +120,7 @@ namespace Privirix.SystemBlogBll
         }
 
         //
-        //blog????ȡ????б?
+        //blog article and guestbook lists
         //
 
         public List<almetra_blog_news> list_blog_news(List<almetra_blog_news> list)

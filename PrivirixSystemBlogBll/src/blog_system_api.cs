@@ -123,21 +123,16 @@ namespace Privirix.SystemBlogBll
         }
 
         /// <summary>
-        /// Returns the data layer's answer directly; the false set first is always overwritten
-        /// before it is returned.
+        /// Returns the data layer's answer directly.
         /// </summary>
         public bool jungel_blog_class_exit(string bigclassname, string more)
         {
-            bool bg = false;
-            bg = CreatBlog_Blog().jungel_blog_class_exit(bigclassname, more);
-            return bg;
+            return CreatBlog_Blog().jungel_blog_class_exit(bigclassname, more);
         }
 
         public bool jungel_blog_class_exit(almetra_blog_bigclassname blog_bigclassname)
         {
-            bool bg = false;
-            bg = CreatBlog_Blog().jungel_blog_class_exit(blog_bigclassname);
-            return bg;
+            return CreatBlog_Blog().jungel_blog_class_exit(blog_bigclassname);
         }
 
         public void blog_guestbook_del(string bh)
@@ -164,9 +159,9 @@ namespace Privirix.SystemBlogBll
         /// The four rating values are passed as given, with no range or sign check here, so callers
         /// must supply counts the data layer can accept.
         /// </summary>
-        public void blog_mark(int goood, int mark, int people, string bh)
+        public void blog_mark(int good, int mark, int people, string bh)
         {
-            CreatBlog_Blog().blog_mark(goood, mark, people, bh);
+            CreatBlog_Blog().blog_mark(good, mark, people, bh);
         }
 
         public void blog_mark(almetra_blog_news blog_news)
@@ -175,7 +170,7 @@ namespace Privirix.SystemBlogBll
         }
 
         //
-        //blogתģ?
+        //blog templates
         //
 
         public void blog_template_insert(almetra_blog_template blog_template)
@@ -199,7 +194,7 @@ namespace Privirix.SystemBlogBll
         }
 
         //
-        //blog??ȡ?б?
+        //blog lists
         //
 
         public List<almetra_blog_news> list_blog_news(List<almetra_blog_news> list)
