@@ -44,8 +44,7 @@ namespace Privirix.SystemBarBll
         }
         public int get_topic_sum(almetra_bar_topic topic)
         {
-            int sum = SystemBarDal.CreatBar_Information().get_topic_sum(topic);
-            return sum;
+            return SystemBarDal.CreatBar_Information().get_topic_sum(topic);
         }
         public void insert_reply(almetra_bar_reply reply)
         {
@@ -77,8 +76,7 @@ namespace Privirix.SystemBarBll
         {
             // The bool from the data layer is passed back unchanged; its meaning is set there, not
             // here.
-            bool yesorno = SystemBarDal.CreatBar_Information().get_bar_informationbyname(bar);
-            return yesorno;
+            return SystemBarDal.CreatBar_Information().get_bar_informationbyname(bar);
         }
         public int get_bar_sum(almetra_bar_information bar)
         {
