@@ -24,16 +24,16 @@ public partial class admin_blog_class_modi : System.Web.UI.Page,IRequiresSession
 
         this.Label1.Text = "请慎重修改新闻分类,新闻分类修改会移动该分类下的所有文件!";
         //如果窗口页面不是用于回传 就先读取相应的控件信息
-        if (IsPostBack != true)
+        if (!IsPostBack)
         {
-            almetra_blog_bigclassname news_class = new almetra_blog_bigclassname();
-            blog_system_api news_api = new blog_system_api();
+            almetra_blog_bigclassname blog_class = new almetra_blog_bigclassname();
+            blog_system_api blog_api = new blog_system_api();
             //得到客户端传来的  bh
-            news_class.bh = Convert.ToInt32(Request.QueryString["bh"]);
+            blog_class.bh = Convert.ToInt32(Request.QueryString["bh"]);
             //根据bh 查找   新闻分类全部对象
-            news_api.blog_class_get(news_class);
-            this.TextBox1.Text = news_class.chinesename;
-            this.TextBox3.Text = news_class.bh.ToString();
+            blog_api.blog_class_get(blog_class);
+            this.TextBox1.Text = blog_class.chinesename;
+            this.TextBox3.Text = blog_class.bh.ToString();
         }
         
     }
@@ -42,14 +42,14 @@ public partial class admin_blog_class_modi : System.Web.UI.Page,IRequiresSession
         // Only an empty string is refused; a name of spaces is saved.
         if (this.TextBox2.Text != "")
         {
-            almetra_blog_bigclassname news_class = new almetra_blog_bigclassname();
-            news_class.chinesename=this.TextBox2.Text;
+            almetra_blog_bigclassname blog_class = new almetra_blog_bigclassname();
+            blog_class.chinesename=this.TextBox2.Text;
             // The number comes back from TextBox3, filled on first load; non-numeric text there
             // makes Convert.ToInt32 throw.
-            news_class.bh = Convert.ToInt32(this.TextBox3.Text);
+            blog_class.bh = Convert.ToInt32(this.TextBox3.Text);
 
-            blog_system_api news_api = new blog_system_api();
-            news_api.blog_class_update(news_class);
+            blog_system_api blog_api = new blog_system_api();
+            blog_api.blog_class_update(blog_class);
             Response.Redirect("blog_manage.aspx");
         }
         else
