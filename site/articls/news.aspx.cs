@@ -19,12 +19,12 @@ public partial class articls_news : System.Web.UI.Page
         try
         {
 
-            news_system_api news1 = new news_system_api();
+            news_system_api news = new news_system_api();
 
-            news1.get_news(Request.QueryString["bh"]);
-            news1.get_news_template(news1.title, news1.time, news1.bigclassname, news1.smallclassname, news1.content, news1.hits, news1.author, news1.url, news1.xiangguan, news1.tag, news1.infor, news1.color, news1.smallclass, news1.zhaiyao, news1.ding, news1.digger,Request.QueryString["bh"]);
+            news.get_news(Request.QueryString["bh"]);
+            news.get_news_template(news.title, news.time, news.bigclassname, news.smallclassname, news.content, news.hits, news.author, news.url, news.xiangguan, news.tag, news.infor, news.color, news.smallclass, news.zhaiyao, news.ding, news.digger,Request.QueryString["bh"]);
 
-            Response.Write(news1.template);
+            Response.Write(news.template);
         }
         catch (Exception)
         {
