@@ -22,26 +22,26 @@ public partial class admin_articles_modi : System.Web.UI.Page
         {
 
 
-            almetra_blog_news Insns = new almetra_blog_news();
-            Insns.bh = Convert.ToInt32(Request.QueryString["bh"]);
-            blog_system_api Insapi = new blog_system_api();
-            Insapi.get_blog(Insns);
-            string tem = Insns.content;
-            tem = opFormat(tem);
-            FCKeditor1.Value = tem;
+            almetra_blog_news blog = new almetra_blog_news();
+            blog.bh = Convert.ToInt32(Request.QueryString["bh"]);
+            blog_system_api api = new blog_system_api();
+            api.get_blog(blog);
+            string content = blog.content;
+            content = opFormat(content);
+            FCKeditor1.Value = content;
 
-            this.TextBox1.Text = Insns.title;
-            this.TextBox2.Text = Insns.time.ToString();
-            this.TextBox3.Text = Insns.author;
-            this.TextBox4.Text = Insns.bh.ToString();
+            this.TextBox1.Text = blog.title;
+            this.TextBox2.Text = blog.time.ToString();
+            this.TextBox3.Text = blog.author;
+            this.TextBox4.Text = blog.bh.ToString();
             this.TextBox5.Text = Request.QueryString["join"];
-            this.TextBox6.Text = Insns.tag;
+            this.TextBox6.Text = blog.tag;
            
-            this.DropDownList1.Text = Insns.bigclassname.ToString();
-            this.DropDownList2.Text = Insns.type.ToString();
-            this.DropDownList3.Text = Insns.ordertype.ToString();
-            this.DropDownList5.Text = Insns.weather.ToString();
-            this.DropDownList4.Text = Insns.level.ToString();
+            this.DropDownList1.Text = blog.bigclassname.ToString();
+            this.DropDownList2.Text = blog.type.ToString();
+            this.DropDownList3.Text = blog.ordertype.ToString();
+            this.DropDownList5.Text = blog.weather.ToString();
+            this.DropDownList4.Text = blog.level.ToString();
             TextBox3.ReadOnly=true;
         }
     }
@@ -60,25 +60,25 @@ public partial class admin_articles_modi : System.Web.UI.Page
         }
         try
         {
-            string a = FCKeditor1.Value;
-            a = Format(a);
+            string content = FCKeditor1.Value;
+            content = Format(content);
             
            
-            almetra_blog_news Insns = new almetra_blog_news();
-            Insns.title = delhtml(Format(this.TextBox1.Text));
-            Insns.time = Convert.ToDateTime(this.TextBox2.Text);
-            Insns.author = this.TextBox3.Text;
-            Insns.bigclassname = Convert.ToInt32(this.DropDownList1.Text);
-            Insns.type = Convert.ToInt32(this.DropDownList2.Text);
-            Insns.ordertype = Convert.ToInt32(this.DropDownList3.Text);
+            almetra_blog_news blog = new almetra_blog_news();
+            blog.title = delhtml(Format(this.TextBox1.Text));
+            blog.time = Convert.ToDateTime(this.TextBox2.Text);
+            blog.author = this.TextBox3.Text;
+            blog.bigclassname = Convert.ToInt32(this.DropDownList1.Text);
+            blog.type = Convert.ToInt32(this.DropDownList2.Text);
+            blog.ordertype = Convert.ToInt32(this.DropDownList3.Text);
            
-            Insns.weather = Convert.ToInt32(this.DropDownList5.Text);
-            Insns.level = Convert.ToInt32(this.DropDownList4.Text);
-            Insns.content = delhtml(a);
-            Insns.tag = this.TextBox6.Text;
-            Insns.bh = Convert.ToInt32(this.TextBox4.Text);
-            blog_system_api Insapi = new blog_system_api();
-            Insapi.update_blog(Insns);
+            blog.weather = Convert.ToInt32(this.DropDownList5.Text);
+            blog.level = Convert.ToInt32(this.DropDownList4.Text);
+            blog.content = delhtml(content);
+            blog.tag = this.TextBox6.Text;
+            blog.bh = Convert.ToInt32(this.TextBox4.Text);
+            blog_system_api api = new blog_system_api();
+            api.update_blog(blog);
             
             if (TextBox5.Text != "")
             {
@@ -90,9 +90,9 @@ public partial class admin_articles_modi : System.Web.UI.Page
             }
 
         }
-        catch (Exception ea)
+        catch (Exception ex)
         {
-            Response.Write("Some thing Error happend->NEWS SYSTEM INSERT ERROR:you can enter <a href='http://www.cms-vendor.example'>cms-vendor.example</a> to find more information." + ea.ToString());
+            Response.Write("Some thing Error happend->NEWS SYSTEM INSERT ERROR:you can enter <a href='http://www.cms-vendor.example'>cms-vendor.example</a> to find more information." + ex.ToString());
         }
     }
 
