@@ -24,10 +24,10 @@ public partial class Admin_bar_sclass_del : System.Web.UI.Page
         }
 
         almetra_bar_smallclass model = new almetra_bar_smallclass();
-        bar_system_api dal = new bar_system_api();
+        bar_system_api api = new bar_system_api();
         // A non-numeric or out-of-range bh throws here, before any delete runs.
         model.bh = Convert.ToInt32(Request.QueryString["bh"]);
-        dal.del_bar_smallclass(model);
+        api.del_bar_smallclass(model);
         // The success notice links back to the category manager.
         Response.Redirect("system_check.aspx?infor=ok&ee=" + Server.HtmlEncode("操作成功") + "&returl=bar_class_manage.aspx");
     }
