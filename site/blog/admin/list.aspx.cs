@@ -21,7 +21,7 @@ public class cydavel_admin_list : System.Web.UI.Page
         {
             Response.Redirect("default.aspx");
         }
-        string uid = HttpUtility.UrlEncode(Request.Cookies["almetra_blog_bh"].Value.ToString());
+        string uid = HttpUtility.UrlEncode(Request.Cookies["almetra_blog_bh"].Value);
         // Only the exact setting ".html" selects the static page form; any other value falls back
         // to the query-string address.
         if (ConfigurationManager.AppSettings["html"].ToString() == ".html")
