@@ -21,8 +21,8 @@ public partial class admin_zhuanti_del : System.Web.UI.Page
         }
         string bh = Request.QueryString["bh"];
         string filename = Request.QueryString["filename"];
-        string sql3 = "delete from almetra_cms_zhuanti where bh=@bh and place=@place";
-        int deleted = SQLHelper.ExecNonQuery(sql3, new SqlParameter("@bh", bh ?? ""), new SqlParameter("@place", filename ?? ""));
+        string sql = "delete from almetra_cms_zhuanti where bh=@bh and place=@place";
+        int deleted = SQLHelper.ExecNonQuery(sql, new SqlParameter("@bh", bh ?? ""), new SqlParameter("@place", filename ?? ""));
         // 只删除这条记录自己的、网站根目录下的页面(.aspx/.htm/.html),不删配置或代码文件
         string siteRoot = System.IO.Path.GetFullPath(Server.MapPath("../")).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
         string pagePath = System.IO.Path.GetFullPath(siteRoot + filename);
