@@ -34,7 +34,7 @@ namespace Privirix.ISystemBase
         void blog_guestbook_del(almetra_blog_gbook blog_gbook);
         void blog_pinglun_insert(string id, string content, string username, string time, string pic, string email, string url, string belong);
         void blog_pinglun_insert(almetra_blog_gbook blog_gbook);
-        void blog_mark(int goood, int mark, int people, string bh);
+        void blog_mark(int good, int mark, int people, string bh);
         void blog_mark(almetra_blog_news blog_news);
         void blog_template_insert(almetra_blog_template blog_template);
         void blog_template_get(almetra_blog_template blog_template);

@@ -684,16 +684,16 @@ namespace Privirix.SystemBlog
         /// <summary>
         /// 博客评分
         /// </summary>
-        /// <param name="old_good">评分的总数</param>
+        /// <param name="good">评分的总数</param>
         /// <param name="mark">此次评分的数据</param>
         /// <param name="people">原有的评分总人数</param>
         /// <param name="bh">博客编号</param>
-        public void blog_mark(int old_good, int mark, int people, string bh)
+        public void blog_mark(int good, int mark, int people, string bh)
         {
             SqlConnection conn = db.CreateConnection();
             conn.Open();
             // A large total can overflow int silently, because the code is unchecked by default.
-            int new_good = old_good + mark;
+            int new_good = good + mark;
             int new_people = people + 1;
             // The totals are ints formatted into the text, so only digits and a possible minus
             // sign reach the SQL string. bh is bound as a parameter.

@@ -26,15 +26,15 @@ namespace Privirix.SystemBlogBll
         /// The returned builder is whatever the data layer returns; callers should use the return
         /// value rather than rely on tem being appended in place.
         /// </summary>
-        public StringBuilder get_gbook(int n, StringBuilder tem)
+        public StringBuilder get_gbook(int bh, StringBuilder tem)
         {
-            tem = CreatBlog_SystemBlogUI().get_gbook(n, tem);
+            tem = CreatBlog_SystemBlogUI().get_gbook(bh, tem);
             return tem;
         }
 
-        public StringBuilder get_mark(StringBuilder tem, int n)
+        public StringBuilder get_mark(StringBuilder tem, int bh)
         {
-            tem = CreatBlog_SystemBlogUI().get_mark(tem, n);
+            tem = CreatBlog_SystemBlogUI().get_mark(tem, bh);
             return tem;
         }
 
@@ -48,15 +48,15 @@ namespace Privirix.SystemBlogBll
         /// Both the blog owner's username and the visitor's cookie username are forwarded; how they
         /// are compared is left to the data layer.
         /// </summary>
-        public StringBuilder get_hits(int n, StringBuilder tem, string username, string cookies_username)
+        public StringBuilder get_hits(int bh, StringBuilder tem, string username, string cookies_username)
         {
-            tem = CreatBlog_SystemBlogUI().get_hits(n, tem, username, cookies_username);
+            tem = CreatBlog_SystemBlogUI().get_hits(bh, tem, username, cookies_username);
             return tem;
         }
 
-        public StringBuilder get_tag(StringBuilder tem, int n, int bhx)
+        public StringBuilder get_tag(StringBuilder tem, int bh, int userid)
         {
-            tem = CreatBlog_SystemBlogUI().get_tag(tem, n, bhx);
+            tem = CreatBlog_SystemBlogUI().get_tag(tem, bh, userid);
             return tem;
         }
 
@@ -82,9 +82,9 @@ namespace Privirix.SystemBlogBll
             return CreatBlog_SystemBlogUI().get_day(time);
         }
 
-        public int get_month_long(int i)
+        public int get_month_long(int month)
         {
-            return CreatBlog_SystemBlogUI().get_month_long(i);
+            return CreatBlog_SystemBlogUI().get_month_long(month);
         }
 
         /// <summary>

@@ -30,11 +30,11 @@ namespace Privirix.SystemCmsBLL
         /// <param name="countmore">整体加数</param>
         /// <param name="votename">名称</param>
         /// <param name="type">类型</param>
-        /// <param name="newcount">修改子表加数</param>
+        /// <param name="bhlist">修改子表加数</param>
         /// <param name="bh">修改主表需要的ID</param>
-        public bool vote_update(string thistext, int countmore, string votename, string type, string newcount, string bh)
+        public bool vote_update(string thistext, int countmore, string votename, string type, string bhlist, string bh)
         {
-            return SystemCmsDal.CreatCms_Vote().vote_update(thistext, countmore, votename, type, newcount, bh);
+            return SystemCmsDal.CreatCms_Vote().vote_update(thistext, countmore, votename, type, bhlist, bh);
 
         }
 
