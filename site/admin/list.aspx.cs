@@ -4,7 +4,7 @@ using System.Web.UI;
 public partial class admin_admin_list : Page
 {
     /// <summary>
-    /// Empty handler, so TreeView1 stays without nodes on every request.
+    /// Empty handler: TreeView1 shows the menu nodes its markup declares.
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
