@@ -20,8 +20,8 @@ public partial class admin_know_news_del : System.Web.UI.Page
 
         }
         String almetra_bh = Request.QueryString["bh"];//编号
-        string almetra_bc = Request.QueryString["bc"];//编号创建标签
-        string almetra_sc = Request.QueryString["sc"];//生成时间
+        string almetra_bc = Request.QueryString["bc"];//大类
+        string almetra_sc = Request.QueryString["sc"];//小类
         string del_new = "delete from almetra_ask_news where bh=@bh";
         SQLHelper.ExecNonQuery(del_new, new SqlParameter[] { new SqlParameter("@bh", almetra_bh ?? string.Empty) });
         string del = "delete from almetra_ask_reply where id=@id";
